@@ -1066,9 +1066,8 @@ namespace VALRIVIA.Framework.Net.Ftp
                 return;
             }
 
-            // The feature list is read with a second Receive after the 211 reply. Whether it
-            // arrives separately depends on how the server splits its response.
-            Response list = new Response(this.Receive());
+            // Receive returns the whole multi-line 211 reply, so the feature list is in it.
+            Response list = feat.Response;
             if (list.ToString().ToUpperInvariant().Contains("UTF8") == true)
             {
                 Invoke opts = this.Invoke(FtpCommand.Null, "OPTS UTF8 ON");
@@ -1368,6 +1367,7 @@ namespace VALRIVIA.Framework.Net.Ftp
                 this._socket = null;
             }
 
+            this._pending = string.Empty;
             this._connected = false;
         }
 
@@ -1376,20 +1376,62 @@ namespace VALRIVIA.Framework.Net.Ftp
         /// </summary>
         protected string Receive()
         {
-            string content = string.Empty;
-            byte[] data = new byte[this._blockSize];
-
-            // Only one Receive call is made. A reply split across TCP segments, or several replies
-            // arriving together, come back as whatever a single read delivers.
-            int count = _socket.Receive(data, data.Length, SocketFlags.None);
-            if (count > 0)
+            // Reads until the first reply is complete (a multi-line reply up to its "nnn " line).
+            // Anything after it, such as a 226 that arrived together with the 150, is kept for
+            // the next call. Control replies are always decoded as ASCII.
+            int length = ReplyLength(this._pending);
+            while (length < 0)
             {
-                // Control replies are always decoded as ASCII, whatever Charset is set to. Charset
-                // only affects requests and listing content.
-                content += Encoding.ASCII.GetString(data, 0, count);
+                byte[] data = new byte[this._blockSize];
+                int count = _socket.Receive(data, data.Length, SocketFlags.None);
+                if (count <= 0)
+                {
+                    length = this._pending.Length;
+                    break;
+                }
+
+                this._pending += Encoding.ASCII.GetString(data, 0, count);
+                length = ReplyLength(this._pending);
             }
 
+            string content = this._pending.Substring(0, length);
+            this._pending = this._pending.Substring(length);
             return content;
+        }
+
+        /// <summary>
+        /// 受信済みのデータのうち最初の応答の長さを返します。応答が揃っていなければ -1 を返します。
+        /// </summary>
+        private static int ReplyLength(string buffer)
+        {
+            string code = null;
+            int start = 0;
+            while (true)
+            {
+                int end = buffer.IndexOf('\n', start);
+                if (end < 0)
+                {
+                    return -1;
+                }
+
+                string line = buffer.Substring(start, end - start).TrimEnd('\r');
+                start = end + 1;
+                if (code == null)
+                {
+                    if (line.Length >= 3 && char.IsDigit(line[0]) && char.IsDigit(line[1]) && char.IsDigit(line[2]))
+                    {
+                        code = line.Substring(0, 3);
+                        if (line.Length == 3 || line[3] != '-')
+                        {
+                            return start;
+                        }
+                    }
+                }
+                else if (line == code || line.StartsWith(code + " "))
+                {
+                    return start;
+                }
+            }
         }
 
         /// <summary>
@@ -1407,6 +1449,7 @@ namespace VALRIVIA.Framework.Net.Ftp
             // before each read. It returns only after a quiet interval of at least the given
             // milliseconds.
             Thread.Sleep(milliseconds);
+            this._pending = string.Empty;
             while (_socket.Available > 0)
             {
                 Thread.Sleep(milliseconds);
@@ -1452,6 +1495,7 @@ namespace VALRIVIA.Framework.Net.Ftp
         private bool _busy;
         private Socket _socket;
         private Socket _socketTransfer;
+        private string _pending = string.Empty;
         private string _address = string.Empty;
         private IPAddress _entry;
         private FileEventHandler _endDelete;

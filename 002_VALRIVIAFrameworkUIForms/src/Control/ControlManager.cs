@@ -584,7 +584,7 @@ namespace VALRIVIA.Framework.UI.Forms.Control
                         }
                         catch (Exception e)
                         {
-                            Trace.TraceError(e.ToString());
+                            System.Diagnostics.Trace.TraceError(e.ToString());
                         }
                     }
                 }

@@ -1,0 +1,7 @@
+namespace VALRIVIA.Framework.UI.Forms.Control {
+	/// <summary>
+	/// フレームワークのコントロールであることを示すマーカー インターフェイスです。
+	/// </summary>
+	public interface IControl {
+	}
+}
