@@ -2169,5 +2169,126 @@ namespace Midarel {
 		NotAllowed = 0,
 		Allowed = 1
 	}
+
+	/// <summary>
+	/// The values skip 2 and 4. Numbers are stored as written, so a new member must not take a gap
+	/// value that saved data could already hold under another meaning.
+	/// </summary>
+	public enum BuildingTypes {
+		/// <summary>
+		/// Values are written out because saved settings and exchanged data hold the number.
+		/// Newtonsoft.Json writes enums as integers unless a string converter is applied, so a
+		/// renumbered member reads back with a different meaning.
+		/// </summary>
+		NewConstruction = 0,
+		Established = 1,
+		Replacement = 3,
+		Expansion = 5,
+	}
+
+	/// <summary>
+	/// Intel is 0, so an unset value means Intel.
+	/// </summary>
+	public enum ByteOrders {
+		Intel = 0,
+		Motorola = 1,
+	}
+
+	/// <summary>
+	/// Charge is 0, so an unset value means Charge, not None.
+	/// </summary>
+	public enum CalculateTarget {
+		Charge = 0,
+		None = 1,
+	}
+
+	public enum CaloricUnits {
+		Kwh = 0,
+		Btuh = 1,
+	}
+
+	public enum CapacityUnits {
+		Kw = 0,
+		Btu = 1,
+	}
+
+	public enum CentralAddressTypes {
+		Unit = 0,
+		Central = 1,
+	}
+
+	/// <summary>
+	/// Central01 to Central20 equal their number, so the value can be used directly as the ID.
+	/// Legacy follows at 21. A Central21 would collide with Legacy.
+	/// </summary>
+	public enum CentralIDType {
+		None = 0,
+		Central01 = 1,
+		Central02 = 2,
+		Central03 = 3,
+		Central04 = 4,
+		Central05 = 5,
+		Central06 = 6,
+		Central07 = 7,
+		Central08 = 8,
+		Central09 = 9,
+		Central10 = 10,
+		Central11 = 11,
+		Central12 = 12,
+		Central13 = 13,
+		Central14 = 14,
+		Central15 = 15,
+		Central16 = 16,
+		Central17 = 17,
+		Central18 = 18,
+		Central19 = 19,
+		Central20 = 20,
+		Legacy = 21,
+	}
+
+	public enum CentralizedControlTypes {
+		NotAllowed = 0,
+		Allowed = 1,
+		Pattern2 = 2,
+		Pattern3 = 3,
+	}
+
+	public enum ControlInputTypes {
+		Interface = 0,
+		ControlLink = 1,
+	}
+
+	/// <summary>
+	/// None is -1, so default(ControlObjectTypes) and an unset field read as AI (0), not None. Set
+	/// None explicitly where "no object" is meant.
+	/// </summary>
+	public enum ControlObjectTypes {
+		None = -1,
+		AI = 0,
+		AO = 1,
+		AV = 2,
+		BI = 3,
+		BO = 4,
+		BV = 5,
+		MI = 6,
+		MO = 7,
+		MV = 8,
+		DI = 9,
+	}
+
+	/// <summary>
+	/// 外部出力種別値
+	/// </summary>
+	public enum AllowedOutputTypes {
+		/// <summary>
+		/// 許可
+		/// </summary>
+		Allowed,
+
+		/// <summary>
+		/// 不許可
+		/// </summary>
+		NotAllowed
+	}
 }
  #pragma warning restore 1591

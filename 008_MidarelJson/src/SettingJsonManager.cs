@@ -8,6 +8,8 @@ using Midarel.Json.Entity;
 
 namespace Midarel.Json
 {
+    using File = System.IO.File;
+
     public class SettingJsonManager
     {
         private readonly Encoding JsonTextEncode = Encoding.UTF8;

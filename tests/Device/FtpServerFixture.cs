@@ -2,7 +2,7 @@ using System;
 using System.Diagnostics;
 using System.IO;
 
-namespace Midarel.SFC.Tests.Device
+namespace Tests.Device
 {
     /// <summary>
     /// コントローラーの FTP の代役（stubs/device/ftp-server.sh、Debian の vsftpd）を 127.0.0.1 で起動します。

@@ -3,7 +3,7 @@ using System.Windows.Forms;
 using VALRIVIA.Framework.UI.Forms.Control;
 using Xunit;
 
-namespace Midarel.SFC.Tests.Framework
+namespace Tests.Framework
 {
     /// <summary>
     /// 002 のコントロール（NetworkBox、バインド可能なツールストリップ項目）の振る舞いを確かめます。

@@ -7,7 +7,7 @@ using VALRIVIA.Framework.Globalization.Localizer;
 using VALRIVIA.Framework.UI.Forms.Control;
 using Xunit;
 
-namespace Midarel.SFC.Tests.Framework
+namespace Tests.Framework
 {
     /// <summary>
     /// 002 の ControlManager、PositionManager、MessageManager の規則を確かめます。

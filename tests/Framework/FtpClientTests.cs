@@ -5,11 +5,11 @@ using System.Net;
 using System.Net.Sockets;
 using System.Text;
 using System.Threading.Tasks;
-using Midarel.SFC.Tests.Device;
+using Tests.Device;
 using VALRIVIA.Framework.Net.Ftp;
 using Xunit;
 
-namespace Midarel.SFC.Tests.Framework
+namespace Tests.Framework
 {
     /// <summary>
     /// 001 の FtpClient を、コントローラーの FTP の代役を相手に確かめます。

@@ -8,6 +8,8 @@ using Midarel.SFC.Extensions;
 
 namespace Midarel.SFC.Utilities
 {
+    using File = System.IO.File;
+
     /// <summary>
     /// Reads and writes T as XML. Reads return default(T) when anything goes wrong, and the line of
     /// the fault is kept for the caller.

@@ -1,6 +1,5 @@
 using System;
 using VALRIVIA.Framework.Collections;
-using VALRIVIA.Framework.Plc.Smart;
 
 namespace Midarel.Entity
 {

@@ -404,10 +404,10 @@ namespace Midarel.Entity
         // ユニットタイプが一致し、要求タイプが有効なものだけを選択。
         if (((int)capacity.UnitType & unitType) == unitType)
         {
-          // Allowed keeps only general models and Denied keeps only non-general ones. Any other
+          // Allowed keeps only general models and NotAllowed keeps only non-general ones. Any other
           // Permissions value keeps nothing.
           if (((simpleSettingMode == Permissions.Allowed) && (capacity.IsGeneralModel))
-            || ((simpleSettingMode == Permissions.Denied) && (!capacity.IsGeneralModel)))
+            || ((simpleSettingMode == Permissions.NotAllowed) && (!capacity.IsGeneralModel)))
           {
             ret.Add(capacity);
           }

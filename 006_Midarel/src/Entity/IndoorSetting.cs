@@ -12,6 +12,94 @@ namespace Midarel.Entity
     /// </summary>
     public class IndoorSetting : ZoneComponent, IComparable
     {
+        #region フィールド
+
+        private int _UniqueID;
+        private int _server;
+        private int _ModuleAddress;
+        private int _interfaceNo;
+        private int _centralAddress;
+        private int _lineAddress;
+        private int _modelNo;
+        private int _modelID;
+        private int _parentID;
+        private UnitTypes _unitType;
+        private int _capacityNo;
+        private ModelTypes _modelType;
+        private string _combinedModel;
+        private string _modelName;
+        private LantaliaLinkDecisionType _LantaliaLinkDecisionType;
+        private string _unitName;
+        private RemoteControlType _ConnectRemoteControl;
+        private CalculateTarget _AllowCalculateTarget;
+        private int _floorNo;
+        private int _tenantNo;
+        private int _areaNo;
+        private int _doorLockChannel;
+        private int _fireAlarmChannel;
+        private int _powerMeterChannel;
+        private int _InputStopChannel;
+        private int _InputOperationChannel;
+        private int _OutputAlarmChannel;
+        private int _OutputOperationChannel;
+        private int _OutputRefrigerantLeakChannel;
+        private int _otherPowerMeterChannel;
+        private int _outdoorUnitNo;
+        private int _localSerialNo;
+        private int _outdoorLocalSerialNo;
+        private int _rCGroupIndoorNo;
+        private double _generalPurposeInterfaceIndoor;
+        private double _generalPurposeInterfaceOutdoor;
+        private DemandAlarmCollection _demandAlarmSetting;
+        private ControlIndoorSetting _ControlLink;
+        private DemandControlIndoorSetting _DemandControlIndoor;
+        private double _horsepower;
+        private int _groupType;
+        private int _returnSetting;
+        private string _note;
+        private bool _capacityAuto;
+        private string _drawKey;
+        private string _drawParentKey;
+        private int _column;
+        private int _row;
+        private int _childIndex;
+        private int _drawOutdoorUnitNo;
+        private int _branch;
+        private string _room;
+        private string _floor;
+        private double _coolingDry;
+        private double _coolingWet;
+        private double _heatingWet;
+        private double _roomHumidity;
+        private double _coolingCapacity;
+        private double _sensibleCapacity;
+        private double _heatingCapacity;
+        private double _equivalentToOutdoorLength;
+        private double _equivalentToBranchLength;
+        private double _actualToOutdoorLength;
+        private double _actualToBranchLength;
+        private double _heightDiff;
+        private double _airFlowSpeed;
+        private double _airFlowVolume;
+        private double? _ErvAirFlowVolume;
+        private double _airFlowVariation;
+        private int _remoteControl1No;
+        private int _remoteControl2No;
+        private bool _isPmv;
+        private int _pmvPosition;
+        private double _pmvLength;
+        private double _pmvHeight;
+        private bool _hasHeater;
+        private double _HeaterVolume;
+        private bool _isHumidifier;
+        private int _humidifierNo;
+        private int _fanSpeed;
+        private KeyValueCollection _accessories;
+        private Permissions _fileWrite;
+        private int _ObjectSerialNo;
+
+        #endregion
+
         #region 公開プロパティ
 
         /// <summary>

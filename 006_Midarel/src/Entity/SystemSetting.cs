@@ -1,5 +1,4 @@
 using System;
-using valriviaCommon;
 using System.ComponentModel;
 using System.Xml.Serialization;
 // ツール > オプション > テキスト エディター > C# > 詳細 > タブの保持 を ON

@@ -4,8 +4,6 @@ using System.Xml.Serialization;
 using System.Xml;
 using System.ComponentModel;
 using System.Drawing.Design;
-using valriviaFramework;
-using valriviaFramework.Net;
 
 namespace Midarel.Entity
 {

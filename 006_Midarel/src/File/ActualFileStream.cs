@@ -6,7 +6,6 @@ namespace Midarel.File
     using System;
     using System.IO;
     using System.Runtime.CompilerServices;
-    using Midarel.Common.Util;
     using Midarel.Entity;
     using Midarel.Manager;
 

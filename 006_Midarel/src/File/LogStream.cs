@@ -3,7 +3,7 @@ using System.IO;
 
 using Midarel.Entity;
 using Midarel.Manager;
-using Midarel.Common.Util;
+using VALRIVIA.Framework.Util;
 
 namespace Midarel.File
 {

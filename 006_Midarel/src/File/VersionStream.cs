@@ -4,7 +4,6 @@ using System.Text;
 using System.IO;
 using Microsoft.VisualBasic.CompilerServices;
 using VALRIVIA.Framework.Util;
-using Midarel.Common.Util;
 using Midarel.Common;
 using Midarel.Entity;
 using Midarel.Manager;
@@ -169,7 +168,7 @@ namespace Midarel.File
                         // the property name.
                         if (fieldTag.IndexOf(",") > 0)
                         {
-                            fieldTag = Midarel.Common.Util.StringUtils.SplitData(fieldTag, ",", "\"")[0];
+                            fieldTag = VALRIVIA.Framework.Util.StringUtils.SplitData(fieldTag, ",", "\"")[0];
                         }
                         // A null property value throws on ToString.
                         string value = VALRIVIA.Framework.Util.ReflectionUtils.GetPropertyValue(fieldTag, server).ToString();

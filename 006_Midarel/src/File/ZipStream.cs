@@ -3,7 +3,6 @@ using System.IO;
 using C1.C1Zip;
 using Microsoft.VisualBasic;
 using Midarel.Common;
-using Midarel.Common.Util;
 using Midarel.Entity;
 using Midarel.File;
 using VALRIVIA.Framework.Util;
