@@ -77,7 +77,19 @@ namespace Midarel.SFC {
         /// <summary>室内機送風及びリモコン運転モード禁止</summary>
         FlowAndDisableRemoteMode,
 
-        RunForbid = 30
+        RunForbid = 30,
+
+        /// <summary>中間以下の省エネ</summary>
+        BelowMid = 4,
+
+        /// <summary>GEA 温度</summary>
+        GEATemperature = 40,
+
+        /// <summary>能力</summary>
+        Capacity = 41,
+
+        /// <summary>エアコン電力使用率</summary>
+        AirconRate = 42
     }
 
     /// <summary>

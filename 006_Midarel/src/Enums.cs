@@ -74,7 +74,7 @@ namespace Midarel {
 	/// 65536.
 	/// </summary>
 	[System.Flags]
-	public enum UnitTypes {
+	public enum UnitTypes : long {
        None = 0,
        MiniSMMS = 1,
        SMMS = 2,
@@ -92,6 +92,73 @@ namespace Midarel {
        SMMS7 = 8192,
        SMMSU = 16384,
        CapacityRank = 32768,
+       SBM = 65536,
+
+       // 基底型は long。17～30 ビットは室外機機種 No（int）にもなる系統、32 ビット以上は能力の区分フラグに使う。
+       // 31 ビットは Midarel.Json.UnitTypes.Fresh が使うので空けておく。
+
+       /// <summary>マルチ</summary>
+       MULTI = 1 << 17,
+
+       /// <summary>PURY ST</summary>
+       PURY_ST = 1 << 18,
+
+       /// <summary>PURY SGD</summary>
+       PURY_SGD = 1 << 19,
+
+       /// <summary>PURY PAC</summary>
+       PURY_PAC = 1 << 20,
+
+       /// <summary>外気処理</summary>
+       FRESH_TANK = 1 << 21,
+
+       /// <summary>CHP 0502</summary>
+       CHP_0502 = 1 << 22,
+
+       /// <summary>THC</summary>
+       THC = 1 << 23,
+
+       /// <summary>ZRF 系統</summary>
+       ZRF系統 = 1 << 24,
+
+       /// <summary>UR 系統</summary>
+       UR系統 = 1 << 25,
+
+       /// <summary>ATW 系統</summary>
+       ATW系統 = 1 << 26,
+
+       /// <summary>ZMV 系統</summary>
+       ZMV系統 = 1 << 27,
+
+       /// <summary>YMM 系統</summary>
+       YMM系統 = 1 << 28,
+
+       /// <summary>VRF 単連</summary>
+       VRF単連 = 1 << 29,
+
+       /// <summary>ビル用マルチ単連</summary>
+       ビル用マルチ単連 = 1 << 30,
+
+       /// <summary>室内機</summary>
+       Indoor = 1L << 32,
+
+       /// <summary>室外機</summary>
+       Outdoor = 1L << 33,
+
+       /// <summary>空調機器を従えられる汎用機種</summary>
+       General = 1L << 34,
+
+       /// <summary>接続禁止</summary>
+       Prohibit = 1L << 35,
+
+       /// <summary>住宅用ルームエアコン</summary>
+       Residential_RAC = 1L << 36,
+
+       /// <summary>住宅用ルームインデックス</summary>
+       Residential_RoomIndex = 1L << 37,
+
+       /// <summary>室内機・室外機のどちらでも</summary>
+       Either = Indoor | Outdoor
     }
 
 	/// <summary>
@@ -188,7 +255,19 @@ namespace Midarel {
 		/// <summary>
 		/// BMS-IFRM1281U
 		/// </summary>
-		Ifbn1281U = 18
+		Ifbn1281U = 18,
+
+		/// <summary>BACnet インターフェース（BNIF）</summary>
+		BNIF = 19,
+
+		/// <summary>BACnet インターフェース 2（BNIF2）</summary>
+		BNIF2 = 20,
+
+		/// <summary>BACnet インターフェース（Logan）</summary>
+		BNIF_Logan = 21,
+
+		/// <summary>ローカルサーバー</summary>
+		LocalServer = 22
 	}
 
 	/// <summary>
@@ -286,7 +365,10 @@ namespace Midarel {
 		/// <summary>
 		/// Carrier
 		/// </summary>
-		Carrier = 3
+		Carrier = 3,
+
+		/// <summary>ENLUX</summary>
+		ENLUX = 4
 	}
 
 	/// <summary>
@@ -307,6 +389,9 @@ namespace Midarel {
 		Enable = 1,
 		Disable = 2,
 		PartiallyDisable = 3,
+
+		/// <summary>一時停止</summary>
+		TemporaryShutdown = 4
 	}
 
 	/// <summary>
@@ -384,7 +469,10 @@ namespace Midarel {
 		/// <summary>
 		/// 外部パルス使用
 		/// </summary>
-		ExternalPulse
+		ExternalPulse,
+
+		/// <summary>自動</summary>
+		Automatic = 2
 	}
 	/// <summary>
 	/// Values are implicit, 0 to 4 in declaration order. Reordering or inserting members changes
@@ -698,7 +786,10 @@ namespace Midarel {
 
 		VoidWithCapacityDemand = 1,
 
-		VoidWithOperationHours = 2
+		VoidWithOperationHours = 2,
+
+		/// <summary>馬力比例で計上</summary>
+		HorsePower = 3
 	}
 
 	/// <summary>
@@ -809,7 +900,10 @@ namespace Midarel {
 		/// <summary>
 		/// ウォーム起動（前回終了地点から継続）
 		/// </summary>
-		Warm = 1
+		Warm = 1,
+
+		/// <summary>リーダー起動</summary>
+		Leader = 2
 	}
 
 	/// <summary>
@@ -1181,6 +1275,162 @@ namespace Midarel {
 		/// </summary>
 		[VALRIVIA.Framework.Attribute.Value(ControlObjectTypes.AI)]
 		AutoHeatSetpoint,
+
+		/// <summary>アナログ入力 1</summary>
+		[VALRIVIA.Framework.Attribute.Value(ControlObjectTypes.AI)]
+		AnalogInput1 = 69,
+
+		/// <summary>アナログ入力 2</summary>
+		[VALRIVIA.Framework.Attribute.Value(ControlObjectTypes.AI)]
+		AnalogInput2 = 70,
+
+		/// <summary>アナログ入力 3</summary>
+		[VALRIVIA.Framework.Attribute.Value(ControlObjectTypes.AI)]
+		AnalogInput3 = 71,
+
+		/// <summary>アナログ入力 4</summary>
+		[VALRIVIA.Framework.Attribute.Value(ControlObjectTypes.AI)]
+		AnalogInput4 = 72,
+
+		/// <summary>アナログ入力 5</summary>
+		[VALRIVIA.Framework.Attribute.Value(ControlObjectTypes.AI)]
+		AnalogInput5 = 73,
+
+		/// <summary>アナログ入力 12</summary>
+		[VALRIVIA.Framework.Attribute.Value(ControlObjectTypes.AI)]
+		AnalogInput12 = 74,
+
+		/// <summary>アナログ入力 13</summary>
+		[VALRIVIA.Framework.Attribute.Value(ControlObjectTypes.AI)]
+		AnalogInput13 = 75,
+
+		/// <summary>アナログ入力 14</summary>
+		[VALRIVIA.Framework.Attribute.Value(ControlObjectTypes.AI)]
+		AnalogInput14 = 76,
+
+		/// <summary>アナログ入力 15</summary>
+		[VALRIVIA.Framework.Attribute.Value(ControlObjectTypes.AI)]
+		AnalogInput15 = 77,
+
+		/// <summary>アナログ入力 16</summary>
+		[VALRIVIA.Framework.Attribute.Value(ControlObjectTypes.AI)]
+		AnalogInput16 = 78,
+
+		/// <summary>アナログ入力 17</summary>
+		[VALRIVIA.Framework.Attribute.Value(ControlObjectTypes.AI)]
+		AnalogInput17 = 79,
+
+		/// <summary>アナログ入力 22</summary>
+		[VALRIVIA.Framework.Attribute.Value(ControlObjectTypes.AI)]
+		AnalogInput22 = 80,
+
+		/// <summary>アナログ入力 23</summary>
+		[VALRIVIA.Framework.Attribute.Value(ControlObjectTypes.AI)]
+		AnalogInput23 = 81,
+
+		/// <summary>アナログ入力 24</summary>
+		[VALRIVIA.Framework.Attribute.Value(ControlObjectTypes.AI)]
+		AnalogInput24 = 82,
+
+		/// <summary>アナログ入力 25</summary>
+		[VALRIVIA.Framework.Attribute.Value(ControlObjectTypes.AI)]
+		AnalogInput25 = 83,
+
+		/// <summary>アナログ入力 26</summary>
+		[VALRIVIA.Framework.Attribute.Value(ControlObjectTypes.AI)]
+		AnalogInput26 = 84,
+
+		/// <summary>アナログ入力 27</summary>
+		[VALRIVIA.Framework.Attribute.Value(ControlObjectTypes.AI)]
+		AnalogInput27 = 85,
+
+		/// <summary>アナログ入力 28</summary>
+		[VALRIVIA.Framework.Attribute.Value(ControlObjectTypes.AI)]
+		AnalogInput28 = 86,
+
+		/// <summary>アナログ入力 29</summary>
+		[VALRIVIA.Framework.Attribute.Value(ControlObjectTypes.AI)]
+		AnalogInput29 = 87,
+
+		/// <summary>アナログ入力 1 指令</summary>
+		[VALRIVIA.Framework.Attribute.Value(ControlObjectTypes.AI)]
+		AnalogInput1Order = 88,
+
+		/// <summary>アナログ入力 2 指令</summary>
+		[VALRIVIA.Framework.Attribute.Value(ControlObjectTypes.AI)]
+		AnalogInput2Order = 89,
+
+		/// <summary>アナログ入力 3 指令</summary>
+		[VALRIVIA.Framework.Attribute.Value(ControlObjectTypes.AI)]
+		AnalogInput3Order = 90,
+
+		/// <summary>アナログ入力 4 指令</summary>
+		[VALRIVIA.Framework.Attribute.Value(ControlObjectTypes.AI)]
+		AnalogInput4Order = 91,
+
+		/// <summary>アナログ入力 2 出力</summary>
+		[VALRIVIA.Framework.Attribute.Value(ControlObjectTypes.AI)]
+		AnalogInput2O = 92,
+
+		/// <summary>アナログ入力 2 出力状態</summary>
+		[VALRIVIA.Framework.Attribute.Value(ControlObjectTypes.AI)]
+		AnalogInput2OStatus = 93,
+
+		/// <summary>アナログ入力 集中番号</summary>
+		[VALRIVIA.Framework.Attribute.Value(ControlObjectTypes.AI)]
+		AnalogInputCentralizedNumber = 94,
+
+		/// <summary>アナログ出力 I/O</summary>
+		[VALRIVIA.Framework.Attribute.Value(ControlObjectTypes.AO)]
+		AnalogOutputIO = 95,
+
+		/// <summary>アナログ出力 センサー</summary>
+		[VALRIVIA.Framework.Attribute.Value(ControlObjectTypes.AO)]
+		AnalogOutputSensor = 96,
+
+		/// <summary>アナログ出力 設定温度</summary>
+		[VALRIVIA.Framework.Attribute.Value(ControlObjectTypes.AO)]
+		AnalogOutputSetTemp = 97,
+
+		/// <summary>アナログ出力 設定温度状態</summary>
+		[VALRIVIA.Framework.Attribute.Value(ControlObjectTypes.AO)]
+		AnalogOutputSetTempStatus = 98,
+
+		/// <summary>アナログ出力 風量</summary>
+		[VALRIVIA.Framework.Attribute.Value(ControlObjectTypes.AO)]
+		AnalogOutputSetFanCapacity = 99,
+
+		/// <summary>アナログ出力 風量状態</summary>
+		[VALRIVIA.Framework.Attribute.Value(ControlObjectTypes.AO)]
+		AnalogOutputSetFanCapacityStatus = 100,
+
+		/// <summary>アナログ出力 換気温度</summary>
+		[VALRIVIA.Framework.Attribute.Value(ControlObjectTypes.AO)]
+		AnalogOutputSetVentilationTemp = 101,
+
+		/// <summary>アナログ出力 換気温度状態</summary>
+		[VALRIVIA.Framework.Attribute.Value(ControlObjectTypes.AO)]
+		AnalogOutputSetVentilationTempStatus = 102,
+
+		/// <summary>アナログ出力 換気風量</summary>
+		[VALRIVIA.Framework.Attribute.Value(ControlObjectTypes.AO)]
+		AnalogOutputSetVentilationCapacity = 103,
+
+		/// <summary>アナログ出力 換気風量状態</summary>
+		[VALRIVIA.Framework.Attribute.Value(ControlObjectTypes.AO)]
+		AnalogOutputSetVentilationCapacityStatus = 104,
+
+		/// <summary>バイナリ出力 1</summary>
+		[VALRIVIA.Framework.Attribute.Value(ControlObjectTypes.BO)]
+		BinaryOutput1 = 105,
+
+		/// <summary>バイナリ出力 2</summary>
+		[VALRIVIA.Framework.Attribute.Value(ControlObjectTypes.BO)]
+		BinaryOutput2 = 106,
+
+		/// <summary>バイナリ出力 3</summary>
+		[VALRIVIA.Framework.Attribute.Value(ControlObjectTypes.BO)]
+		BinaryOutput3 = 107
 	}
 
 	/// <summary>
@@ -1281,7 +1531,58 @@ namespace Midarel {
 
 		DeviceOperationOutput = 25,
 
-		DeviceProhibitedHandOutput = 26
+		DeviceProhibitedHandOutput = 26,
+
+		/// <summary>故障出力</summary>
+		MalfunctionOut = 27,
+
+		/// <summary>警報</summary>
+		Alert = 28,
+
+		/// <summary>簡易スイッチ</summary>
+		SimpleSwitch = 29,
+
+		/// <summary>高機能温度センサー</summary>
+		HighClassTempSensor = 30,
+
+		/// <summary>ブースターポンプ出力</summary>
+		BoosterPumpOut = 31,
+
+		/// <summary>ジョッキーポンプ出力</summary>
+		JockyPumpOut = 32,
+
+		/// <summary>ローテーション切替出力</summary>
+		RotationTransferOut = 33,
+
+		/// <summary>給水出力</summary>
+		SupplyOut = 34,
+
+		/// <summary>デジタルデマンド 1</summary>
+		DigitalDemandScthne1 = 35,
+
+		/// <summary>デジタルデマンド 2</summary>
+		DigitalDemandScthne2 = 36,
+
+		/// <summary>デジタルデマンド 3</summary>
+		DigitalDemandScthne3 = 37,
+
+		/// <summary>デジタルデマンド 4</summary>
+		DigitalDemandScthne4 = 38,
+
+		/// <summary>単一パルスのデマンド制御</summary>
+		F_SinglePulseDemandControl = 39,
+
+		/// <summary>複数パルスのデマンド制御</summary>
+		F_MultiplePulseDemandControl = 40,
+
+		/// <summary>電力</summary>
+		Electric = 41,
+
+		/// <summary>デマンド制御</summary>
+		DemandControl = 42,
+
+		/// <summary>DiO 入力</summary>
+		DiO_DiO = 43
 	}
 
 	public enum CustomTypes {
@@ -1501,7 +1802,109 @@ namespace Midarel {
 		/// Values run from 0 to 42 without gaps; a new model added here takes 43.
 		/// </summary>
 		[VALRIVIA.Framework.Attribute.Value("VRF Device")]
-		VRF_Device = 42
+		VRF_Device = 42,
+
+		/// <summary>BUS</summary>
+		BUS = 43,
+
+		/// <summary>天カセ 4 方向 M</summary>
+		CASSETTE_4WAY_M = 44,
+
+		/// <summary>ルームエアコン（共通）</summary>
+		CommonRAC = 45,
+
+		/// <summary>ルームエアコン（住宅用）</summary>
+		ResidentialRAC = 46,
+
+		/// <summary>DE コイルアダプタ</summary>
+		DE_Coil_Adapter = 47,
+
+		/// <summary>直膨コイル DDC</summary>
+		DXCoilDDC = 48,
+
+		/// <summary>ダンパー</summary>
+		Damper = 49,
+
+		/// <summary>設備機器</summary>
+		Facility = 50,
+
+		/// <summary>汎用（外部）</summary>
+		GenericExternal = 51,
+
+		/// <summary>汎用（消費電力）</summary>
+		GenericPowerConsumption = 52,
+
+		/// <summary>汎用ユニット 1</summary>
+		GenericUnit1 = 53,
+
+		/// <summary>汎用ユニット 3</summary>
+		GenericUnit3 = 54,
+
+		/// <summary>汎用ユニット 6</summary>
+		GenericUnit6 = 55,
+
+		/// <summary>汎用ユニット 7</summary>
+		GenericUnit7 = 56,
+
+		/// <summary>汎用ユニット 8</summary>
+		GenericUnit8 = 57,
+
+		/// <summary>汎用ユニット 9</summary>
+		GenericUnit9 = 58,
+
+		/// <summary>汎用ユニット 10</summary>
+		GenericUnit10 = 59,
+
+		/// <summary>汎用ユニット 11</summary>
+		GenericUnit11 = 60,
+
+		/// <summary>汎用インターフェース</summary>
+		Generic_Interface = 61,
+
+		/// <summary>汎用ゾーン制御</summary>
+		Generic_ZoneControl = 62,
+
+		/// <summary>高静圧壁掛</summary>
+		Hi_SP_WALL = 63,
+
+		/// <summary>室内機</summary>
+		Indoor = 64,
+
+		/// <summary>室内機 PCR/バイオ</summary>
+		IndoorPCRBio = 65,
+
+		/// <summary>旧温水</summary>
+		LegacyHotWater = 66,
+
+		/// <summary>外気処理 内部風量 2</summary>
+		OA_PROCESSING_INNER_AIRFLOW_2 = 67,
+
+		/// <summary>外気処理 内部風量 3</summary>
+		OA_PROCESSING_INNER_AIRFLOW_3 = 68,
+
+		/// <summary>外気処理 内部風量 4</summary>
+		OA_PROCESSING_INNER_AIRFLOW_4 = 69,
+
+		/// <summary>外気処理 外部風量 2</summary>
+		OA_PROCESSING_OUTER_AIRFLOW_2 = 70,
+
+		/// <summary>外気処理 業務用特殊</summary>
+		OA_PROCESSING_SPECIAL_COMMERCIAL = 71,
+
+		/// <summary>PURF010 Zubadan3</summary>
+		PURF010Zubadan3 = 72,
+
+		/// <summary>PUXF010 Zubadan3</summary>
+		PUXF010Zubadan3 = 73,
+
+		/// <summary>パッケージ</summary>
+		Package = 74,
+
+		/// <summary>処理ユニット</summary>
+		ProcessingUnit = 75,
+
+		/// <summary>RXYK</summary>
+		RXYK = 76
 	}
 
 	/// <summary>
@@ -1653,7 +2056,16 @@ namespace Midarel {
 		/// <summary>
 		/// ヒーター無し
 		/// </summary>
-		NotIncludingHeater = 3
+		NotIncludingHeater = 3,
+
+		/// <summary>分割しない</summary>
+		None = 4,
+
+		/// <summary>1 台（分割なし）</summary>
+		One = 5,
+
+		/// <summary>指定能力で均等</summary>
+		SpecifiedCapacityEquality = 6
 	}
 
 	/// <summary>
@@ -2049,7 +2461,90 @@ namespace Midarel {
 		/// WIFiコントロールインターフェクス
 		/// </summary>
 		[VALRIVIA.Framework.Attribute.Value("WiFi Control Interface")]
-		WifiControl = 70
+		WifiControl = 70,
+
+		/// <summary>
+		/// 全システム共通（入力制限値ファイルの一括設定の行）。実在のシステムと重ならない負の値を取る。
+		/// </summary>
+		Default = -2,
+
+		/// <summary>VdLcc</summary>
+		VdLcc = 100,
+
+		/// <summary>VdLcc JG</summary>
+		VdLccJg = 101,
+
+		/// <summary>G3</summary>
+		G3 = 110,
+
+		/// <summary>G3 Mg</summary>
+		G3Mg = 111,
+
+		/// <summary>シングルスプリット</summary>
+		SingleSplit = 112,
+
+		/// <summary>マルチスプリット</summary>
+		MultiSplit = 113,
+
+		/// <summary>Smart BMS Manager</summary>
+		SmartBmsManager = 114,
+
+		/// <summary>LANTALIA（IIS 付き）</summary>
+		LANTALIA_WithIIS = 115,
+
+		/// <summary>TS2</summary>
+		TS2 = 120,
+
+		/// <summary>BNIF</summary>
+		BNIF = 130,
+
+		/// <summary>BNIF2</summary>
+		BNIF2 = 131,
+
+		/// <summary>BNIF 小型アダプタ</summary>
+		BNIFRMCS = 132,
+
+		/// <summary>一発くん</summary>
+		CCTL = 140,
+
+		/// <summary>一発くん小型アダプタ</summary>
+		CCTLRMCSMALL = 141,
+
+		/// <summary>PCR/バイオ</summary>
+		BC = 142,
+
+		/// <summary>PCR/バイオ小型アダプタ</summary>
+		BCRMCS = 143,
+
+		/// <summary>ファンコイルユニット</summary>
+		FCU = 144,
+
+		/// <summary>DiO128</summary>
+		DiO = 145,
+
+		/// <summary>冷凍機コントローラ</summary>
+		CCR = 146,
+
+		/// <summary>工事店ソフト</summary>
+		ManFAS = 150,
+
+		/// <summary>工事店ソフト（アダプタ）</summary>
+		AdapterManFAS = 151,
+
+		/// <summary>工事店ソフト（アダプタ 2）</summary>
+		AdapterManFAS2 = 152,
+
+		/// <summary>eWebFas</summary>
+		eWebFas = 153,
+
+		/// <summary>デマンド制御</summary>
+		DemandControl = 154,
+
+		/// <summary>Gms0MA</summary>
+		Gms0MA = 155,
+
+		/// <summary>G-SDCI</summary>
+		SDCI = 160
 	}
 
 	/// <summary>
@@ -2065,7 +2560,13 @@ namespace Midarel {
 		/// <summary>
 		/// 詳細設定
 		/// </summary>
-		Detail = 1
+		Detail = 1,
+
+		/// <summary>機種ごとの詳細設定</summary>
+		EachModel = 2,
+
+		/// <summary>旧 SFC 形式の詳細設定</summary>
+		OldSFC = 3
 	}
 
 	/// <summary>
@@ -2095,7 +2596,10 @@ namespace Midarel {
 		/// <summary>
 		/// 初期設定値へ即時戻し
 		/// </summary>
-		InstantReturn = 1
+		InstantReturn = 1,
+
+		/// <summary>復帰</summary>
+		Recover = 2
 	}
 
 	/// <summary>
@@ -2133,7 +2637,31 @@ namespace Midarel {
 		PrivatePowerGeneration = 4,
 		Security = 5,
 		General = 6,
-		Demand = 7
+		Demand = 7,
+
+		/// <summary>バイナリ出力 I/O</summary>
+		BinaryOutputIO = 8,
+
+		/// <summary>マルチステート出力 運転モード</summary>
+		MultistateOutputMode = 9,
+
+		/// <summary>マルチステート出力 風量</summary>
+		MultistateOutputFanCapacity = 10,
+
+		/// <summary>マルチステート出力 スケジュールモード</summary>
+		MultistateOutputScheduleMode = 11,
+
+		/// <summary>マルチステート出力 スケジュール設定温度</summary>
+		MultistateOutputScheduleSetTemp = 12,
+
+		/// <summary>マルチステート出力 風向</summary>
+		MultistateOutputAirflowDirection = 13,
+
+		/// <summary>マルチステート出力 室外機制御</summary>
+		MultistateOutputODControl = 14,
+
+		/// <summary>マルチステート出力 ナイトセットバック</summary>
+		MultistateOutputNightSetback = 15
 	}
 
 	public enum FormatAreas {
@@ -2143,7 +2671,88 @@ namespace Midarel {
 		Body = 3,
 		Field = 4,
 		Source = 5,
-		Footer = 6
+		Footer = 6,
+
+		/// <summary>パラメータ</summary>
+		Parameter = 7,
+
+		/// <summary>項目</summary>
+		Item = 8,
+
+		/// <summary>タイトル</summary>
+		Title = 9,
+
+		/// <summary>内容</summary>
+		Content = 10,
+
+		/// <summary>設定</summary>
+		Settings = 11,
+
+		/// <summary>ソースコード</summary>
+		SourceCode = 12,
+
+		/// <summary>列</summary>
+		Column = 13,
+
+		/// <summary>列一覧</summary>
+		Columns = 14,
+
+		/// <summary>ファイル名</summary>
+		FileName = 15,
+
+		/// <summary>出力ファイルパス</summary>
+		ExportFilePath = 16,
+
+		/// <summary>行</summary>
+		Row = 17,
+
+		/// <summary>行一覧</summary>
+		Rows = 18,
+
+		/// <summary>共通</summary>
+		Common = 19,
+
+		/// <summary>定数</summary>
+		Const = 20,
+
+		/// <summary>行書式</summary>
+		LineFormat = 21,
+
+		/// <summary>行項目</summary>
+		LineItem = 22,
+
+		/// <summary>ヘッダーとフッター</summary>
+		HeaderFooter = 23,
+
+		/// <summary>ヘッダー 2</summary>
+		HEADER_2 = 24,
+
+		/// <summary>ボディ 2</summary>
+		BODY_2 = 25,
+
+		/// <summary>フッター 2</summary>
+		FOOTER_2 = 26,
+
+		/// <summary>ヘッダー I1</summary>
+		HEADER_I1 = 27,
+
+		/// <summary>書式 I1</summary>
+		FORMAT_I1 = 28,
+
+		/// <summary>ボディ列</summary>
+		BODY_COLUMN = 29,
+
+		/// <summary>ボディキー</summary>
+		BodyKey = 30,
+
+		/// <summary>グリッド全体</summary>
+		GridAll = 31,
+
+		/// <summary>グリッド本体</summary>
+		GridBody = 32,
+
+		/// <summary>室内機</summary>
+		Indoor = 33
 	}
 
 	public enum IFFunctions {
@@ -2215,6 +2824,9 @@ namespace Midarel {
 	public enum CentralAddressTypes {
 		Unit = 0,
 		Central = 1,
+
+		/// <summary>集中アドレス切替なし</summary>
+		Disable = 2
 	}
 
 	/// <summary>
@@ -2244,6 +2856,21 @@ namespace Midarel {
 		Central19 = 19,
 		Central20 = 20,
 		Legacy = 21,
+
+		/// <summary>標準</summary>
+		Standard = 22,
+
+		/// <summary>他の集中コントローラと併用</summary>
+		Other = 23,
+
+		/// <summary>一体型</summary>
+		Together = 24,
+
+		/// <summary>セントラル ID 有効</summary>
+		EnableCentralID = 25,
+
+		/// <summary>開放</summary>
+		OPEN = 26
 	}
 
 	public enum CentralizedControlTypes {

@@ -837,6 +837,9 @@ namespace Midarel.Json
         Modbus = 50,
         IVuInterface = 60,
         WifiControl = 70,
+
+        /// <summary>VRF コンソール</summary>
+        VRFConsole = 170
     }
 
     public enum TallyClassifications
@@ -877,6 +880,9 @@ namespace Midarel.Json
         ExcludingWbcCelsius = 0,
         Celsius = 1,
         Fahrenheit = 2,
+
+        /// <summary>摂氏・華氏の両方（読み込み時に華氏として扱う）</summary>
+        Both = 3
     }
 
     public enum TimeSynchronizationMethod
@@ -933,6 +939,9 @@ namespace Midarel.Json
         SMMS7 = 8192,
         SMMSU = 16384,
         CapacityRank = 32768,
+
+        /// <summary>外気処理（Midarel.UnitTypes が使っていないビット 31）</summary>
+        Fresh = int.MinValue
     }
 
     public enum UsageCloudType

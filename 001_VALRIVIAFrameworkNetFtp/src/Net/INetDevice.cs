@@ -5,5 +5,9 @@ namespace VALRIVIA.Framework.Net
     /// </summary>
     public interface INetDevice
     {
+        /// <summary>
+        /// 装置のアドレス(IP アドレスまたはホスト名)を取得します。
+        /// </summary>
+        string Address { get; }
     }
 }

@@ -199,5 +199,14 @@ namespace Midarel.SFC.Properties {
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
+        
+        /// <summary>
+        ///   汎用機非対応 に類似しているローカライズされた文字列を検索します。
+        /// </summary>
+        internal static string 汎用機非対応 {
+            get {
+                return ResourceManager.GetString("汎用機非対応", resourceCulture);
+            }
+        }
     }
 }

@@ -6,9 +6,7 @@ using Midarel.SFC.Extensions;
 using Midarel.Entity;
 using Midarel.Common;
 using Midarel.Json;
-using Midarel.Json.Util;
-using Midarel.Converting;
-using Midarel.Common.Util;
+using VALRIVIA.Framework.Util;
 
 namespace Midarel.SFC.Calculater
 {
@@ -40,11 +38,11 @@ namespace Midarel.SFC.Calculater
 			// Only HorsePower and Capacity monitoring read model values; any other mode yields 0.
 			switch (this.Settings.SystemSetting.EnergyMonitoring)
 			{
-				case EnergyMonitorings.None:
+				case EnergyMonitorings.Void:
 					result = 0;
 					return result;
 				case EnergyMonitorings.HorsePower:
-				case EnergyMonitorings.Capacity:
+				case EnergyMonitorings.VoidWithCapacityDemand:
 					break;
 				default:
 					return result;
@@ -91,8 +89,8 @@ namespace Midarel.SFC.Calculater
 			var result = 0.0;
 			switch (this.Settings.SystemSetting.EnergyMonitoring)
 			{
-				case EnergyMonitorings.None:
-				case EnergyMonitorings.Capacity:
+				case EnergyMonitorings.Void:
+				case EnergyMonitorings.VoidWithCapacityDemand:
 					result = 0;
 					break;
 				case EnergyMonitorings.HorsePower:
@@ -101,7 +99,7 @@ namespace Midarel.SFC.Calculater
 						case DivideTypes.None:
 							result = 0;
 							break;
-						case DivideTypes.Capacity:
+						case DivideTypes.ProportionalPower:
 						case DivideTypes.Equality:
 						case DivideTypes.SpecifiedCapacityEquality:
 							if (item.IsMulti)
@@ -121,7 +119,7 @@ namespace Midarel.SFC.Calculater
 								// Capacity division gives each unit heater × its share of total
 								// horsepower, e.g. heater 60 with unit 2 HP of 6 HP total gives
 								// 20.
-								if (this.Settings.SystemSetting.DivideType == DivideTypes.Capacity)
+								if (this.Settings.SystemSetting.DivideType == DivideTypes.ProportionalPower)
 								{
 									var total = 0.0;
 									foreach (var indoor in indoorSettings)
@@ -249,13 +247,13 @@ namespace Midarel.SFC.Calculater
 			// Only HorsePower monitoring gives a generic interface a coefficient, fixed at 1.
 			switch (this.Settings.SystemSetting.EnergyMonitoring)
 			{
-				case EnergyMonitorings.None:
+				case EnergyMonitorings.Void:
 					result = 0;
 					break;
 				case EnergyMonitorings.HorsePower:
 					result = 1;
 					break;
-				case EnergyMonitorings.Capacity:
+				case EnergyMonitorings.VoidWithCapacityDemand:
 					result = 0;
 					break;
 				default:
@@ -283,7 +281,7 @@ namespace Midarel.SFC.Calculater
 		public		double GetCaseHeater(OutdoorSetting item, string key)
 		{
 			var result = 0.0;
-			if (this.Settings.SystemSetting.EnergyMonitoring == EnergyMonitorings.None)
+			if (this.Settings.SystemSetting.EnergyMonitoring == EnergyMonitorings.Void)
 			{
 				return 0;
 			}

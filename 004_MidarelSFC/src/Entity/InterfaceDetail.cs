@@ -47,7 +47,7 @@ namespace Midarel.SFC.Entity
         /// </summary>
         public bool IsBuiltIn
         {
-            get { return this.Type == IFFunctions.BuiltInIf; }
+            get { return this.Type == IFFunctions.ControllerIO; }
         }
 
         /// <summary>
@@ -60,7 +60,7 @@ namespace Midarel.SFC.Entity
         /// </summary>
         public bool IsDIO
         {
-            get { return this.Type == IFFunctions.MaxDIO; }
+            get { return this.Type == IFFunctions.DigitalIO; }
         }
 
         /// <summary>
@@ -68,7 +68,7 @@ namespace Midarel.SFC.Entity
         /// </summary>
         public bool IsPulse
         {
-            get { return this.Type == IFFunctions.Pulsesensor; }
+            get { return this.Type == IFFunctions.Pulse; }
         }
 
         /// <summary>

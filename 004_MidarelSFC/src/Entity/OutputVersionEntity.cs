@@ -6,6 +6,8 @@ using System.Windows.Forms;
 
 namespace Midarel.SFC.Entity
 {
+    using File = System.IO.File;
+
     /// <summary>
     /// 出力結果の情報（システム名とバージョン情報）
     /// </summary>

@@ -126,8 +126,8 @@ namespace Midarel.SFC.Entity
             // For unitType 0, entries flagged as IDU or ODU are dropped; the filter is lazy and
             // runs each time the result is enumerated.
             return ics.Where((IndoorCapacity c) =>
-                    c.UnitType.HasNotFlag(UnitTypes.IDU) &&
-                    c.UnitType.HasNotFlag(UnitTypes.ODU));
+                    c.UnitType.HasNotFlag(UnitTypes.Indoor) &&
+                    c.UnitType.HasNotFlag(UnitTypes.Outdoor));
         }
         /// <summary>
         /// プロジェクト設定情報

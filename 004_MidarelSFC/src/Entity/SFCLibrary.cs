@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using System.Xml.Serialization;
 using System.Collections.Generic;
-using Midarel.SFC.Collections;
 using Midarel.SFC.Extensions;
 
 namespace Midarel.SFC.Entity
@@ -320,7 +319,7 @@ namespace Midarel.SFC.Entity
         public bool IsChillerRemote { get { return this.SystemType.IsChillerRemote(); } }
         public bool IsMultiRemote { get { return this.SystemType.IsMultiRemote(); } }
         public bool IsSDCI { get { return this.SystemType.IsSDCI(); } }
-        public bool AllowConnectAirToWater { get { return this.ConnectableIndoorModel.Contains(ModelTypes.EK_AirToWater_Outdoor); } }
+        public bool AllowConnectAirToWater { get { return this.ConnectableIndoorModel.Contains(ModelTypes.AirToWaterHeatPump); } }
         /// <summary>
         /// Reads the global Country state on every call, not this instance's CountryType.
         /// </summary>

@@ -49,14 +49,14 @@ namespace Midarel.SFC.Entity
         /// </summary>
         /// <returns></returns>
         [XmlAttribute("Type")]
-        [DefaultValue(SystemTypes.All)]
+        [DefaultValue(SystemTypes.Default)]
         public SystemTypes SystemType { get; set; }
         /// <summary>
         /// サーバータイプ
         /// </summary>
         /// <returns></returns>
         [XmlAttribute("Server")]
-        [DefaultValue(ServerTypes.Normal)]
+        [DefaultValue(ServerTypes.None)]
         public ServerTypes ServerType { get; set; }
         /// <summary>
         /// シートサイズ制御の情報リストを取得、又は設定を行います。
@@ -79,8 +79,8 @@ namespace Midarel.SFC.Entity
         {
             // Sets the same values named in DefaultValue, so the serializer omits these attributes
             // when unchanged and reading back an omitted attribute gives the same value.
-            this.SystemType = SystemTypes.All;
-            this.ServerType = ServerTypes.Normal;
+            this.SystemType = SystemTypes.Default;
+            this.ServerType = ServerTypes.None;
             // Both lists start empty rather than null, so GetInputLimit works on a fresh setting;
             // assigning null through the setters would break that.
             this.SheetSizeCollection = new SheetSizeCollection();

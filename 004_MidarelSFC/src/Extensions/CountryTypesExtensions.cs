@@ -30,7 +30,7 @@ namespace Midarel.SFC.Extensions
 		{
 			// Others is its own member, separate from Japan, even though it follows Japanese
 			// rules.
-			return self == CountryTypes.Others;
+			return self == CountryTypes.Other;
 		}
 		/// <summary>
 		/// 北米

@@ -74,67 +74,67 @@ namespace Midarel.SFC.Extensions
 			// nothing.
 			switch (detail.Channel.IOFunction)
 			{
-				case Elnoria.Application.ALF.IOFunctions.Alarm:
+				case IOFunctions.FireAlarm:
 					if (self.FireAlarmChannel == detail.UniqueNo)
 					{
 						self.FireAlarmChannel = 0;
 					}
 					break;
-				case Elnoria.Application.ALF.IOFunctions.DoorStatus:
+				case IOFunctions.DoorLock:
 					if (self.DoorLockChannel == detail.UniqueNo)
 					{
 						self.DoorLockChannel = 0;
 					}
 					break;
-				case Elnoria.Application.ALF.IOFunctions.PowerMeter:
+				case IOFunctions.PowerMeter:
 					if (self.PowerMeterChannel == detail.UniqueNo)
 					{
 						self.PowerMeterChannel = 0;
 					}
 					break;
-				case Elnoria.Application.ALF.IOFunctions.InputForceStop:
+				case IOFunctions.Stoppage:
 					if (self.InputStopChannel == detail.UniqueNo)
 					{
 						self.InputStopChannel = 0;
 					}
 					break;
-				case Elnoria.Application.ALF.IOFunctions.InputForceStart:
+				case IOFunctions.Operation:
 					if (self.InputOperationChannel == detail.UniqueNo)
 					{
 						self.InputOperationChannel = 0;
 					}
 					break;
-				case Elnoria.Application.ALF.IOFunctions.OutputAlarm:
+				case IOFunctions.UnitAlarmOutput:
 					if (self.OutputAlarmChannel == detail.UniqueNo)
 					{
 						self.OutputAlarmChannel = 0;
 					}
 					break;
-				case Elnoria.Application.ALF.IOFunctions.OutputForceStart:
+				case IOFunctions.OperationOutput:
 					if (self.OutputOperationChannel == detail.UniqueNo)
 					{
 						self.OutputOperationChannel = 0;
 					}
 					break;
-				case Elnoria.Application.ALF.IOFunctions.OperationMonitoring:
+				case IOFunctions.DeviceOperationMonitoring:
 					if (self.DeviceOperationMonitoringChannel == detail.UniqueNo)
 					{
 						self.DeviceOperationMonitoringChannel = 0;
 					}
 					break;
-				case Elnoria.Application.ALF.IOFunctions.AlarmMonitoring:
+				case IOFunctions.DeviceAlarmMonitoring:
 					if (self.DeviceAlarmMonitoringChannel == detail.UniqueNo)
 					{
 						self.DeviceAlarmMonitoringChannel = 0;
 					}
 					break;
-				case Elnoria.Application.ALF.IOFunctions.OutputInterval:
+				case IOFunctions.DeviceOperationOutput:
 					if (self.DeviceOperationOutputChannel == detail.UniqueNo)
 					{
 						self.DeviceOperationOutputChannel = 0;
 					}
 					break;
-				case Elnoria.Application.ALF.IOFunctions.OutputOperationPriorityStop:
+				case IOFunctions.DeviceProhibitedHandOutput:
 					if (self.DeviceProhibitedHandOutputChannel == detail.UniqueNo)
 					{
 						self.DeviceProhibitedHandOutputChannel = 0;

@@ -60,11 +60,23 @@ namespace Midarel.SFC.Extensions
 		/// <param name="self"></param>
 		/// <param name="digits"></param>
 		/// <returns></returns>
-        public static double RoundHalf(this double self, int digits)
+        public static double RoundHalf(this double self, int digits = 0)
         {
             // Midpoints go away from zero, e.g. 2.5 to 3 and -2.5 to -3, unlike the default
             // banker's rounding.
             return Math.Round(self, digits,MidpointRounding.AwayFromZero);
         }
+
+		/// <summary>
+		/// 小数点以下第n位で JIS 丸め（JIS Z 8401 規則A、偶数丸め）する
+		/// </summary>
+		/// <param name="self"></param>
+		/// <param name="digits"></param>
+		/// <returns></returns>
+		public static double RoundJis(this double self, int digits)
+		{
+			// A midpoint goes to the even neighbour, e.g. 2.5 to 2 and 3.5 to 4.
+			return Math.Round(self, digits, MidpointRounding.ToEven);
+		}
     }
 }

@@ -1,6 +1,7 @@
 #region using
 
 using System;
+using System.Linq;
 using VALRIVIA.Framework.Collections;
 using Midarel.Entity;
 
@@ -50,6 +51,31 @@ namespace Midarel.SFC.Extensions
 		{
 			// Always passes true as the second argument of the int overload.
 			return self.GetIndoorModel(Convert.ToInt32(modelNo), true);
+		}
+
+		/// <summary>
+		/// 室内機種の能力のうち、指定したユニットタイプのいずれかを持つものを取得する
+		/// </summary>
+		/// <param name="self">設備情報</param>
+		/// <param name="modelNo">モデルNO</param>
+		/// <param name="units">対象のユニットタイプ（いずれかのフラグを持つ能力を対象にする）</param>
+		/// <param name="isSimpleMode">簡易設定モードなら全社共通能力だけ、そうでなければ全社共通能力以外を対象にする</param>
+		/// <returns>該当する能力。各能力の ModelType に機種を設定して返す。機種が無ければ空。</returns>
+		public static IndoorCapacity[] GetIndoorModel(this EquipmentEntity self, ModelTypes modelNo, UnitTypes[] units, bool isSimpleMode)
+		{
+			// The general/non-general split follows GetIndoorCapacityCollection with a simple-setting
+			// permission; the unit types are tested as 64-bit flags, which the int overloads cannot.
+			var model = self.GetIndoorModel(modelNo);
+			if (model == null)
+			{
+				return new IndoorCapacity[0];
+			}
+			var result = model.Capacity.Where(c => units.Any(u => c.UnitType.HasFlag(u)) && c.IsGeneralModel == isSimpleMode).ToArray();
+			foreach (var capacity in result)
+			{
+				capacity.ModelType = modelNo;
+			}
+			return result;
 		}
 
 		/// <summary>

@@ -1,5 +1,3 @@
-using Elnoria.Application.ALF;
-
 namespace Midarel.SFC.Extensions
 {
 	/// <summary>

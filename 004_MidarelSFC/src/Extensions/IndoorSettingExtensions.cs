@@ -35,12 +35,12 @@ namespace Midarel.SFC.Extensions
         /// 汎用熱交換ユニットかどうかを判定します。
         /// </summary>
         /// <param name="self">対象の <see cref="IndoorSetting"/> を指定します。</param>
-        /// <returns><see langword="true"/> なら <see cref="ModelTypes.HeatExchanger"/> です。</returns>
+        /// <returns><see langword="true"/> なら <see cref="ModelTypes.HeatExchange"/> です。</returns>
         public static bool IsHeatExchanger(this IndoorSetting self)
         {
             // Both conditions are required: a HeatExchanger model type that is not generic returns
             // false.
-            return self.IsGeneric && self.ModelType == ModelTypes.HeatExchanger;
+            return self.IsGeneric && self.ModelType == ModelTypes.HeatExchange;
         }
 
         /// <summary>
@@ -105,6 +105,23 @@ namespace Midarel.SFC.Extensions
         public static bool IsResidentialRAC(this IndoorSetting self)
         {
             return self.ModelType == ModelTypes.ResidentialRAC;
+        }
+        #endregion
+
+        #region UpdateModel
+        /// <summary>
+        /// 指定した能力の機種・能力・ユニットタイプ・LANTALIA-Link 判定種別を <paramref name="self"/> に設定します。
+        /// </summary>
+        /// <param name="self">対象の <see cref="IndoorSetting"/> を指定します。</param>
+        /// <param name="capacity">置き換え先の能力を指定します（<see cref="IndoorCapacity.ModelType"/> が設定されたもの）。</param>
+        public static void UpdateIndoorModel(this IndoorSetting self, IndoorCapacity capacity)
+        {
+            // The same fields as the outdoor upgrade replaces, plus the model type.
+            self.ModelType = capacity.ModelType;
+            self.CapacityNo = capacity.No;
+            self.ModelName = capacity.Name;
+            self.UnitType = capacity.UnitType;
+            self.LantaliaLinkDecisionType = capacity.LantaliaLinkDecisionType;
         }
         #endregion
 
@@ -366,31 +383,31 @@ namespace Midarel.SFC.Extensions
                         self.PowerMeterChannel = 0;
                     }
                     break;
-                case IOFunctions.InputStop:
+                case IOFunctions.Stoppage:
                     if (self.InputStopChannel == detail.UniqueNo)
                     {
                         self.InputStopChannel = 0;
                     }
                     break;
-                case IOFunctions.InputOperation:
+                case IOFunctions.Operation:
                     if (self.InputOperationChannel == detail.UniqueNo)
                     {
                         self.InputOperationChannel = 0;
                     }
                     break;
-                case IOFunctions.OutputAlarm:
+                case IOFunctions.UnitAlarmOutput:
                     if (self.OutputAlarmChannel == detail.UniqueNo)
                     {
                         self.OutputAlarmChannel = 0;
                     }
                     break;
-                case IOFunctions.OutputOperation:
+                case IOFunctions.OperationOutput:
                     if (self.OutputOperationChannel == detail.UniqueNo)
                     {
                         self.OutputOperationChannel = 0;
                     }
                     break;
-                case IOFunctions.OutputRefrigerantLeak:
+                case IOFunctions.RefrigerantLeakageOutput:
                     if (self.OutputRefrigerantLeakChannel == detail.UniqueNo)
                     {
                         self.OutputRefrigerantLeakChannel = 0;
@@ -413,7 +430,7 @@ namespace Midarel.SFC.Extensions
         {
             // An original remote forces the legacy link whatever the settings say, so this check
             // must stay ahead of the format check.
-            if (self.ConnectRemoteControl == RemoteControlType.OriginalRemote)
+            if (self.ConnectRemoteControl == RemoteControlType.LegacyLink)
             {
                 return LantaliaLinkType.Legacy;
             }

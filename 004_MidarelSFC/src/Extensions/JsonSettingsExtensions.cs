@@ -1,4 +1,3 @@
-using VALRIVIA.Framework.Resources;
 using Midarel.Json.Entity;
 using System;
 
@@ -27,7 +26,7 @@ namespace Midarel.SFC.Extensions
             {
                 // Maps FH to FJ and every other unit to FK before saving; calling this twice turns
                 // FJ into FK.
-                self.SystemSetting.TemperatureUnit = self.SystemSetting.TemperatureUnit == Json.TemperatureUnits.FH ? Json.TemperatureUnits.FJ : Json.TemperatureUnits.FK;
+                self.SystemSetting.TemperatureUnit = self.SystemSetting.TemperatureUnit == Json.TemperatureUnits.Fahrenheit ? Json.TemperatureUnits.Both : Json.TemperatureUnits.Celsius;
             }
             var assembly = System.Reflection.Assembly.GetExecutingAssembly();
             // Stamps the product name and executing assembly version into the saved file.

@@ -1,8 +1,5 @@
 using Midarel.Entity;
 using Midarel.Json;
-using Midarel.Converting;
-using Midarel.Converting.CS931;
-using Elnoria.Application.ALF;
 using System.Diagnostics.CodeAnalysis;
 using Midarel.SFC.Entity;
 

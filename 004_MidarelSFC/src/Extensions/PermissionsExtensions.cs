@@ -19,7 +19,7 @@ namespace Midarel.SFC.Extensions
 		public static bool IsAllow(this Permissions self)
 		{
 			// Only Allow counts. Any other member gives false.
-			return self == Permissions.Allow;
+			return self == Permissions.Allowed;
 		}
 
 		/// <summary>
@@ -32,7 +32,7 @@ namespace Midarel.SFC.Extensions
 		{
 			// This is not the negation of IsAllow. Any member other than Allow and NotAllow is
 			// false in both methods.
-			return self == Permissions.NotAllow;
+			return self == Permissions.NotAllowed;
 		}
 	}
 }

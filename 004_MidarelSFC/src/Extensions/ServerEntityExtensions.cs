@@ -8,7 +8,7 @@ namespace Midarel.SFC.Extensions
     /// <summary>
     /// サーバー用拡張メソッド群を提供します。
     /// </summary>
-    public static class ServerEntityExtensions
+    public static partial class ServerEntityExtensions
     {
         #region constant fields
 

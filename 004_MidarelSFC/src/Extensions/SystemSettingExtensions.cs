@@ -16,7 +16,7 @@ namespace Midarel.SFC.Extensions
 		public static bool UsePeakCutSettings(this SystemSetting source)
 		{
 			// True only for the peak-cut control condition.
-			return source.PowerPeakcutCondition == PeakcutConditionType.PeakcutControl;
+			return source.PowerPeakcutCondition == PeakcutConditionType.DemandInterlock;
 		}
 	}
 }

@@ -20,7 +20,7 @@ namespace Midarel.SFC.Extensions
 		public static TemperatureUnits GetFahrenheit(this SystemTypes self)
 		{
 			// Only BNIF2 gets the BACnet-specific unit. Every other system uses plain F.
-			return self.IsBACnet() ? TemperatureUnits.BACnet_F : TemperatureUnits.F;
+			return self.IsBACnet() ? TemperatureUnits.Fahrenheit : TemperatureUnits.Fahrenheit;
 		}
 
 		/// <summary>
@@ -31,7 +31,7 @@ namespace Midarel.SFC.Extensions
 		public static TemperatureUnits GetCelsius(this SystemTypes self)
 		{
 			// Same rule as GetFahrenheit: BNIF2 gets BACnet_C and every other system gets C.
-			return self.IsBACnet() ? TemperatureUnits.BACnet_C : TemperatureUnits.C;
+			return self.IsBACnet() ? TemperatureUnits.Celsius : TemperatureUnits.Celsius;
 		}
 
 		/// <summary>
@@ -112,7 +112,7 @@ namespace Midarel.SFC.Extensions
 		public static bool IsTouchScreenSeries(this SystemTypes self)
 		{
 			// True for either touch screen size.
-			return self == SystemTypes.TouchScreen512 || self == SystemTypes.TouchScreen128;
+			return self == SystemTypes.TouchScreen || self == SystemTypes.TouchScreen128;
 		}
 
 		/// <summary>
@@ -122,7 +122,7 @@ namespace Midarel.SFC.Extensions
 		/// <returns></returns>
 		public static bool Is512TouchScreen(this SystemTypes self)
 		{
-			return self == SystemTypes.TouchScreen512;
+			return self == SystemTypes.TouchScreen;
 		}
 
 		/// <summary>

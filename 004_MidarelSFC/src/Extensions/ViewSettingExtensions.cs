@@ -14,7 +14,7 @@ namespace Midarel.SFC.Extensions
 		{
 			// ON and OFF are tested separately, so any other value is neither displayed nor not
 			// displayed.
-			return self == ViewSetting.ON;
+			return self == ViewSetting.Display;
 		}
 
 		/// <summary>
@@ -24,7 +24,7 @@ namespace Midarel.SFC.Extensions
 		/// <returns></returns>
 		public static bool IsNotDisplay(this ViewSetting self)
 		{
-			return self == ViewSetting.OFF;
+			return self == ViewSetting.NotDisplay;
 		}
 	}
 }

@@ -4,8 +4,6 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
 using System.Text;
-using Midarel.Common.VALRIVIA.Framework.Util;
-using Midarel.Common.Util;
 using Midarel.Entity;
 using Midarel.SFC.Extensions;
 
@@ -406,7 +404,7 @@ namespace Midarel.SFC.Manager
                         }
                         else
                         {
-                            format[j] = Midarel.Common.Util.ReflectionUtils.GetPropertyValue(value, OutputVersion).ToString();
+                            format[j] = VALRIVIA.Framework.Util.ReflectionUtils.GetPropertyValue(value, OutputVersion).ToString();
                         }
 
                         //所定の形式にチェック
@@ -452,7 +450,7 @@ namespace Midarel.SFC.Manager
             var temngsp = string.Empty;
             // FORMAT_I1 is "SYSTEM,PropertyName"; that SystemSetting property value selects which
             // fixed HEADER_2 text is written.
-            if (header.HasKeyword("SYSTEM")) { temngsp = Midarel.Common.Util.ReflectionUtils.GetPropertyValue(header[1], Settings.SystemSetting).ToString(); }
+            if (header.HasKeyword("SYSTEM")) { temngsp = VALRIVIA.Framework.Util.ReflectionUtils.GetPropertyValue(header[1], Settings.SystemSetting).ToString(); }
 
             var d = template.GetTemplate(FormatAreas.HEADER_2, temngsp);
             if (d == null) { return; }

@@ -1240,13 +1240,13 @@ namespace Midarel.SFC.Manager
 
             if (this.SystemDefault.SupportT2cLink)
             {
-                indoor.ConnectRemoteControl = RemoteControlType.BothXT;
+                indoor.ConnectRemoteControl = RemoteControlType.StandardLink;
 
                 // Legacy LANTALIA-Link remote control is chosen only when the capacity equipment set is
                 // off.
                 if (!this.Parameter.UseCapacityEquipments && indoor.IsLegacyLantaliaLink(this.SystemDefault.CountryType))
                 {
-                    indoor.ConnectRemoteControl = RemoteControlType.LANTALIALink;
+                    indoor.ConnectRemoteControl = RemoteControlType.LegacyLink;
                 }
             }
         }
@@ -1526,7 +1526,7 @@ namespace Midarel.SFC.Manager
             String value = this.FixWithoutNewLineCode(cellValue);
 
             var ioFunction = name.IsKeyword("DoorLock") ? IOFunctions.DoorLock
-                : name.IsKeyword("FireAlarm") ? IOFunctions.Alarmed
+                : name.IsKeyword("FireAlarm") ? IOFunctions.FireAlarm
                 : name.IsKeyword("PowerMeter") ? IOFunctions.PowerMeter
                 : throw new ArgumentException("対応していないIO機能キーです。[" + name + "]");
 
@@ -1534,7 +1534,7 @@ namespace Midarel.SFC.Manager
             var relayCollection = ioFunction.IsPulseFunction() ? setting.ServerPulseInterface() : setting.TargetServer().DigitalIOInterface;
 
             var registerMessageID = ioFunction == IOFunctions.DoorLock ? MessageID.M1818
-                : ioFunction == IOFunctions.Alarmed ? MessageID.M1819
+                : ioFunction == IOFunctions.FireAlarm ? MessageID.M1819
                 : ioFunction == IOFunctions.PowerMeter ? MessageID.M1820
                 : 0;
             var ioMaxCount = relayCollection.Length;
@@ -1543,7 +1543,7 @@ namespace Midarel.SFC.Manager
             {
                 throw new ImportExcelException(row + 1, GetMessage(MessageID.M1841), GetMessage(registerMessageID));
             }
-            else if (ioFunction == IOFunctions.Alarmed)
+            else if (ioFunction == IOFunctions.FireAlarm)
             {
                 // Fire alarm cells are ignored for North America, before the duplicate check and
                 // address parsing run.
@@ -1620,7 +1620,7 @@ namespace Midarel.SFC.Manager
                 }
                 // From here the unique number is computed as an internal interface, whatever the
                 // pulse or digital I/O choice above.
-                ifFunction = IFFunctions.Internal;
+                ifFunction = IFFunctions.ControllerIO;
             }
             else
             {

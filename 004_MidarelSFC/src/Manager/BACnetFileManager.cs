@@ -14,6 +14,8 @@ using Midarel.SFC.Utilities;
 
 namespace Midarel.SFC.Manager
 {
+    using File = System.IO.File;
+
     /// <summary>
     /// 取込ファイル作成処理クラスです。
     /// <br />
@@ -774,7 +776,7 @@ namespace Midarel.SFC.Manager
                         {
                             // Each sub value must name a property of type Permissions, or the cast
                             // throws.
-                            if ((Permissions)ReflectionUtils.GetPropertyValue(item, this.Settings.SystemSetting) == Permissions.Allow)
+                            if ((Permissions)ReflectionUtils.GetPropertyValue(item, this.Settings.SystemSetting) == Permissions.Allowed)
                             {
                                 number = 1;
                                 break;
@@ -1829,12 +1831,12 @@ namespace Midarel.SFC.Manager
                                 // the editList[format] just after then points at the wrong slot.
                                 switch (checkInput.InputType)
                                 {
-                                    case ControlInputTypes.DigitalIO:
+                                    case ControlInputTypes.Interface:
                                         var dio = this.Settings.GatawayServerSettings[0].DigitalIOInterface[checkInput.InterfaceIndexNo];
                                         // ChannelNo is 1-based, so channel 1 is element 0.
                                         editList.Add(dio.Channels[checkInput.ChannelNo - 1].GeneralSignal);
                                         break;
-                                    case ControlInputTypes.Control:
+                                    case ControlInputTypes.ControlLink:
                                         var link = this.Settings.ControlCommunicationSetting.Links.GetEntity(new ControlLinkEntity() { No = checkInput.LinkNo });
                                         editList.Add(link.GeneralSignal);
                                         break;
@@ -2161,14 +2163,14 @@ namespace Midarel.SFC.Manager
                             continue;
                         }
                         else if (indoor.IsGeneric && innerIndoor.IsGeneric &&
-                            (indoor.ModelType == ModelTypes.Exchanger) != (innerIndoor.ModelType == ModelTypes.Exchanger))
+                            (indoor.ModelType == ModelTypes.HeatExchange) != (innerIndoor.ModelType == ModelTypes.HeatExchange))
                         {
                             // 汎用の熱交換器は、別ファイルにする
                             // The general-purpose heat exchanger should be a separate file
                             continue;
                         }
                         else if (indoor.IsGeneric && innerIndoor.IsGeneric &&
-                            (indoor.ModelType == ModelTypes.Atw) != (innerIndoor.ModelType == ModelTypes.Atw))
+                            (indoor.ModelType == ModelTypes.AirToWaterHeatPump) != (innerIndoor.ModelType == ModelTypes.AirToWaterHeatPump))
                         {
                             // 汎用の水エアコンは、別ファイルにする
                             // The general-purpose air-to-water unit should be a separate file
@@ -2646,12 +2648,12 @@ namespace Midarel.SFC.Manager
                 {
                     switch (controlInput.InputType)
                     {
-                        case ControlInputTypes.DigitalIO:
+                        case ControlInputTypes.Interface:
                             // InterfaceIndexNo is an index into gateway server 0's interfaces. The
                             // value written is that interface's number.
                             retData = this.Settings.GatawayServerSettings[0].DigitalIOInterface[controlInput.InterfaceIndexNo].InterfaceNo;
                             break;
-                        case ControlInputTypes.Control:
+                        case ControlInputTypes.ControlLink:
                             retData = this.Settings.ControlCommunicationSetting.Links.GetEntity(
                                 new ControlLinkEntity() { No = controlInput.LinkNo }
                                 ).ServerNo;
@@ -2662,10 +2664,10 @@ namespace Midarel.SFC.Manager
                 {
                     switch (controlInput.InputType)
                     {
-                        case ControlInputTypes.DigitalIO:
+                        case ControlInputTypes.Interface:
                             retData = controlInput.ChannelNo;
                             break;
-                        case ControlInputTypes.Control:
+                        case ControlInputTypes.ControlLink:
                             retData = this.Settings.ControlCommunicationSetting.Links.GetEntity(
                                 new ControlLinkEntity() { No = controlInput.LinkNo }
                                 ).SignalNo;

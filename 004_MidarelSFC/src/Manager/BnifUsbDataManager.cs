@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
 using System.Linq;
-using Midarel.Common.Util;
-using Midarel.Components;
 using Midarel.Entity;
 using Midarel.File;
 using Midarel.Manager;
@@ -80,7 +78,7 @@ namespace Midarel.SFC.Manager
         /// <param name="outputType">出力タイプ</param>
         public void OutputUploadFiles(string path, UsbOutputTypes outputType)
         {
-            TemplateEntity uploadTemplate = outputType == UsbOutputTypes.EditorSoftwareOnly
+            TemplateEntity uploadTemplate = outputType == UsbOutputTypes.Usually
                 ? _templateCollection.GetTemplate(UploadSourceName)
                 : _templateCollection.GetTemplate(UploadSourceNameAll);
 

@@ -1,5 +1,4 @@
 using System.Linq;
-using VALRIVIA.Framework.Common;
 using Midarel.Entity;
 using Midarel.SFC.Extensions;
 using Midarel.SFC.Utilities;

@@ -1,13 +1,12 @@
 using System.IO;
 using System.Text;
-using Midarel.Common.Util;
+using VALRIVIA.Framework.Util;
 using Midarel.SFC.Utilities;
 using VALRIVIA.Framework.Collections;
 using Midarel.Entity;
 using Midarel.Manager;
 using Midarel.SFC.Entity;
 using Midarel.SFC.Extensions;
-using Midarel.SFC.Resources;
 
 namespace Midarel.SFC.Manager
 {

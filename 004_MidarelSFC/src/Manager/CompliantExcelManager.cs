@@ -7,7 +7,6 @@ using VALRIVIA.Framework.UI.Forms.Control;
 using System.IO;
 using System.Collections.Generic;
 using Midarel.Common;
-using VALRIVIA.Framework.Common;
 using Midarel.SFC.Entity;
 
 
@@ -126,7 +125,7 @@ namespace Midarel.SFC.Manager {
         private void GetCheckBody(
             IExcelController excel, Settings setting, TemplateEntity template) {
 
-            FormatEntity formatEntity = template.GetTemplate(FormatAreas.BODY);
+            FormatEntity formatEntity = template.GetTemplate(FormatAreas.Body);
             int formatRowIndex = Convert.ToInt32(formatEntity.SubValue[0]);
             int formatColIndex = Convert.ToInt32(formatEntity.SubValue[1]);
             
@@ -609,21 +608,21 @@ namespace Midarel.SFC.Manager {
                             string chStr = FixWithoutNewLineCode(value);
                             RelayInterface[] interfaceEntitis = null;
                             MessageID midI = MessageID.M001;
-                            IOFunctions ioFunction = IOFunctions.NONE;
-                            IFFunctions ifFunction = IFFunctions.NONE;
+                            IOFunctions ioFunction = IOFunctions.None;
+                            IFFunctions ifFunction = IFFunctions.None;
 
                             switch (key.ToLowerInvariant()) {
 
                                 case "doorlock":
                                     interfaceEntitis = setting.CompliantSetting.DigitalIOInterface;
-                                    ioFunction = IOFunctions.DOOR_LOCK;
-                                    ifFunction = IFFunctions.DIGITAL_IO;
+                                    ioFunction = IOFunctions.DoorLock;
+                                    ifFunction = IFFunctions.DigitalIO;
                                     midI = MessageID.M1818;
                                     break;
                                 case "firealarm":
                                     interfaceEntitis = setting.CompliantSetting.DigitalIOInterface;
-                                    ioFunction = IOFunctions.FIRE_ALARM;
-                                    ifFunction = IFFunctions.DIGITAL_IO;
+                                    ioFunction = IOFunctions.FireAlarm;
+                                    ifFunction = IFFunctions.DigitalIO;
                                     midI = MessageID.M1819;
 
 						            // Enluxでは、Compliant使用しないので以下を実行しない。
@@ -634,8 +633,8 @@ namespace Midarel.SFC.Manager {
                                     break;
                                 case "powermeter":
                                     interfaceEntitis = setting.CompliantSetting.PulseInterface;
-                                    ioFunction = IOFunctions.POWER_METER;
-                                    ifFunction = IFFunctions.PULSE;
+                                    ioFunction = IOFunctions.PowerMeter;
+                                    ifFunction = IFFunctions.Pulse;
                                     midI = MessageID.M1820;
                                     break;
                             }
@@ -674,11 +673,11 @@ namespace Midarel.SFC.Manager {
 
                             if (entity2 == null) {
 
-                                if (ifFunction == IFFunctions.PULSE) {
+                                if (ifFunction == IFFunctions.Pulse) {
                                     entity2 = interfaceEntitis[setting.CompliantSetting.PulseCount];
                                     setting.CompliantSetting.PulseCount++;
                                     interfaceSortNo = setting.CompliantSetting.PulseCount;
-                                } else if (ifFunction == IFFunctions.DIGITAL_IO) {
+                                } else if (ifFunction == IFFunctions.DigitalIO) {
                                     entity2 = interfaceEntitis[setting.CompliantSetting.DigitalIOCount];
                                     setting.CompliantSetting.DigitalIOCount++;
                                     interfaceSortNo = setting.CompliantSetting.DigitalIOCount;
@@ -688,7 +687,7 @@ namespace Midarel.SFC.Manager {
 
                             channel = entity2.Channels[ch2 - 1];
 
-                            if (channel.IOFunction == IOFunctions.NONE) {
+                            if (channel.IOFunction == IOFunctions.None) {
                                 channel.IOFunction = ioFunction;
                             } else if (channel.IOFunction != ioFunction) {
                                 throw new ApplicationException(

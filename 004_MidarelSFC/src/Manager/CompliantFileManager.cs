@@ -4,7 +4,7 @@ using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Text;
-using Midarel.Common.Util;
+using VALRIVIA.Framework.Util;
 using Midarel.Entity;
 using Midarel.SFC.Calculater;
 using Midarel.SFC.Entity;
@@ -13,6 +13,8 @@ using Midarel.SFC.Utilities;
 
 namespace Midarel.SFC.Manager
 {
+    using File = System.IO.File;
+
     /// <summary>
     /// Writes every template's file for the compliant controller, dispatching on extension and
     /// source type.
@@ -351,7 +353,7 @@ namespace Midarel.SFC.Manager
                                 // the property name.
                                 int level = int.Parse(value.Substring(0, 1));
                                 value = value.Substring(1);
-                                parameters[i] = (ReflectionUtils.GetPropertyValue(value, Settings.LevelSetting.get_Items(level))).ToString();
+                                parameters[i] = (ReflectionUtils.GetPropertyValue(value, Settings.LevelSetting[level])).ToString();
                             }
                             else if (value.StartsWith("system", StringComparison.InvariantCultureIgnoreCase))
                             {
@@ -486,7 +488,7 @@ namespace Midarel.SFC.Manager
                     settings.Sort();
                     foreach (IndoorSetting setting in settings)
                     {
-                        if (setting.FileWrite == Permissions.Permit)
+                        if (setting.FileWrite == Permissions.Allowed)
                         {
                             // The parentonly and customonly keywords in the source type filter
                             // units. When the source type has no comma, keywords stay null and no
@@ -570,8 +572,8 @@ namespace Midarel.SFC.Manager
                                                 // 0.
                                                 if (setting.IsParent && setting.FireAlarmChannel != 0)
                                                 {
-                                                    int serialNo = Settings.GetChannelSerialNo(setting.FireAlarmChannel, IOFunctions.Alarm);
-                                                    if (Settings.SystemSetting.ControllerBuiltInIO == Permissions.Permit)
+                                                    int serialNo = Settings.GetChannelSerialNo(setting.FireAlarmChannel, IOFunctions.FireAlarm);
+                                                    if (Settings.SystemSetting.ControllerBuiltInIO == Permissions.Allowed)
                                                     {
                                                         // Same built-in IO shift as the interface file, so
                                                         // indoor fire alarm channels keep the same serial as
@@ -621,7 +623,7 @@ namespace Midarel.SFC.Manager
                                                     }
                                                     else if (value.StartsWith("interfacecoefficient", StringComparison.InvariantCultureIgnoreCase))
                                                     {
-                                                        if (Settings.SystemSetting.EnergyMonitoring == EnergyMonitorings.NoUse)
+                                                        if (Settings.SystemSetting.EnergyMonitoring == EnergyMonitorings.Void)
                                                         {
                                                             parameters[i] = "0";
                                                         }
@@ -634,7 +636,7 @@ namespace Midarel.SFC.Manager
                                                     {
                                                         if (setting.IsGeneric && setting.ModelType == ModelTypes.GenericPowerConsumption)
                                                         {
-                                                            if (Settings.SystemSetting.EnergyMonitoring == EnergyMonitorings.NoUse)
+                                                            if (Settings.SystemSetting.EnergyMonitoring == EnergyMonitorings.Void)
                                                             {
                                                                 parameters[i] = "0";
                                                             }
@@ -704,7 +706,7 @@ namespace Midarel.SFC.Manager
                                             }
                                             else if (value.StartsWith("generalpurposeinterfaceindoor", StringComparison.InvariantCultureIgnoreCase)) // generalpurposeinterfaceXXX
                                             {
-                                                if (Settings.SystemSetting.EnergyMonitoring == EnergyMonitorings.NoUse)
+                                                if (Settings.SystemSetting.EnergyMonitoring == EnergyMonitorings.Void)
                                                 {
                                                     parameters[i] = "0";
                                                 }
@@ -715,7 +717,7 @@ namespace Midarel.SFC.Manager
                                             }
                                             else if (value.StartsWith("generalpurposeinterfaceoutdoor", StringComparison.InvariantCultureIgnoreCase)) // generalpurposeinterfaceXXX
                                             {
-                                                if (Settings.SystemSetting.EnergyMonitoring == EnergyMonitorings.NoUse)
+                                                if (Settings.SystemSetting.EnergyMonitoring == EnergyMonitorings.Void)
                                                 {
                                                     parameters[i] = "0";
                                                 }
@@ -867,7 +869,7 @@ namespace Midarel.SFC.Manager
                     int outdoorCounter = 0;
                     foreach (OutdoorSetting setting in settings)
                     {
-                        if (setting.FileWrite == Permissions.Permit)
+                        if (setting.FileWrite == Permissions.Allowed)
                         {
                             // multionly and parentonly filter the first pass over outdoor units.
                             if (!keywords.HasKeyword("multionly") || setting.IsMulti)
@@ -902,7 +904,7 @@ namespace Midarel.SFC.Manager
                                             else if (value.StartsWith("heater", StringComparison.InvariantCultureIgnoreCase)) // heaterXXX
                                             {
                                                 value = value.Substring(6);
-                                                if (Settings.SystemSetting.EnergyMonitoring == EnergyMonitorings.NoUse)
+                                                if (Settings.SystemSetting.EnergyMonitoring == EnergyMonitorings.Void)
                                                 {
                                                     parameters[i] = "0";
                                                 }
@@ -1011,7 +1013,7 @@ namespace Midarel.SFC.Manager
                     }
                     foreach (OutdoorSetting setting in settings)
                     {
-                        if (setting.FileWrite == Permissions.Permit && !setting.IsMulti)
+                        if (setting.FileWrite == Permissions.Allowed && !setting.IsMulti)
                         {
                             if (!keywords.HasKeyword("parentonly") || setting.IsParent)
                             {
@@ -1055,7 +1057,7 @@ namespace Midarel.SFC.Manager
                                         else if (value.StartsWith("heater", StringComparison.InvariantCultureIgnoreCase)) // heaterX
                                         {
                                             value = value.Substring(6);
-                                            if (Settings.SystemSetting.EnergyMonitoring == EnergyMonitorings.NoUse)
+                                            if (Settings.SystemSetting.EnergyMonitoring == EnergyMonitorings.Void)
                                             {
                                                 parameters[i] = "0";
                                             }
@@ -1184,16 +1186,16 @@ namespace Midarel.SFC.Manager
                         // tscpowerwithdemandcontrol map to Power, and the latter also appends
                         // demand-control pulse lines. An unknown tsc keyword falls to the enum
                         // default, which matches no case and writes no lines.
-                        IOFunctions iofunction = keywords.HasKeyword("tsclock", 1) ? IOFunctions.DoorLock : keywords.HasKeyword("tscfire", 1) ? IOFunctions.Alarm : keywords.HasKeyword("tscfailt", 1) ? IOFunctions.Fault : keywords.HasKeyword("tscpower", 1) ? IOFunctions.Power :
-                            keywords.HasKeyword("tscdemand", 1) ? IOFunctions.Demand : keywords.HasKeyword("tscpowerwithdemandcontrol", 1) ? IOFunctions.Power : default(IOFunctions);
+                        IOFunctions iofunction = keywords.HasKeyword("tsclock", 1) ? IOFunctions.DoorLock : keywords.HasKeyword("tscfire", 1) ? IOFunctions.FireAlarm : keywords.HasKeyword("tscfailt", 1) ? IOFunctions.FaultSignal : keywords.HasKeyword("tscpower", 1) ? IOFunctions.PowerMeter :
+                            keywords.HasKeyword("tscdemand", 1) ? IOFunctions.Demand : keywords.HasKeyword("tscpowerwithdemandcontrol", 1) ? IOFunctions.PowerMeter : default(IOFunctions);
                         bool isPowerControlFunction = keywords.HasKeyword("tscpowerwithdemandcontrol", 1);
                         switch (iofunction)
                         {
-                            case IOFunctions.Alarm:
+                            case IOFunctions.FireAlarm:
                             case IOFunctions.DoorLock:
-                            case IOFunctions.Fault:
+                            case IOFunctions.FaultSignal:
                             case IOFunctions.Demand:
-                                if (iofunction == IOFunctions.Alarm && Settings.SystemSetting.ControllerBuiltInIO == Permissions.Permit)
+                                if (iofunction == IOFunctions.FireAlarm && Settings.SystemSetting.ControllerBuiltInIO == Permissions.Allowed)
                                 {
                                     // Built-in IO alarm line written first, carrying the signal
                                     // logic of the built-in interface's first channel. This
@@ -1214,7 +1216,7 @@ namespace Midarel.SFC.Manager
                                     }
                                 }
                                 break;
-                            case IOFunctions.Power:
+                            case IOFunctions.PowerMeter:
                                 for (int i = 0; i <= server.PulseCount - 1; i++)
                                 {
                                     RelayInterface relay = server.PulseInterface[i];
@@ -1264,7 +1266,7 @@ namespace Midarel.SFC.Manager
                             settings.Sort();
                             foreach (IndoorSetting setting in settings)
                             {
-                                if (setting.FileWrite == Permissions.Permit)
+                                if (setting.FileWrite == Permissions.Allowed)
                                 {
                                     if (!keywords.HasKeyword("parentonly") || !setting.IsChild())
                                     {
@@ -1304,7 +1306,7 @@ namespace Midarel.SFC.Manager
                         {
                             foreach (OutdoorSetting setting in Settings.OutdoorSettings)
                             {
-                                if (setting.FileWrite == Permissions.Permit)
+                                if (setting.FileWrite == Permissions.Allowed)
                                 {
                                     if (!targetUnitList.Contains(setting.LocalSerialNo))
                                     {
@@ -1425,7 +1427,7 @@ namespace Midarel.SFC.Manager
                         settings.Sort();
                         foreach (IndoorSetting setting in settings)
                         {
-                            if (setting.FileWrite == Permissions.Permit)
+                            if (setting.FileWrite == Permissions.Allowed)
                             {
                                 if (!keywords.HasKeyword("parentonly") || !setting.IsChild())
                                 {
@@ -1746,7 +1748,7 @@ namespace Midarel.SFC.Manager
             List<byte> buffer = new List<byte>();
             // Only parent units that are permitted for file output get a record. Children are left
             // out.
-            List<IndoorSetting> settings = Settings.ZoneSetting.GetIndoorList().FindAll(x => x.FileWrite == Permissions.Permit && x.IsParent);
+            List<IndoorSetting> settings = Settings.ZoneSetting.GetIndoorList().FindAll(x => x.FileWrite == Permissions.Allowed && x.IsParent);
             settings.Sort();
             int length;
             int.TryParse(template.GetTemplateValue(FormatAreas.Item), out length);
@@ -1924,7 +1926,7 @@ namespace Midarel.SFC.Manager
             }
             foreach (IndoorSetting setting in Settings.ZoneSetting.GetIndoorList())
             {
-                if (setting.FileWrite == Permissions.Permit && !setting.IsMulti)
+                if (setting.FileWrite == Permissions.Allowed && !setting.IsMulti)
                 {
                     IndoorCapacity iCapacity = EquipmentEntity.GetIndoorCapacity(setting.ModelType, setting.CapacityNo);
                     OutdoorCapacity oCapacity = EquipmentEntity.GetOutdoorCapacity(setting.UnitType, iCapacity.OutdoorNo);
@@ -1991,7 +1993,7 @@ namespace Midarel.SFC.Manager
             // Digital IO lines cover only the requested function and never Power. Power goes
             // through the pulse path.
             if (relay.Channels[counterNo].IOFunction != targetIOFunction
-                || relay.Channels[counterNo].IOFunction == IOFunctions.Power)
+                || relay.Channels[counterNo].IOFunction == IOFunctions.PowerMeter)
             {
                 return string.Empty;
             }
@@ -2014,7 +2016,7 @@ namespace Midarel.SFC.Manager
             // With the controller's built-in IO permitted, alarm serial 1 is taken by the built-in
             // line written in OutputDefInterfaceFile. Alarm channels are therefore shifted up by
             // one.
-            if (targetIOFunction == IOFunctions.Alarm && Settings.SystemSetting.ControllerBuiltInIO == Permissions.Permit)
+            if (targetIOFunction == IOFunctions.FireAlarm && Settings.SystemSetting.ControllerBuiltInIO == Permissions.Allowed)
             {
                 serialNo += 1;
             }
@@ -2024,13 +2026,13 @@ namespace Midarel.SFC.Manager
             line = string.Format("{0},{1}", line, relayNo);
             line = string.Format("{0},{1}", line, channel);
             if (targetIOFunction == IOFunctions.DoorLock ||
-                targetIOFunction == IOFunctions.Alarm
+                targetIOFunction == IOFunctions.FireAlarm
                 || targetIOFunction == IOFunctions.Demand)
             {
                 // Signal logic is added only for door lock, alarm and demand, and only when the
                 // system setting exposes SignalLogic as Permit.
                 object tmpObject = VALRIVIA.Framework.Util.ReflectionUtils.GetPropertyValue("SignalLogic", Settings.SystemSetting);
-                if (tmpObject != null && (Permissions)tmpObject == Permissions.Permit)
+                if (tmpObject != null && (Permissions)tmpObject == Permissions.Allowed)
                 {
                     line = string.Format("{0},{1}", line, Convert.ToInt32(relay.Channels[counterNo].SignalLogic));
                 }
@@ -2051,7 +2053,7 @@ namespace Midarel.SFC.Manager
         {
             // Pulse lines are emitted only for Power channels that match the requested function.
             if (relay.Channels[counterNo].IOFunction != targetIOFunction
-                || relay.Channels[counterNo].IOFunction != IOFunctions.Power)
+                || relay.Channels[counterNo].IOFunction != IOFunctions.PowerMeter)
             {
                 return string.Empty;
             }
@@ -2068,7 +2070,7 @@ namespace Midarel.SFC.Manager
             line = string.Format("{0},{1}", line, counterNo + 1);
             // Pulse constants are written with invariant formatting so decimals always use a dot.
             object tmpObject = VALRIVIA.Framework.Util.ReflectionUtils.GetPropertyValue("PulseConstants", Settings.SystemSetting);
-            if (tmpObject != null && (Permissions)tmpObject == Permissions.Permit)
+            if (tmpObject != null && (Permissions)tmpObject == Permissions.Allowed)
             {
                 line = string.Format("{0},{1}", line, relay.Channels[counterNo].PulseConstants.ToString(CultureInfo.InvariantCulture.NumberFormat));
             }
@@ -2129,7 +2131,7 @@ namespace Midarel.SFC.Manager
                     Channel channel = relay.Channels[j];
                     // Returns the serial of the power pulse channel whose unique number equals the
                     // stored channel, or 0 when none does.
-                    if (channel.IOFunction == IOFunctions.Power && Settings.GetInterfaceUniqueNo(0, i, j, IFFunctions.Pulse) == powerMeterChannel)
+                    if (channel.IOFunction == IOFunctions.PowerMeter && Settings.GetInterfaceUniqueNo(0, i, j, IFFunctions.Pulse) == powerMeterChannel)
                     {
                         return channel.SerialNo;
                     }

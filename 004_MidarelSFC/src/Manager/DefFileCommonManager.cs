@@ -1,6 +1,5 @@
 using System.IO;
 using System.Linq;
-using VALRIVIA.Framework.Common;
 using Midarel.Entity;
 using Midarel.Manager;
 using Midarel.SFC.Extensions;

@@ -8,6 +8,8 @@ using Midarel.SFC.Extensions;
 
 namespace Midarel.SFC.Manager
 {
+    using File = System.IO.File;
+
     public class DefNoManager : AbstractTemplateManager
     {
         public DefNoCollection Read(string path)

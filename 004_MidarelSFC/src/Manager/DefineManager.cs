@@ -8,6 +8,8 @@ using Midarel.SFC.Utilities;
 
 namespace Midarel.SFC.Manager
 {
+    using File = System.IO.File;
+
     /// <summary>MBマスターの定義の管理を行うクラス。</summary>
     public class DefineManager
     {

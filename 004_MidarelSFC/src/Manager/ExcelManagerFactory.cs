@@ -33,7 +33,7 @@ namespace Midarel.SFC.Manager
                     break;
                 // ChillerRemote has no case here, unlike in FileManagerFactory, so it throws
                 // below.
-                case SystemTypes.WifiControll:
+                case SystemTypes.WifiControl:
                     manager = new WifiControlExcelManager(message, systemDefault, parameter);
                     break;
                 default:

@@ -34,7 +34,7 @@ namespace Midarel.SFC.Manager
                 case SystemTypes.MultiRemote:
                     manager = new MultiRemoteFileManager(settings, equipmentEntity, templates);
                     break;
-                case SystemTypes.WifiControll:
+                case SystemTypes.WifiControl:
                     manager = new WifiControlFileManager(settings, equipmentEntity, templates);
                     break;
                 // Any system type not listed raises InvalidOperationException, never null.

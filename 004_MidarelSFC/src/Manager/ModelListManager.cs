@@ -10,6 +10,8 @@ using Midarel.SFC.Controllers;
 using Midarel.SFC.Entity;
 using Midarel.SFC.Extensions;
 using Midarel.SFC.Utilities;
+using ProgressChangedEventArgs = VALRIVIA.Framework.UI.Forms.Control.ProgressChangedEventArgs;
+using ProgressChangedEventHandler = VALRIVIA.Framework.UI.Forms.Control.ProgressChangedEventHandler;
 
 namespace Midarel.SFC.Manager
 {

@@ -1,5 +1,3 @@
-using VALRIVIA.Framework.Common;
-using VALRIVIA.Framework.Resources;
 using VALRIVIA.Framework.UI.Forms.Control;
 using System;
 using System.Collections.Generic;
@@ -8,6 +6,7 @@ using System.IO;
 using Midarel.Extensions;
 using Midarel.Entity;
 using Midarel.SFC.Controllers;
+using Midarel.SFC.Entity;
 using Midarel.SFC.Extensions;
 using Midarel.SFC.Utilities;
 using VALRIVIA.Framework.Collections;

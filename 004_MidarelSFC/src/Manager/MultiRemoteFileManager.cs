@@ -7,7 +7,6 @@ namespace Midarel.SFC.Manager
     using System.Linq;
     using System.Text.RegularExpressions;
     using VALRIVIA.Framework.Util;
-    using Midarel.Common.Util;
     using Midarel.Entity;
     using Midarel.SFC.Entity;
     using Midarel.SFC.Extensions;
@@ -499,8 +498,8 @@ namespace Midarel.SFC.Manager
                 // 室外機表示器
                 // 事業場統括(リモコン・スマートマネジャー)がない場合のみ
                 // 機種コードが 室外機後続ユニットでない 且つ 機種コードが RAS-4** 以上の場合には、表示器を使用
-                if (this.Settings.SystemSetting.TogetherSmartManager == Permissions.Disable &&
-                    this.Settings.SystemSetting.TogetherTouchController == Permissions.Disable &&
+                if (this.Settings.SystemSetting.TogetherSmartManager == Permissions.NotAllowed &&
+                    this.Settings.SystemSetting.TogetherTouchController == Permissions.NotAllowed &&
                     this.GetOutdoorDevelopmentNo(outdoor) >= 4)
                 {
                     dispNo = 1;

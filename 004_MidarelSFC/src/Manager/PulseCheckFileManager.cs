@@ -5,6 +5,7 @@ using System.IO;
 using System.Linq;
 using VALRIVIA.Framework.Util;
 using Midarel.Entity;
+using Midarel.Manager;
 using Midarel.SFC.Entity;
 using Midarel.SFC.Extensions;
 

@@ -11,6 +11,8 @@ using Midarel.SFC.Extensions;
 
 namespace Midarel.SFC.Manager
 {
+    using File = System.IO.File;
+
     public class ReadDefFileManager
     {
         #region ConstField

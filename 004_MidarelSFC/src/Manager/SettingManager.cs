@@ -7,6 +7,8 @@ using Midarel.SFC.Utilities;
 
 namespace Midarel.SFC.Manager
 {
+    using File = System.IO.File;
+
     /// <summary>
     /// 設定の読み込み、保存を行うクラスです。
     /// </summary>

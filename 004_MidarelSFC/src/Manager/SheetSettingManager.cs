@@ -42,7 +42,7 @@ namespace Midarel.SFC.Manager
         /// <returns></returns>
         public SheetSetting GetSheetSetting()
         {
-            return GetSheetSetting(SystemTypes.Default, ServerTypes.Local);
+            return GetSheetSetting(SystemTypes.Default, ServerTypes.None);
         }
 
         /// <summary>
@@ -71,7 +71,7 @@ namespace Midarel.SFC.Manager
 
                 // Non-short-circuit & is used, so both comparisons always run; only Local-server
                 // rows match here.
-                if (setting.SystemType == systemType & setting.ServerType == ServerTypes.Local)
+                if (setting.SystemType == systemType & setting.ServerType == ServerTypes.None)
                 {
                     //入力制限値ファイルが該当機種の場合
                     sheetSetting.SheetInputCollection.Sort();
@@ -105,7 +105,7 @@ namespace Midarel.SFC.Manager
         {
             // Local needs no extra limits, so only non-local server types trigger a second read of
             // the file.
-            if (serverType == ServerTypes.Local) return;
+            if (serverType == ServerTypes.None) return;
 
             //入力制限値情報を取得する
             foreach (var setting in Read().SheetSettings)

@@ -5,7 +5,6 @@ using System.IO;
 using System.Linq;
 using System.Text;
 using VALRIVIA.Framework.Util;
-using Midarel.Common.Util;
 using Midarel.Entity;
 using Midarel.SFC.Calculater;
 using Midarel.SFC.Entity;
@@ -14,6 +13,8 @@ using Midarel.SFC.Utilities;
 
 namespace Midarel.SFC.Manager
 {
+    using File = System.IO.File;
+
     /// <summary>
     /// タッチパネル用ファイル出力クラスです。
     /// </summary>
@@ -104,7 +105,7 @@ namespace Midarel.SFC.Manager
             }
             else if (template.SourceType.IsKeyStart("simplemodeoutdoor"))
             {
-                if (this.Settings.SystemSetting.SimpleSettingMode == Permissions.Off)
+                if (this.Settings.SystemSetting.SimpleSettingMode == Permissions.NotAllowed)
                 {
                     OutputDefOutdoorFile(filePath, template);
                 }
@@ -248,7 +249,7 @@ namespace Midarel.SFC.Manager
                 string[] bodys = template.GetTemplateValue(FormatAreas.Body, "-1").Split('{');
                 for (int i = 0; i <= bodys.Length - 1; i++)
                 {
-                    FormatEntity format = template.GetTemplate(FormatAreas.Format, i.ToString());
+                    FormatEntity format = template.GetTemplate(FormatAreas.Field, i.ToString());
                     if (format != null)
                     {
                         string tgt = format.Value;
@@ -488,7 +489,7 @@ namespace Midarel.SFC.Manager
                             {
                                 if (serverNo == 1 && tgt.StartsWith("ipaddress", StringComparison.InvariantCultureIgnoreCase))
                                 {
-                                    bodys[i] = Midarel.Common.Util.ReflectionUtils.GetPropertyValue(tgt, Settings.ControllerSetting).ToString();
+                                    bodys[i] = VALRIVIA.Framework.Util.ReflectionUtils.GetPropertyValue(tgt, Settings.ControllerSetting).ToString();
                                 }
                                 else
                                 {
@@ -497,14 +498,14 @@ namespace Midarel.SFC.Manager
                             }
                             else
                             {
-                                bodys[i] = Midarel.Common.Util.ReflectionUtils.GetPropertyValue(tgt, Settings.IntelligentServerSettings[serverNo - 1]).ToString();
+                                bodys[i] = VALRIVIA.Framework.Util.ReflectionUtils.GetPropertyValue(tgt, Settings.IntelligentServerSettings[serverNo - 1]).ToString();
                             }
                         }
                         else if (tgt.StartsWith("levelsetting", StringComparison.InvariantCultureIgnoreCase))
                         {
                             // "levelsettingX" reads property X of the whole level setting.
                             tgt = tgt.Substring(12);
-                            bodys[i] = Midarel.Common.Util.ReflectionUtils.GetPropertyValue(tgt, Settings.LevelSetting).ToString();
+                            bodys[i] = VALRIVIA.Framework.Util.ReflectionUtils.GetPropertyValue(tgt, Settings.LevelSetting).ToString();
                         }
                         else if (tgt.StartsWith("levelname", StringComparison.InvariantCultureIgnoreCase))
                         {
@@ -529,7 +530,7 @@ namespace Midarel.SFC.Manager
                             tgt = tgt.Substring(5);
                             int levelNo = int.Parse(tgt.Substring(0, 1));
                             tgt = tgt.Substring(1);
-                            bodys[i] = Midarel.Common.Util.ReflectionUtils.GetPropertyValue(tgt, Settings.LevelSetting[levelNo]).ToString();
+                            bodys[i] = VALRIVIA.Framework.Util.ReflectionUtils.GetPropertyValue(tgt, Settings.LevelSetting[levelNo]).ToString();
                         }
                         else if (tgt.StartsWith("system", StringComparison.InvariantCultureIgnoreCase))
                         {
@@ -591,14 +592,14 @@ namespace Midarel.SFC.Manager
                         {
                             // The POP user ID and password are written for every method except
                             // AlwaysSend.
-                            string popuserid = Settings.MailSetting.SendAuthentication != SendAuthenticationMethod.AlwaysSend
+                            string popuserid = Settings.MailSetting.SendAuthentication != SendAuthenticationMethod.None
                                 ? Settings.MailSetting.Pop3Server.UserID
                                 : string.Empty;
                             bodys[i] = string.Format("{0}{1}", popuserid, "\r\n");
                         }
                         else if (tgt.StartsWith("poppassword", StringComparison.InvariantCultureIgnoreCase))
                         {
-                            string poppassword = Settings.MailSetting.SendAuthentication != SendAuthenticationMethod.AlwaysSend
+                            string poppassword = Settings.MailSetting.SendAuthentication != SendAuthenticationMethod.None
                                 ? Settings.MailSetting.Pop3Server.Password
                                 : string.Empty;
                             bodys[i] = string.Format("{0}{1}", poppassword, "\r\n");
@@ -620,9 +621,9 @@ namespace Midarel.SFC.Manager
                             // The SMTP authentication value comes from settings only for
                             // SMTPAfterPop. Otherwise it is the name of NoAuthentication, written
                             // via ToString and so as the enum name rather than a number.
-                            string smtpauth = Settings.MailSetting.SendAuthentication == SendAuthenticationMethod.SMTPAfterPop
+                            string smtpauth = Settings.MailSetting.SendAuthentication == SendAuthenticationMethod.SmtpAuthentication
                                 ? Settings.MailSetting.SmtpServer.Authentication.ToString()
-                                : SmtpAuthenticationMethod.NoAuthentication.ToString();
+                                : SmtpAuthenticationMethod.None.ToString();
                             bodys[i] = string.Format("{0}{1}", smtpauth, "\r\n");
                         }
                         else if (tgt.StartsWith("smtpusesecuritylayer", StringComparison.InvariantCultureIgnoreCase))
@@ -708,7 +709,7 @@ namespace Midarel.SFC.Manager
                         string[] Bodys = template2.GetTemplateValue(FormatAreas.Body, "-1").Split(new []{'{'});
                         for (int i = 0; i <= Bodys.Length - 1; i++)
                         {
-                            FormatEntity format2 = template2.GetTemplate(FormatAreas.Format, i.ToString());
+                            FormatEntity format2 = template2.GetTemplate(FormatAreas.Field, i.ToString());
                             if (format2 != null)
                             {
                                 // YearMonth uses the pattern in SubValue[0] with the invariant
@@ -755,7 +756,7 @@ namespace Midarel.SFC.Manager
                 foreach (IndoorSetting indoorSetting in this.Settings.ZoneSetting.GetIndoorList())
                 {
                     // Only units whose FileWrite is On are written.
-                    if (indoorSetting.FileWrite == Permissions.On)
+                    if (indoorSetting.FileWrite == Permissions.Allowed)
                     {
                         // With "parentonly", child units (IsChild) are left out.
                         if (!stringArray.HasKeyword("parentonly") || !indoorSetting.IsChild())
@@ -765,7 +766,7 @@ namespace Midarel.SFC.Manager
                             string[] bodys = template.GetTemplateValue(FormatAreas.Body).Split('{');
                             for (int i = 0; i <= bodys.Length - 1; i++)
                             {
-                                FormatEntity format = template.GetTemplate(FormatAreas.Format, i.ToString());
+                                FormatEntity format = template.GetTemplate(FormatAreas.Field, i.ToString());
                                 if (format != null)
                                 {
                                     string tgt = format.Value;
@@ -796,7 +797,7 @@ namespace Midarel.SFC.Manager
                                         // inversion: a parent gets 1.
                                         bodys[i] = "0";
                                         int parentId;
-                                        if (int.TryParse(Midarel.Common.Util.ReflectionUtils.GetPropertyValue(tgt, indoorSetting).ToString(), out parentId) && parentId == 0)
+                                        if (int.TryParse(VALRIVIA.Framework.Util.ReflectionUtils.GetPropertyValue(tgt, indoorSetting).ToString(), out parentId) && parentId == 0)
                                         {
                                             bodys[i] = "1";
                                         }
@@ -832,7 +833,7 @@ namespace Midarel.SFC.Manager
                                         // units. Children always write "0".
                                         if (indoorSetting.IsParent)
                                         {
-                                            bodys[i] = this.Settings.GetChannelSerialNo(indoorSetting.DoorLockChannel, IOFunctions.DiscreteInput).ToString();
+                                            bodys[i] = this.Settings.GetChannelSerialNo(indoorSetting.DoorLockChannel, IOFunctions.DoorLock).ToString();
                                         }
                                         else
                                         {
@@ -843,7 +844,7 @@ namespace Midarel.SFC.Manager
                                     {
                                         if (indoorSetting.IsParent)
                                         {
-                                            bodys[i] = this.Settings.GetChannelSerialNo(indoorSetting.FireAlarmChannel, IOFunctions.Fire).ToString();
+                                            bodys[i] = this.Settings.GetChannelSerialNo(indoorSetting.FireAlarmChannel, IOFunctions.FireAlarm).ToString();
                                         }
                                         else
                                         {
@@ -881,7 +882,7 @@ namespace Midarel.SFC.Manager
                                         {
                                             // The unit-alarm number is looked up across both
                                             // AbnormallyOut and MalfunctionOut channels.
-                                            bodys[i] = this.Settings.GetChannelSerialNoMultiIO(indoorSetting.GetChannelValue(IOFunctions.AbnormallyOut), new[] { IOFunctions.AbnormallyOut, IOFunctions.MalfunctionOut }).ToString();
+                                            bodys[i] = this.Settings.GetChannelSerialNoMultiIO(indoorSetting.GetChannelValue(IOFunctions.UnitAlarmOutput), new[] { IOFunctions.UnitAlarmOutput, IOFunctions.MalfunctionOut }).ToString();
                                         }
                                         else
                                         {
@@ -937,7 +938,7 @@ namespace Midarel.SFC.Manager
                                                 // 0. Otherwise it is the sum of the indoor and
                                                 // outdoor general-purpose interface counts. Example:
                                                 // 2 + 1 writes 3.
-                                                if (this.Settings.SystemSetting.EnergyMonitoring == EnergyMonitorings.Off)
+                                                if (this.Settings.SystemSetting.EnergyMonitoring == EnergyMonitorings.Void)
                                                 {
                                                     bodys[i] = "0";
                                                 }
@@ -954,7 +955,7 @@ namespace Midarel.SFC.Manager
                                                 // calculator.
                                                 if (indoorSetting.IsGeneric && indoorSetting.ModelType == ModelTypes.GenericUnit3)
                                                 {
-                                                    if (this.Settings.SystemSetting.EnergyMonitoring == EnergyMonitorings.Off)
+                                                    if (this.Settings.SystemSetting.EnergyMonitoring == EnergyMonitorings.Void)
                                                     {
                                                         bodys[i] = "0";
                                                     }
@@ -1038,7 +1039,7 @@ namespace Midarel.SFC.Manager
                                     {
                                         // The general-purpose interface counts are written as 0
                                         // while energy monitoring is off.
-                                        if (Settings.SystemSetting.EnergyMonitoring == EnergyMonitorings.Off)
+                                        if (Settings.SystemSetting.EnergyMonitoring == EnergyMonitorings.Void)
                                         {
                                             bodys[i] = "0";
                                         }
@@ -1049,7 +1050,7 @@ namespace Midarel.SFC.Manager
                                     }
                                     else if (tgt.StartsWith("generalpurposeinterfaceoutdoor", StringComparison.InvariantCultureIgnoreCase))
                                     {
-                                        if (Settings.SystemSetting.EnergyMonitoring == EnergyMonitorings.Off)
+                                        if (Settings.SystemSetting.EnergyMonitoring == EnergyMonitorings.Void)
                                         {
                                             bodys[i] = "0";
                                         }
@@ -1107,7 +1108,7 @@ namespace Midarel.SFC.Manager
                                     {
                                         // Any other key is read by reflection from the indoor
                                         // setting.
-                                        bodys[i] = Midarel.Common.Util.ReflectionUtils.GetPropertyValue(tgt, indoorSetting).ToString();
+                                        bodys[i] = VALRIVIA.Framework.Util.ReflectionUtils.GetPropertyValue(tgt, indoorSetting).ToString();
                                     }
                                     if (tgts != null && 1 < tgts.Length)
                                     {
@@ -1214,7 +1215,7 @@ namespace Midarel.SFC.Manager
                 int countUp = 0;
                 foreach (OutdoorSetting outdoorSetting in outdoorList)
                 {
-                    if (outdoorSetting.FileWrite == Permissions.On)
+                    if (outdoorSetting.FileWrite == Permissions.Allowed)
                     {
                         // "multionly" leaves out custom and generic outdoor units.
                         if (!stringArray.HasKeyword("multionly") || (!outdoorSetting.IsCustom && !outdoorSetting.IsGeneric))
@@ -1224,7 +1225,7 @@ namespace Midarel.SFC.Manager
                                 string[] Bodys = template.GetTemplateValue(FormatAreas.Body).Split(new []{'{'});
                                 for (int i = 0; i <= Bodys.Length - 1; i++)
                                 {
-                                    FormatEntity format = template.GetTemplate(FormatAreas.Format, i.ToString());
+                                    FormatEntity format = template.GetTemplate(FormatAreas.Field, i.ToString());
                                     if (format != null)
                                     {
                                         string tgt = format.Value;
@@ -1253,7 +1254,7 @@ namespace Midarel.SFC.Manager
                                             // 0. Otherwise heaters 1 to 3 come from the capacity
                                             // table and "custom" is always 0. Any other suffix
                                             // leaves the slot's split text.
-                                            if (this.Settings.SystemSetting.EnergyMonitoring == EnergyMonitorings.Off)
+                                            if (this.Settings.SystemSetting.EnergyMonitoring == EnergyMonitorings.Void)
                                             {
                                                 Bodys[i] = "0";
                                             }
@@ -1311,7 +1312,7 @@ namespace Midarel.SFC.Manager
                                         }
                                         else
                                         {
-                                            Bodys[i] = Midarel.Common.Util.ReflectionUtils.GetPropertyValue(tgt, outdoorSetting).ToString();
+                                            Bodys[i] = VALRIVIA.Framework.Util.ReflectionUtils.GetPropertyValue(tgt, outdoorSetting).ToString();
                                         }
                                         if (tgts != null && 1 < tgts.Length)
                                         {
@@ -1351,14 +1352,14 @@ namespace Midarel.SFC.Manager
                     // The second section lists only non-multi outdoor units, which are the
                     // synthetic entries for packaged indoor units. Their identity columns are
                     // zeroed, and the indoor unit they came from is looked up.
-                    if (outdoorSetting2.FileWrite == Permissions.On && !outdoorSetting2.IsMulti)
+                    if (outdoorSetting2.FileWrite == Permissions.Allowed && !outdoorSetting2.IsMulti)
                     {
                         if (!stringArray.HasKeyword("parentonly") || outdoorSetting2.IsParent)
                         {
                             string[] Bodys2 = template.GetTemplateValue(FormatAreas.Body).Split(new []{'{'});
                             for (int j = 0; j <= Bodys2.Length - 1; j++)
                             {
-                                FormatEntity format2 = template.GetTemplate(FormatAreas.Format, j.ToString());
+                                FormatEntity format2 = template.GetTemplate(FormatAreas.Field, j.ToString());
                                 if (format2 != null)
                                 {
                                     string tgt2 = format2.Value;
@@ -1401,7 +1402,7 @@ namespace Midarel.SFC.Manager
                                     else if (tgt2.StartsWith("heater", StringComparison.InvariantCultureIgnoreCase))
                                     {
                                         tgt2 = tgt2.Substring(6);
-                                        if (this.Settings.SystemSetting.EnergyMonitoring == EnergyMonitorings.Off)
+                                        if (this.Settings.SystemSetting.EnergyMonitoring == EnergyMonitorings.Void)
                                         {
                                             Bodys2[j] = "0";
                                         }
@@ -1478,7 +1479,7 @@ namespace Midarel.SFC.Manager
                                     }
                                     else
                                     {
-                                        Bodys2[j] = Midarel.Common.Util.ReflectionUtils.GetPropertyValue(tgt2, outdoorSetting2).ToString();
+                                        Bodys2[j] = VALRIVIA.Framework.Util.ReflectionUtils.GetPropertyValue(tgt2, outdoorSetting2).ToString();
                                     }
                                     if (tgts2 != null && 1 < tgts2.Length)
                                     {
@@ -1540,12 +1541,12 @@ namespace Midarel.SFC.Manager
                     // Maps the tsc keyword to a function: tsclock to DiscreteInput, tscfire to
                     // Fire, tscfailt to Failt, tscpower to Pulse and tscdemand to Demand. Anything
                     // else maps to NotUse, which writes nothing.
-                    var outputIO = funcs.HasKeyword("tsclock", 1) ? IOFunctions.DiscreteInput : (funcs.HasKeyword("tscfire", 1) ? IOFunctions.Fire : (funcs.HasKeyword("tscfailt", 1) ? IOFunctions.Failt : (funcs.HasKeyword("tscpower", 1) ? IOFunctions.Pulse : (funcs.HasKeyword("tscdemand", 1) ? IOFunctions.Demand : IOFunctions.NotUse))));
+                    var outputIO = funcs.HasKeyword("tsclock", 1) ? IOFunctions.DoorLock : (funcs.HasKeyword("tscfire", 1) ? IOFunctions.FireAlarm : (funcs.HasKeyword("tscfailt", 1) ? IOFunctions.FaultSignal : (funcs.HasKeyword("tscpower", 1) ? IOFunctions.PowerMeter : (funcs.HasKeyword("tscdemand", 1) ? IOFunctions.Demand : IOFunctions.None))));
                     switch (outputIO)
                     {
-                        case IOFunctions.Fire:
-                        case IOFunctions.DiscreteInput:
-                        case IOFunctions.Failt:
+                        case IOFunctions.FireAlarm:
+                        case IOFunctions.DoorLock:
+                        case IOFunctions.FaultSignal:
                         case IOFunctions.Demand:
                             // The source order fixes the line order: controller built-in I/O
                             // first, then intelligent digital I/O up to DigitalIOCount, then IO
@@ -1608,7 +1609,7 @@ namespace Midarel.SFC.Manager
                                 }
                             }
                             break;
-                        case IOFunctions.Pulse:
+                        case IOFunctions.PowerMeter:
                             // Pulse uses the built-in pulse interfaces first, then the server
                             // pulse interfaces up to PulseCount.
                             for (int i = 0; i <= this.Settings.ControllerBuildInSetting.IOInterfacePulse.Length - 1; i++)
@@ -1619,7 +1620,7 @@ namespace Midarel.SFC.Manager
                                     string value4 = string.Empty;
                                     // When the template defines format "0", each line is built
                                     // from the template. Otherwise the fixed pulse layout is used.
-                                    if (template.GetTemplate(FormatAreas.Format, "0") != null)
+                                    if (template.GetTemplate(FormatAreas.Field, "0") != null)
                                     {
                                         value4 = this.GetPulseControllerFormattedLine(relayInterface3, pulseChannel, outputIO, template);
                                     }
@@ -1641,7 +1642,7 @@ namespace Midarel.SFC.Manager
                                 for (int serverPulseChannel = 0; serverPulseChannel <= relayInterface4.Channels.Length - 1; serverPulseChannel++)
                                 {
                                     string value5 = "";
-                                    if (template.GetTemplate(FormatAreas.Format, "0") != null)
+                                    if (template.GetTemplate(FormatAreas.Field, "0") != null)
                                     {
                                         value5 = this.GetPulseControllerFormattedLine(relayInterface4, serverPulseChannel, outputIO, template);
                                     }
@@ -1672,7 +1673,7 @@ namespace Midarel.SFC.Manager
                         indoorList.Sort();
                         foreach (IndoorSetting indoor in indoorList)
                         {
-                            if (indoor.FileWrite == Permissions.On)
+                            if (indoor.FileWrite == Permissions.Allowed)
                             {
                                 if (!funcs.HasKeyword("parentonly") || !indoor.IsChild())
                                 {
@@ -1717,7 +1718,7 @@ namespace Midarel.SFC.Manager
                         // the parentonly filter.
                         foreach (OutdoorSetting outdoor in this.Settings.OutdoorSettings)
                         {
-                            if (outdoor.FileWrite == Permissions.On)
+                            if (outdoor.FileWrite == Permissions.Allowed)
                             {
                                 if (!intList.Contains(outdoor.LocalSerialNo))
                                 {
@@ -1815,7 +1816,7 @@ namespace Midarel.SFC.Manager
                     indoorList.Sort();
                     foreach (IndoorSetting indoorSetting in indoorList)
                     {
-                        if (indoorSetting.FileWrite == Permissions.On)
+                        if (indoorSetting.FileWrite == Permissions.Allowed)
                         {
                             // A third part "parentonly" keeps only parent units.
                             if (strArray.Length < 3 || !strArray[2].StartsWith("parentonly", StringComparison.InvariantCultureIgnoreCase) || indoorSetting.IsParent)
@@ -1826,7 +1827,7 @@ namespace Midarel.SFC.Manager
                                     string[] Bodys = template.GetTemplateValue(FormatAreas.Body, "-1").Split(new []{'{'});
                                     for (int i = 0; i <= Bodys.Length - 1; i++)
                                     {
-                                        FormatEntity format = template.GetTemplate(FormatAreas.Format, i.ToString());
+                                        FormatEntity format = template.GetTemplate(FormatAreas.Field, i.ToString());
                                         if (format != null)
                                         {
                                             string tgt = format.Value;
@@ -1851,7 +1852,7 @@ namespace Midarel.SFC.Manager
                                             }
                                             else
                                             {
-                                                Bodys[i] = Midarel.Common.Util.ReflectionUtils.GetPropertyValue(tgt, indoorSetting).ToString();
+                                                Bodys[i] = VALRIVIA.Framework.Util.ReflectionUtils.GetPropertyValue(tgt, indoorSetting).ToString();
                                             }
                                             if (tgts != null && 1 < tgts.Length)
                                             {
@@ -1885,7 +1886,7 @@ namespace Midarel.SFC.Manager
                         string[] Bodys = template.GetTemplateValue(FormatAreas.Body, "-1").Split(new[] { '{' });
                         for (int i = 0; i <= Bodys.Length - 1; i++)
                         {
-                            FormatEntity format = template.GetTemplate(FormatAreas.Format, i.ToString());
+                            FormatEntity format = template.GetTemplate(FormatAreas.Field, i.ToString());
                             if (format != null)
                             {
                                 string tgt = format.Value;
@@ -1897,7 +1898,7 @@ namespace Midarel.SFC.Manager
                                 }
                                 // Demand rows read every key by reflection, without the const or
                                 // empty-key handling.
-                                Bodys[i] = Midarel.Common.Util.ReflectionUtils.GetPropertyValue(tgt, demandEntity).ToString();
+                                Bodys[i] = VALRIVIA.Framework.Util.ReflectionUtils.GetPropertyValue(tgt, demandEntity).ToString();
 
                                 if (Tgts != null && 1 < Tgts.Length)
                                 {
@@ -1947,7 +1948,7 @@ namespace Midarel.SFC.Manager
                 string[] Bodys = template.GetTemplateValue(FormatAreas.Body).Split(new[] { '{' });
                 for (int i = 0; i <= Bodys.Length - 1; i++)
                 {
-                    FormatEntity format = template.GetTemplate(FormatAreas.Format, i.ToString());
+                    FormatEntity format = template.GetTemplate(FormatAreas.Field, i.ToString());
                     if (format != null)
                     {
                         string tgt = format.Value;
@@ -1967,11 +1968,11 @@ namespace Midarel.SFC.Manager
                         }
                         else if (tgt.StartsWith("no", StringComparison.InvariantCultureIgnoreCase))
                         {
-                            Bodys[i] = Midarel.Common.Util.ReflectionUtils.GetPropertyValue(tgt, defNo).ToString();
+                            Bodys[i] = VALRIVIA.Framework.Util.ReflectionUtils.GetPropertyValue(tgt, defNo).ToString();
                         }
                         else if (tgt.StartsWith("information", StringComparison.InvariantCultureIgnoreCase))
                         {
-                            Bodys[i] = Midarel.Common.Util.ReflectionUtils.GetPropertyValue(tgt, defNo).ToString();
+                            Bodys[i] = VALRIVIA.Framework.Util.ReflectionUtils.GetPropertyValue(tgt, defNo).ToString();
                         }
                         if (Tgts != null && 1 < Tgts.Length)
                         {
@@ -2022,7 +2023,7 @@ namespace Midarel.SFC.Manager
                 string[] bodys = template.GetTemplateValue(FormatAreas.Body, "-1").Split(new[] {'{'});
                 for (int i = 0; i <= bodys.Length - 1; i++)
                 {
-                    FormatEntity format = template.GetTemplate(FormatAreas.Format, i.ToString());
+                    FormatEntity format = template.GetTemplate(FormatAreas.Field, i.ToString());
                     if (format != null)
                     {
                         string tgt = format.Value;
@@ -2085,7 +2086,7 @@ namespace Midarel.SFC.Manager
                         // stay in step, or children would point at the wrong address.
                         foreach (IndoorSetting parentIndoor in indoorList)
                         {
-                            if ((parentIndoor.FileWrite != Permissions.Off) && (parentIndoor.ModelType != ModelTypes.GenericUnit6))
+                            if ((parentIndoor.FileWrite != Permissions.NotAllowed) && (parentIndoor.ModelType != ModelTypes.GenericUnit6))
                             {
                                 parentAddress++;
                                 if (parentIndoor.ParentID == 0)
@@ -2096,7 +2097,7 @@ namespace Midarel.SFC.Manager
                         }
                         foreach (IndoorSetting indoor in indoorList)
                         {
-                            if ((indoor.FileWrite != Permissions.Off) && (indoor.ModelType != ModelTypes.GenericUnit6))
+                            if ((indoor.FileWrite != Permissions.NotAllowed) && (indoor.ModelType != ModelTypes.GenericUnit6))
                             {
                                 hasParent = true;
                                 // A parent row starts with 0x0000 and a child row with its
@@ -2137,7 +2138,7 @@ namespace Midarel.SFC.Manager
                         dictionary.Clear();
                         foreach (OutdoorSetting parentOutdoor in outdoorListToServer)
                         {
-                            if ((parentOutdoor.FileWrite != Permissions.Off) && parentOutdoor.IsMulti)
+                            if ((parentOutdoor.FileWrite != Permissions.NotAllowed) && parentOutdoor.IsMulti)
                             {
                                 parentAddress++;
                                 if (parentOutdoor.ParentID == 0)
@@ -2148,7 +2149,7 @@ namespace Midarel.SFC.Manager
                         }
                         foreach (OutdoorSetting outdoor in outdoorListToServer)
                         {
-                            if ((outdoor.FileWrite != Permissions.Off) && outdoor.IsMulti)
+                            if ((outdoor.FileWrite != Permissions.NotAllowed) && outdoor.IsMulti)
                             {
                                 hasParent = true;
                                 if (outdoor.ParentID == 0)
@@ -2243,7 +2244,7 @@ namespace Midarel.SFC.Manager
                 string[] bodys = template.GetTemplateValue(FormatAreas.Body, "-1").Split(new[] { '{' });
                 for (int i = 0; i <= bodys.Length - 1; i++)
                 {
-                    FormatEntity format = template.GetTemplate(FormatAreas.Format, i.ToString());
+                    FormatEntity format = template.GetTemplate(FormatAreas.Field, i.ToString());
                     if (format != null)
                     {
                         string tgt = format.Value;
@@ -2268,7 +2269,7 @@ namespace Midarel.SFC.Manager
                         {
                             // Each distinct management number is listed once, in sorted unit
                             // order, skipping units that are Off and GenericUnit6.
-                            if (indoor.FileWrite != Permissions.Off && indoor.ModelType != ModelTypes.GenericUnit6)
+                            if (indoor.FileWrite != Permissions.NotAllowed && indoor.ModelType != ModelTypes.GenericUnit6)
                             {
                                 int managementNo =
                                     this.EquipmentEntity.GetIndoorCapacity(indoor.ModelType, indoor.CapacityNo).ManagementNo;
@@ -2299,7 +2300,7 @@ namespace Midarel.SFC.Manager
                         outdoorListToServer.Sort();
                         foreach (OutdoorSetting os in outdoorListToServer)
                         {
-                            if (os.FileWrite != Permissions.Off && os.IsMulti)
+                            if (os.FileWrite != Permissions.NotAllowed && os.IsMulti)
                             {
                                 int managementNo2 =
                                     this.EquipmentEntity.GetOutdoorCapacity(os.UnitType, os.CapacityNo).ManagementNo;
@@ -2380,7 +2381,7 @@ namespace Midarel.SFC.Manager
             // SystemSetting.Prop. With no "SYSTEM" the empty key is used.
             if (StringExtensions.HasKeyword(template40, "SYSTEM"))
             {
-                TouchScreenValue = Midarel.Common.Util.ReflectionUtils.GetPropertyValue(template40[1], this.Settings.SystemSetting).ToString();
+                TouchScreenValue = VALRIVIA.Framework.Util.ReflectionUtils.GetPropertyValue(template40[1], this.Settings.SystemSetting).ToString();
             }
             string str = template.GetTemplateValue(FormatAreas.ExportFilePath, TouchScreenValue);
 
@@ -2408,7 +2409,7 @@ namespace Midarel.SFC.Manager
                 {
                     // Formats keyed "Ex{i}" override "{i}", so external rows can differ from
                     // indoor rows while sharing one body.
-                    FormatEntity format = template.GetTemplate(FormatAreas.Format, $"Ex{i}") ?? template.GetTemplate(FormatAreas.Format, $"{i}");
+                    FormatEntity format = template.GetTemplate(FormatAreas.Field, $"Ex{i}") ?? template.GetTemplate(FormatAreas.Field, $"{i}");
                     if (format != null)
                     {
                         string tgt = format.Value;
@@ -2427,11 +2428,11 @@ namespace Midarel.SFC.Manager
                         }
                         else if (tgt.StartsWith("doorlockchannel", StringComparison.OrdinalIgnoreCase))
                         {
-                            Bodys[i] = Settings.GetChannelSerialNo(dioDevice.DoorLockChannel, IOFunctions.DiscreteInput).ToString();
+                            Bodys[i] = Settings.GetChannelSerialNo(dioDevice.DoorLockChannel, IOFunctions.DoorLock).ToString();
                         }
                         else if (tgt.StartsWith("firealarmchannel", StringComparison.OrdinalIgnoreCase))
                         {
-                            Bodys[i] = Settings.GetChannelSerialNo(dioDevice.FireAlarmChannel, IOFunctions.Fire).ToString();
+                            Bodys[i] = Settings.GetChannelSerialNo(dioDevice.FireAlarmChannel, IOFunctions.FireAlarm).ToString();
                         }
                         else if (tgt.StartsWith("powermeterchannel", StringComparison.OrdinalIgnoreCase))
                         {
@@ -2444,11 +2445,11 @@ namespace Midarel.SFC.Manager
                         }
                         else if (tgt.StartsWith("UnitAlarmSerialNo", StringComparison.OrdinalIgnoreCase))
                         {
-                            Bodys[i] = Settings.GetChannelSerialNoMultiIO(dioDevice.GetChannelValue(IOFunctions.AbnormallyOut), new[] { IOFunctions.AbnormallyOut, IOFunctions.MalfunctionOut }).ToString();
+                            Bodys[i] = Settings.GetChannelSerialNoMultiIO(dioDevice.GetChannelValue(IOFunctions.UnitAlarmOutput), new[] { IOFunctions.UnitAlarmOutput, IOFunctions.MalfunctionOut }).ToString();
                         }
                         else
                         {
-                            Bodys[i] = Midarel.Common.Util.ReflectionUtils.GetPropertyValue(tgt, dioDevice).ToString();
+                            Bodys[i] = VALRIVIA.Framework.Util.ReflectionUtils.GetPropertyValue(tgt, dioDevice).ToString();
                         }
 
                         if (1 < Tgts.Length)
@@ -2498,13 +2499,13 @@ namespace Midarel.SFC.Manager
                 switch (keyword)
                 {
                     case "faults":
-                        targetFunctions = new[] { IOFunctions.AbnormallyOut, IOFunctions.MalfunctionOut };
+                        targetFunctions = new[] { IOFunctions.UnitAlarmOutput, IOFunctions.MalfunctionOut };
                         break;
                     case "inputs":
-                        targetFunctions = new[] { IOFunctions.Alert, IOFunctions.BurglarAlert, IOFunctions.DiscreteInput, IOFunctions.Fire, IOFunctions.Demand, IOFunctions.SimpleSwitch, IOFunctions.HighClassTempSensor };
+                        targetFunctions = new[] { IOFunctions.Alert, IOFunctions.Security, IOFunctions.DoorLock, IOFunctions.FireAlarm, IOFunctions.Demand, IOFunctions.SimpleSwitch, IOFunctions.HighClassTempSensor };
                         break;
                     case "outputs":
-                        targetFunctions = new[] { IOFunctions.AbnormallyOut, IOFunctions.MalfunctionOut, IOFunctions.BoosterPumpOut, IOFunctions.JockyPumpOut, IOFunctions.RotationTransferOut, IOFunctions.SupplyOut };
+                        targetFunctions = new[] { IOFunctions.UnitAlarmOutput, IOFunctions.MalfunctionOut, IOFunctions.BoosterPumpOut, IOFunctions.JockyPumpOut, IOFunctions.RotationTransferOut, IOFunctions.SupplyOut };
                         break;
                     default:    
                         targetFunctions = new[] { StringExtensions.GetEnum<IOFunctions>(definedFunctions[1]) };
@@ -2605,7 +2606,7 @@ namespace Midarel.SFC.Manager
             string[] replaces = new string[System.Convert.ToInt32(template.GetTemplateValue(FormatAreas.Body)) + 1];
             for (int i = 0; i <= replaces.Length - 1; i++)
             {
-                FormatEntity format = template.GetTemplate(FormatAreas.Format, i.ToString());
+                FormatEntity format = template.GetTemplate(FormatAreas.Field, i.ToString());
                 if (format != null)
                 {
                     // Each format value is "SOURCE,Property". TCCLINK reads from LantaliaLinkSetting
@@ -2616,11 +2617,11 @@ namespace Midarel.SFC.Manager
 
                     if (splited.HasKeyword("TCCLINK"))
                     {
-                        value = Midarel.Common.Util.ReflectionUtils.GetPropertyValue(splited[1], this.Settings.LantaliaLinkSetting);
+                        value = VALRIVIA.Framework.Util.ReflectionUtils.GetPropertyValue(splited[1], this.Settings.LantaliaLinkSetting);
                     }
                     else if (splited.HasKeyword("SETTING"))
                     {
-                        value = Midarel.Common.Util.ReflectionUtils.GetPropertyValue(splited[1], this.Settings);
+                        value = VALRIVIA.Framework.Util.ReflectionUtils.GetPropertyValue(splited[1], this.Settings);
                     }
 
                     if (format.IsBehave)
@@ -2678,7 +2679,7 @@ namespace Midarel.SFC.Manager
                     for (int i = 0; i <= Bodys.Length - 1; i++)
                     {
                         // Formats keyed "Simple{i}" override "{i}".
-                        FormatEntity format = template.GetTemplate(FormatAreas.Format, $"Simple{i}") ?? template.GetTemplate(FormatAreas.Format, $"{i}");
+                        FormatEntity format = template.GetTemplate(FormatAreas.Field, $"Simple{i}") ?? template.GetTemplate(FormatAreas.Field, $"{i}");
                         if (format != null)
                         {
                             string tgt = format.Value;
@@ -2694,7 +2695,7 @@ namespace Midarel.SFC.Manager
                             }
                             else
                             {
-                                Bodys[i] = Midarel.Common.Util.ReflectionUtils.GetPropertyValue(tgt, indoor).ToString();
+                                Bodys[i] = VALRIVIA.Framework.Util.ReflectionUtils.GetPropertyValue(tgt, indoor).ToString();
                             }
                         }
                     }
@@ -2751,7 +2752,7 @@ namespace Midarel.SFC.Manager
             // the unit can be found again.
             foreach (IndoorSetting indoor in this.Settings.ZoneSetting.GetIndoorList())
             {
-                if (indoor.FileWrite == Permissions.On && !indoor.IsMulti)
+                if (indoor.FileWrite == Permissions.Allowed && !indoor.IsMulti)
                 {
                     IndoorCapacity indoorCapacity = this.EquipmentEntity.GetIndoorCapacity(indoor.ModelType, indoor.CapacityNo);
                     // The outdoor capacity is looked up with the indoor unit's type and its
@@ -2809,11 +2810,11 @@ namespace Midarel.SFC.Manager
         {
             string str = string.Empty;
             // Pulse channels are never listed here, even when they are requested.
-            if (relay.Channels[counterNo].IOFunction == targetIOFunction && relay.Channels[counterNo].IOFunction != IOFunctions.Pulse)
+            if (relay.Channels[counterNo].IOFunction == targetIOFunction && relay.Channels[counterNo].IOFunction != IOFunctions.PowerMeter)
             {
                 // Built-in interfaces are looked up with zero-based numbers. A negative result
                 // means the interface is unknown, and no line is written.
-                int uniqueNo = this.Settings.GetInterfaceUniqueNo(0, 0, relay.InterfaceNo - 1, IFFunctions.ControllerBuildIn);
+                int uniqueNo = this.Settings.GetInterfaceUniqueNo(0, 0, relay.InterfaceNo - 1, IFFunctions.ControllerIO);
                 if (0 > uniqueNo)
                 {
                     return str;
@@ -2822,7 +2823,7 @@ namespace Midarel.SFC.Manager
                 str = this.Settings.GetChannelSerialNo(uniqueNo, targetIOFunction).ToString();
                 // The second column is 20 for Failt and 10 for every other function. The third
                 // column is the zero-based interface number.
-                if (targetIOFunction == IOFunctions.Failt)
+                if (targetIOFunction == IOFunctions.FaultSignal)
                 {
                     str = string.Format("{0},20", str);
                 }
@@ -2832,12 +2833,12 @@ namespace Midarel.SFC.Manager
                 }
                 str = string.Format("{0},{1}", str, relay.InterfaceNo - 1);
 
-                if (targetIOFunction == IOFunctions.DiscreteInput || targetIOFunction == IOFunctions.Fire || targetIOFunction == IOFunctions.Demand)
+                if (targetIOFunction == IOFunctions.DoorLock || targetIOFunction == IOFunctions.FireAlarm || targetIOFunction == IOFunctions.Demand)
                 {
                     // SignalLogic is read by name. When it is missing or null, or not On, the
                     // signal-logic column is omitted.
                     var propertyValue = VALRIVIA.Framework.Util.ReflectionUtils.GetPropertyValue("SignalLogic", Settings.SystemSetting);
-                    if (!(propertyValue is null) && (Permissions)propertyValue == Permissions.On)
+                    if (!(propertyValue is null) && (Permissions)propertyValue == Permissions.Allowed)
                     {
                         str = $"{str},{Convert.ToInt32(relay.Channels[counterNo].SignalLogic)}";
                     }
@@ -2853,7 +2854,7 @@ namespace Midarel.SFC.Manager
         {
             string str = string.Empty;
             int interfaceNo = 0;
-            if (relay.Channels[counterNo].IOFunction == targetIOFunction && relay.Channels[counterNo].IOFunction != IOFunctions.Pulse)
+            if (relay.Channels[counterNo].IOFunction == targetIOFunction && relay.Channels[counterNo].IOFunction != IOFunctions.PowerMeter)
             {
                 int uniqueNo = this.Settings.GetInterfaceUniqueNo(serverNo, 1, counterNo, IFFunctions.IOKit);
                 if (0 > uniqueNo)
@@ -2869,17 +2870,17 @@ namespace Midarel.SFC.Manager
                 // Example: channel 10 becomes 2. Demand gets no signal-logic column here, unlike
                 // the other layouts.
                 interfaceNo = counterNo;
-                if (IOKitChannelCountTypes.Two == relay.ChannelCountType && 8 <= counterNo)
+                if (IOKitChannelCountTypes.IOKit2 == relay.ChannelCountType && 8 <= counterNo)
                 {
                     interfaceNo = counterNo - 8;
                 }
 
                 str = string.Format("{0},{1}", str, interfaceNo);
 
-                if (targetIOFunction == IOFunctions.DiscreteInput || targetIOFunction == IOFunctions.Fire)
+                if (targetIOFunction == IOFunctions.DoorLock || targetIOFunction == IOFunctions.FireAlarm)
                 {
                     var propertyValue = VALRIVIA.Framework.Util.ReflectionUtils.GetPropertyValue("SignalLogic", Settings.SystemSetting);
-                    if (!(propertyValue is null) && (Permissions)propertyValue == Permissions.On)
+                    if (!(propertyValue is null) && (Permissions)propertyValue == Permissions.Allowed)
                     {
                         str = $"{str},{Convert.ToInt32(relay.Channels[counterNo].SignalLogic)}";
                     }
@@ -2894,12 +2895,12 @@ namespace Midarel.SFC.Manager
         private string GetIDioChannelLine(RelayInterface relay, int counterNo, IOFunctions targetIOFunction, int serverNo, int interfaceNo)
         {
             if (relay.Channels[counterNo].IOFunction != targetIOFunction
-                || relay.Channels[counterNo].IOFunction == IOFunctions.Pulse)
+                || relay.Channels[counterNo].IOFunction == IOFunctions.PowerMeter)
             {
                 return string.Empty;
             }
 
-            int uniqueNo = Settings.GetInterfaceUniqueNo(serverNo, interfaceNo, counterNo, IFFunctions.IntelligentInterface);
+            int uniqueNo = Settings.GetInterfaceUniqueNo(serverNo, interfaceNo, counterNo, IFFunctions.DigitalIO);
             if (0 > uniqueNo)
             {
                 return string.Empty;
@@ -2916,12 +2917,12 @@ namespace Midarel.SFC.Manager
                 channelNo = counterNo - 8;
             }
             str = string.Format("{0},{1}", str, channelNo);
-            if (targetIOFunction == IOFunctions.DiscreteInput
-                || targetIOFunction == IOFunctions.Fire
+            if (targetIOFunction == IOFunctions.DoorLock
+                || targetIOFunction == IOFunctions.FireAlarm
                 || targetIOFunction == IOFunctions.Demand)
             {
                 var propertyValue = VALRIVIA.Framework.Util.ReflectionUtils.GetPropertyValue("SignalLogic", Settings.SystemSetting);
-                if (!(propertyValue is null) && (Permissions)propertyValue == Permissions.On)
+                if (!(propertyValue is null) && (Permissions)propertyValue == Permissions.Allowed)
                 {
                     str = $"{str},{Convert.ToInt32(relay.Channels[counterNo].SignalLogic)}";
                 }
@@ -2940,12 +2941,12 @@ namespace Midarel.SFC.Manager
                 return str;
             }
 
-            if (relay.Channels[counterNo].IOFunction == IOFunctions.Pulse)
+            if (relay.Channels[counterNo].IOFunction == IOFunctions.PowerMeter)
             {
                 return str;
             }
 
-            var interfaceKind = isBuiltIn ? IFFunctions.ControllerBuildIn : IFFunctions.IntelligentInterface;
+            var interfaceKind = isBuiltIn ? IFFunctions.ControllerIO : IFFunctions.DigitalIO;
             int uniqueNo = this.Settings.GetInterfaceUniqueNo(serverNo, interfaceNo, counterNo, interfaceKind);
             if (0 > uniqueNo)
             {
@@ -2961,8 +2962,8 @@ namespace Midarel.SFC.Manager
             str = string.Format("{0},{1:000}", str, interfaceAddress);
             str = string.Format("{0},{1}", str, counterNo);
 
-            if (targetIOFunction == IOFunctions.DiscreteInput
-                || targetIOFunction == IOFunctions.Fire
+            if (targetIOFunction == IOFunctions.DoorLock
+                || targetIOFunction == IOFunctions.FireAlarm
                 || targetIOFunction == IOFunctions.Demand)
             {
                 // 信号論理は必ず出力します
@@ -2983,7 +2984,7 @@ namespace Midarel.SFC.Manager
             string[] splited = body.Split(template.Separator.ToCharArray());
             for (int i = 0; i <= splited.Length-1; i++)
             {
-                FormatEntity format = template.GetTemplate(FormatAreas.Format, i.ToString(CultureInfo.InvariantCulture));
+                FormatEntity format = template.GetTemplate(FormatAreas.Field, i.ToString(CultureInfo.InvariantCulture));
                 if (format == null)
                 {
                     continue;
@@ -3003,7 +3004,7 @@ namespace Midarel.SFC.Manager
                 }
                 else if (tgt.StartsWith("SystemAlarmSerialNo", StringComparison.OrdinalIgnoreCase))
                 {
-                    splited[i] = Settings.GetChannelSerialNoMultiIO(detail.UniqueNo, new[] { IOFunctions.AbnormallyOut, IOFunctions.MalfunctionOut }).ToString();
+                    splited[i] = Settings.GetChannelSerialNoMultiIO(detail.UniqueNo, new[] { IOFunctions.UnitAlarmOutput, IOFunctions.MalfunctionOut }).ToString();
                 }
                 else if (tgt.StartsWith("SerialNo", StringComparison.OrdinalIgnoreCase))
                 {
@@ -3042,7 +3043,7 @@ namespace Midarel.SFC.Manager
         {
             var channel = relay.Channels[counterNo];
             // Only a channel that is both the requested function and Pulse produces a line.
-            if (channel.IOFunction != targetIOFunction || channel.IOFunction != IOFunctions.Pulse)
+            if (channel.IOFunction != targetIOFunction || channel.IOFunction != IOFunctions.PowerMeter)
             {
                 return string.Empty;
             }
@@ -3051,7 +3052,7 @@ namespace Midarel.SFC.Manager
             string[] splited = body.Split(template.Separator.ToCharArray());
             for (int i = 0; i <= splited.Length - 1; i++)
             {
-                FormatEntity format = template.GetTemplate(FormatAreas.Format, i.ToString(CultureInfo.InvariantCulture));
+                FormatEntity format = template.GetTemplate(FormatAreas.Field, i.ToString(CultureInfo.InvariantCulture));
                 if (format == null)
                 {
                     continue;
@@ -3070,7 +3071,7 @@ namespace Midarel.SFC.Manager
         private string GetPulseControllerIOChannelLine(RelayInterface relay, int counterNo, IOFunctions targetIOFunction, int interfaceNo, bool isBuiltInIO = false)
         {
             if (relay.Channels[counterNo].IOFunction != targetIOFunction
-                || relay.Channels[counterNo].IOFunction != IOFunctions.Pulse)
+                || relay.Channels[counterNo].IOFunction != IOFunctions.PowerMeter)
             {
                 return string.Empty;
             }
@@ -3079,7 +3080,7 @@ namespace Midarel.SFC.Manager
             // itself uses the channel's own SerialNo.
             int uniqueNo = this.Settings.GetInterfaceUniqueNo(
                              0, interfaceNo,
-                             counterNo, IFFunctions.ControllerBuildIn);
+                             counterNo, IFFunctions.ControllerIO);
             if (0 > uniqueNo)
             {
                 return string.Empty;
@@ -3094,7 +3095,7 @@ namespace Midarel.SFC.Manager
             var PulseConstants = VALRIVIA.Framework.Util.ReflectionUtils.GetPropertyValue("PulseConstants", Settings.SystemSetting);
             // Pulse constants are added only when the PulseConstants system property is On, and
             // are formatted with the invariant culture, so a decimal point is always ".".
-            if (!(PulseConstants is null) && (Permissions)PulseConstants == Permissions.On)
+            if (!(PulseConstants is null) && (Permissions)PulseConstants == Permissions.Allowed)
             {
                 str = $"{str},{relay.Channels[counterNo].PulseConstants.ToString(CultureInfo.InvariantCulture.NumberFormat)}";
             }
@@ -3112,7 +3113,7 @@ namespace Midarel.SFC.Manager
 
             for (int i = 0; i < splited.Length; i++)
             {
-                FormatEntity format = template.GetTemplate(FormatAreas.Format, i.ToString(CultureInfo.InvariantCulture));
+                FormatEntity format = template.GetTemplate(FormatAreas.Field, i.ToString(CultureInfo.InvariantCulture));
                 if (format == null)
                 {
                     continue;
@@ -3170,7 +3171,7 @@ namespace Midarel.SFC.Manager
         {
             // Returns the serial number of the pulse channel whose unique number matches. It
             // returns 0 when none matches, including when the channel setting is unset.
-            foreach(var interfaceDetail in Settings.TargetInterfaces(IOFunctions.Pulse))
+            foreach(var interfaceDetail in Settings.TargetInterfaces(IOFunctions.PowerMeter))
             {
                 if(interfaceDetail.UniqueNo == powerMeterChannel)
                 {
@@ -3192,7 +3193,7 @@ namespace Midarel.SFC.Manager
             {
                 // Only "Unset{i}" formats fill slots. Pieces without one are passed to
                 // string.Format as their raw split text.
-                var format = template.GetTemplate(FormatAreas.Format, $"Unset{i}");
+                var format = template.GetTemplate(FormatAreas.Field, $"Unset{i}");
                 if (format != null)
                 {
                     splited[i] = format.Value;

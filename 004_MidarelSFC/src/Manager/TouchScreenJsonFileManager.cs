@@ -4,7 +4,6 @@ using System.Linq;
 using Midarel.Entity;
 using Midarel.SFC.Calculater;
 using Midarel.Json.Entity;
-using Midarel.JsonConverter;
 using Midarel.SFC.Entity;
 using Midarel.SFC.Extensions;
 using JsonEntity = Midarel.Json.Entity;
@@ -70,7 +69,7 @@ namespace Midarel.SFC.Manager
                 {
                     relay.Channels.Iterate((c, i) =>
                     {
-                        if (c.IOFunction != Midarel.Json.IOFunctions.Unuse)
+                        if (c.IOFunction != Midarel.Json.IOFunctions.None)
                         {
                             // Built-in interfaces always get device ID 1; an external interface
                             // gets 110 plus its interface number, so interface 3 becomes 113.
@@ -99,37 +98,37 @@ namespace Midarel.SFC.Manager
             JsonSettings.OutdoorSettings
                 .Iterate(x =>
                 {
-                    x.WHMNo = GetDeviceNo(IOFunctions.ElectricPowerMonitoring, x.PowerMeterChannel);
+                    x.WHMNo = GetDeviceNo(IOFunctions.PowerMeter, x.PowerMeterChannel);
                 });
 
             JsonSettings.ZoneSetting.Children
                 .Iterate(x =>
                 {
-                    x.WHMNo = GetDeviceNo(IOFunctions.ElectricPowerMonitoring, x.PowerMeterChannel);
-                    x.KEYNo = GetDeviceNo(IOFunctions.ElectricLock, x.DoorLockChannel);
-                    x.FIRENo = GetDeviceNo(IOFunctions.FireAlarmMonitoring, x.FireAlarmChannel);
-                    x.STOPINNo = GetDeviceNo(IOFunctions.OperateMonitoring, x.InputStopChannel);
-                    x.ONINNo = GetDeviceNo(IOFunctions.OperateCommandInstruction, x.InputOperationChannel);
-                    x.DOUTNo = GetDeviceNo(IOFunctions.AlarmOutput, x.OutputAlarmChannel);
-                    x.ONOUTNo = GetDeviceNo(IOFunctions.OperateCommand, x.OutputOperationChannel);
-                    x.GASOUTNo = GetDeviceNo(IOFunctions.RefrigerantLeakDetection, x.OutputRefrigerantLeakChannel);
+                    x.WHMNo = GetDeviceNo(IOFunctions.PowerMeter, x.PowerMeterChannel);
+                    x.KEYNo = GetDeviceNo(IOFunctions.DoorLock, x.DoorLockChannel);
+                    x.FIRENo = GetDeviceNo(IOFunctions.FireAlarm, x.FireAlarmChannel);
+                    x.STOPINNo = GetDeviceNo(IOFunctions.Stoppage, x.InputStopChannel);
+                    x.ONINNo = GetDeviceNo(IOFunctions.Operation, x.InputOperationChannel);
+                    x.DOUTNo = GetDeviceNo(IOFunctions.UnitAlarmOutput, x.OutputAlarmChannel);
+                    x.ONOUTNo = GetDeviceNo(IOFunctions.OperationOutput, x.OutputOperationChannel);
+                    x.GASOUTNo = GetDeviceNo(IOFunctions.RefrigerantLeakageOutput, x.OutputRefrigerantLeakChannel);
                 });
 
             JsonSettings.DigitalIOEquipmentSettings
                 .Iterate(x =>
                 {
-                    x.EXDRIVEINNo = GetDeviceNo(IOFunctions.ExternalOperateMonitoring, x.DeviceOperationMonitoringChannel);
-                    x.EXEMGINNo = GetDeviceNo(IOFunctions.ExternalAlarmMonitoring, x.DeviceAlarmMonitoringChannel);
-                    x.EXDRIVEOUTNo = GetDeviceNo(IOFunctions.ExternalOperate, x.DeviceOperationOutputChannel);
-                    x.EXLOCKOUTNo = GetDeviceNo(IOFunctions.ExternalDriveRestriction, x.DeviceProhibitedHandOutputChannel);
+                    x.EXDRIVEINNo = GetDeviceNo(IOFunctions.DeviceOperationMonitoring, x.DeviceOperationMonitoringChannel);
+                    x.EXEMGINNo = GetDeviceNo(IOFunctions.DeviceAlarmMonitoring, x.DeviceAlarmMonitoringChannel);
+                    x.EXDRIVEOUTNo = GetDeviceNo(IOFunctions.DeviceOperationOutput, x.DeviceOperationOutputChannel);
+                    x.EXLOCKOUTNo = GetDeviceNo(IOFunctions.DeviceProhibitedHandOutput, x.DeviceProhibitedHandOutputChannel);
 
-                    x.WHMNo = GetDeviceNo(IOFunctions.ElectricPowerMonitoring, x.PowerMeterChannel);
-                    x.KEYNo = GetDeviceNo(IOFunctions.ElectricLock, x.DoorLockChannel);
-                    x.FIRENo = GetDeviceNo(IOFunctions.FireAlarmMonitoring, x.FireAlarmChannel);
-                    x.STOPINNo = GetDeviceNo(IOFunctions.OperateMonitoring, x.InputStopChannel);
-                    x.ONINNo = GetDeviceNo(IOFunctions.OperateCommandInstruction, x.InputOperationChannel);
-                    x.DOUTNo = GetDeviceNo(IOFunctions.AlarmOutput, x.OutputAlarmChannel);
-                    x.ONOUTNo = GetDeviceNo(IOFunctions.OperateCommand, x.OutputOperationChannel);
+                    x.WHMNo = GetDeviceNo(IOFunctions.PowerMeter, x.PowerMeterChannel);
+                    x.KEYNo = GetDeviceNo(IOFunctions.DoorLock, x.DoorLockChannel);
+                    x.FIRENo = GetDeviceNo(IOFunctions.FireAlarm, x.FireAlarmChannel);
+                    x.STOPINNo = GetDeviceNo(IOFunctions.Stoppage, x.InputStopChannel);
+                    x.ONINNo = GetDeviceNo(IOFunctions.Operation, x.InputOperationChannel);
+                    x.DOUTNo = GetDeviceNo(IOFunctions.UnitAlarmOutput, x.OutputAlarmChannel);
+                    x.ONOUTNo = GetDeviceNo(IOFunctions.OperationOutput, x.OutputOperationChannel);
 
                     // A module address of 0 means none has been set, so a default is taken from a
                     // newly initialised setting object.

@@ -6,6 +6,8 @@ using Midarel.Entity;
 
 namespace Midarel.SFC.Manager
 {
+    using File = System.IO.File;
+
     /// <summary>
 	/// 設定ファイル更新の機能を提供します。
 	/// </summary>

@@ -1,22 +1,12 @@
-using VALRIVIA.Framework.Common;
 using VALRIVIA.Framework.Util;
 using System;
 using System.Collections.Generic;
 using System.IO;
 using Midarel.Entity;
-using Midarel.Entity.Json.Line;
-using Midarel.SFC.Attributes;
-using Midarel.SFC.Converters;
 using Midarel.SFC.Entity;
-using Midarel.SFC.Entity.TcMap.Json;
 using Midarel.SFC.Controllers;
 using Midarel.SFC.Extensions;
-using Midarel.SFC.Reader;
 using Midarel.SFC.Utilities;
-using static Midarel.Entity.CommandKeys;
-using static Midarel.Entity.DefaultValues;
-using static Midarel.SFC.DefaultValues;
-using Resources = Midarel.SFC.Properties.Resources;
 
 namespace Midarel.SFC.Manager
 {

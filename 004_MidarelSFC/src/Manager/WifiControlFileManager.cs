@@ -4,13 +4,14 @@ using System.IO;
 
 using VALRIVIA.Framework.Util;
 
-using Midarel.Common.Util;
 using Midarel.Entity;
 using Midarel.SFC.Extensions;
 using Midarel.SFC.Utilities;
 
 namespace Midarel.SFC.Manager
 {
+    using File = System.IO.File;
+
     public class WifiControlFileManager : AbstractFileManager
     {
         private const char addressSplitChar = '.';
@@ -680,7 +681,7 @@ namespace Midarel.SFC.Manager
             // indoor unit, not from the outdoor settings.
             foreach( IndoorSetting indoor in Settings.ZoneSetting.GetIndoorList() )
             {
-                if( indoor.FileWrite != Permissions.Available ) continue;
+                if( indoor.FileWrite != Permissions.Allowed ) continue;
                 if( indoor.IsMulti ) continue;
 
                 var indoorCapa = this.EquipmentEntity.GetIndoorCapacity( (int)indoor.ModelType, indoor.CapacityNo );

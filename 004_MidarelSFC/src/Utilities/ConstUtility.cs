@@ -11,7 +11,7 @@ namespace Midarel.SFC.Utilities
     /// Device-count and address limits for each controller model. Every getter returns one of the
     /// constants below, or a maximum stored in SystemModelDefault.
     /// </summary>
-    public class ConstUtility
+    public static class ConstUtility
     {
         #region システム定義のサーバー接続可能台数
         private const int IndoorMaxUnitToServer = 256;
@@ -105,14 +105,14 @@ namespace Midarel.SFC.Utilities
         #region 室内機
         #region サーバーに接続可能台数 (仕様表に従い、サーバーの対応室内機の台数)
         public static int GetMaxIndoor(Settings settings, bool canALL = false) => GetMaxIndoor(settings.SystemDefault(), canALL, settings.BACnetSetting.IndoorCountType);
-        public static int GetMaxIndoor(SystemModelDefault systemDefault, bool canALL = false, IndoorCountTypes countType = IndoorCountTypes.Indoor)
+        public static int GetMaxIndoor(SystemModelDefault systemDefault, bool canALL = false, IndoorCountTypes countType = IndoorCountTypes.ParentOnly)
         {
             int getCountForBACnet()
             {
                 // With T2C link the model's own maximum is used; otherwise BNIF is 64 and other
                 // BACnet is 128.
                 int maxIndoor = systemDefault.SupportT2cLink ? systemDefault.MaximumAllIndoors : systemDefault.IsBNIF ? IndoorMaxUnitToServerBacIF : IndoorMaxUnitToServerBac;
-                if (canALL && countType == IndoorCountTypes.AllId)
+                if (canALL && countType == IndoorCountTypes.Both)
                 {
                     // Counting all IDs lets up to eight IDs per unit, for example 128 becomes
                     // 1024.
@@ -225,12 +225,12 @@ namespace Midarel.SFC.Utilities
         //１ｍｕｌｔｉ室内機対応同一輸送管の場合　　　0 ～ 28 （ｍａｘ当該アドレス内のみ使用可）
         //マニュアル設定の場合　　：　0 ～ 30 　（ｍａｘ当該アドレス内のみ使用可）
         //全アドレス連動用 0,31 ～ 128
-        public static int WithoutReferenceLineAddressMulti(int address) => WithoutReferenceLineAddress(address, true);
-        public static int WithoutReferenceLineAddressCustom(int address) => WithoutReferenceLineAddress(address, false);
+        public static int WithoutReferenceLineAddressMulti(this int address) => WithoutReferenceLineAddress(address, true);
+        public static int WithoutReferenceLineAddressCustom(this int address) => WithoutReferenceLineAddress(address, false);
         /// <summary>
         /// Only the exact value 32 is changed.
         /// </summary>
-        public static int WithoutReferenceLineAddressGeneric(int address) => address == UnusableLineAddress ? GenericLineAddressLow : address;
+        public static int WithoutReferenceLineAddressGeneric(this int address) => address == UnusableLineAddress ? GenericLineAddressLow : address;
 
         #endregion
         #endregion
@@ -304,7 +304,7 @@ namespace Midarel.SFC.Utilities
         /// always return 0.
         /// </summary>
         public static int GetCustomOutdoorNo(Settings settings, ModelTypes modelType) => settings.IsNewVersionTouchScreenFile() ? OutdoorNoTouchScreenCT
-            : modelType == ModelTypes.Lossnay ? OutdoorNoHeatExchange
+            : modelType == ModelTypes.HeatExchange ? OutdoorNoHeatExchange
             : modelType == ModelTypes.Facility || modelType == ModelTypes.Damper ? OutdoorNoGeneralPurpose : OutdoorNoCustomIndoor;
         /// <summary>
         /// New touch-screen files have no custom numbers, so this is always false for them.

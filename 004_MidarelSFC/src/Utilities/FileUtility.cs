@@ -7,6 +7,8 @@ using Midarel.SFC.Extensions;
 
 namespace Midarel.SFC.Utilities
 {
+    using File = System.IO.File;
+
     /// <summary>
     /// ファイルユーティリティクラス
     /// </summary>

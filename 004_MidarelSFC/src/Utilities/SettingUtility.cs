@@ -53,7 +53,7 @@ namespace Midarel.SFC.Utilities
                 case SystemTypes.BC:                    //PCR/バイオ
                     {
                         settings.SystemSetting.IndoorUnitCount = 1;                                       //ルームエアコン台数
-                        settings.SystemSetting.EnergyMonitoring = EnergyMonitorings.Forbid;               //瞬時電力値/消費電力量集計機能
+                        settings.SystemSetting.EnergyMonitoring = EnergyMonitorings.Void;               //瞬時電力値/消費電力量集計機能
                         settings.SystemSetting.DivideType = DivideTypes.One;                              //ユニット分割設定
                         settings.InitializeCodeFileLanguage();                                            //コードファイル言語
                         settings.InitializeDateTimeAndWeek();                                             //日付・時刻設定
@@ -78,7 +78,7 @@ namespace Midarel.SFC.Utilities
                 case SystemTypes.CCTLRMCSMALL:          //一発くん小型アダプタ
                     {
                         settings.SystemSetting.IndoorUnitCount = 1;                                       //ルームエアコン台数
-                        settings.SystemSetting.EnergyMonitoring = EnergyMonitorings.Forbid;               //瞬時電力値/消費電力量集計機能
+                        settings.SystemSetting.EnergyMonitoring = EnergyMonitorings.Void;               //瞬時電力値/消費電力量集計機能
                         settings.SystemSetting.DivideType = DivideTypes.One;                              //ユニット分割設定
                         settings.InitializeCodeFileLanguage();                                            //コードファイル言語
                         settings.InitializeTemperatureUnit();                                             //温度単位
@@ -87,7 +87,7 @@ namespace Midarel.SFC.Utilities
                 case SystemTypes.BCRMCS:                //PCR/バイオ小型アダプタ
                     {
                         settings.SystemSetting.IndoorUnitCount = 1;                                       //ルームエアコン台数
-                        settings.SystemSetting.EnergyMonitoring = EnergyMonitorings.Forbid;               //瞬時電力値/消費電力量集計機能
+                        settings.SystemSetting.EnergyMonitoring = EnergyMonitorings.Void;               //瞬時電力値/消費電力量集計機能
                         settings.InitializeDateTimeAndWeek();                                             //日付・時刻設定
                         settings.SystemSetting.DivideType = DivideTypes.One;                              //ユニット分割設定
                         settings.InitializeCodeFileLanguage();                                            //コードファイル言語
@@ -98,7 +98,7 @@ namespace Midarel.SFC.Utilities
                 case SystemTypes.BNIFRMCS:              //BNIF小型アダプタ
                     {
                         settings.SystemSetting.IndoorUnitCount = 1;                                       //ルームエアコン台数
-                        settings.SystemSetting.EnergyMonitoring = EnergyMonitorings.Forbid;               //瞬時電力値/消費電力量集計機能
+                        settings.SystemSetting.EnergyMonitoring = EnergyMonitorings.Void;               //瞬時電力値/消費電力量集計機能
                         settings.SystemSetting.DivideType = DivideTypes.One;                              //ユニット分割設定
                         settings.InitializeCodeFileLanguage();                                            //コードファイル言語
                         settings.InitializeTemperatureUnit();                                             //温度単位
@@ -106,7 +106,7 @@ namespace Midarel.SFC.Utilities
                         InitializeDemandControlSettings(settings);                                        //デマンド制御設定情報
                         break;
                     }
-                case SystemTypes.BAC:                   //BACnetゲートウェイ
+                case SystemTypes.BACnetGW:                   //BACnetゲートウェイ
                     {
                         settings.SystemSetting.IndoorUnitCount = 1;                                  //ルームエアコン台数
                         settings.InitializeDeviceObjectNameSetting();                                     //Device Object Name
@@ -171,7 +171,7 @@ namespace Midarel.SFC.Utilities
                                 case ControlObjects.AnalogInput3Order:
                                 case ControlObjects.AnalogInput4Order:
                                     controlObjectSetting.LimitEnable = new ControlObjectLimitEntity() { lowLimitEnable = true, highLimitEnable = true };
-                                    controlObjectSetting.CovOnOff = Permissions.Use;
+                                    controlObjectSetting.CovOnOff = Permissions.Allowed;
                                     break;
                                 case ControlObjects.AnalogOutputIO:
                                 case ControlObjects.AnalogInput2OStatus:
@@ -237,28 +237,28 @@ namespace Midarel.SFC.Utilities
                         // becomes OPEN.
                         if (settings.SystemDefault().AllowProhibitRequest)       // リクエスト制限フラグがONの場合はCentralID=0,フラグがOFFは設定しない
                         {
-                            settings.SystemSetting.CentralID = settings.SystemDefault().AllowCentralID ? CentralIDType.EnableCentralID : CentralIDType.DisableCentralID;
+                            settings.SystemSetting.CentralID = settings.SystemDefault().AllowCentralID ? CentralIDType.EnableCentralID : CentralIDType.None;
                             settings.SystemSetting.SwitchCentralAddress = CentralAddressTypes.Disable;
                         }
                         else
                         {
-                            settings.SystemSetting.CentralID = settings.SystemDefault().AllowCentralID ? CentralIDType.OPEN : CentralIDType.DisableCentralID;
+                            settings.SystemSetting.CentralID = settings.SystemDefault().AllowCentralID ? CentralIDType.OPEN : CentralIDType.None;
                         }
                         // The COV permission is forced to Forbid only on a local server; otherwise
                         // the current value is kept.
-                        settings.SystemSetting.AllowedSubscribeCOV = settings.IsBACLocalServer() ? Permissions.Forbid : settings.SystemSetting.AllowedSubscribeCOV;
-                        settings.SystemSetting.ProhibitRequest = settings.SystemDefault().AllowProhibitRequest ? ProhibitRequestTypes.ReadWrite : ProhibitRequestTypes.Disable;   // リクエスト制限 リクエスト制限フラグがONは文字, OFFは禁止
+                        settings.SystemSetting.AllowedSubscribeCOV = settings.IsBACLocalServer() ? Permissions.NotAllowed : settings.SystemSetting.AllowedSubscribeCOV;
+                        settings.SystemSetting.ProhibitRequest = settings.SystemDefault().AllowProhibitRequest ? ProhibitRequestTypes.Enable : ProhibitRequestTypes.Disable;   // リクエスト制限 リクエスト制限フラグがONは文字, OFFは禁止
 
                         // BNIF overrides the generic BACnet permissions after they are set, so
                         // this block must stay last in the branch.
                         if (settings.IsBNIF())
                         {
                             // BNIFは禁止
-                            settings.SystemSetting.AllowedSchedule = Permissions.Forbid;
-                            settings.SystemSetting.AllowedCalendar = Permissions.Forbid;
-                            settings.SystemSetting.AllowedTrendLogReadRange = Permissions.Forbid;
-                            settings.SystemSetting.AllowedAccumulator = Permissions.Forbid;
-                            settings.SystemSetting.AllowedSubscribeCOV = Permissions.Forbid;
+                            settings.SystemSetting.AllowedSchedule = Permissions.NotAllowed;
+                            settings.SystemSetting.AllowedCalendar = Permissions.NotAllowed;
+                            settings.SystemSetting.AllowedTrendLogReadRange = Permissions.NotAllowed;
+                            settings.SystemSetting.AllowedAccumulator = Permissions.NotAllowed;
+                            settings.SystemSetting.AllowedSubscribeCOV = Permissions.NotAllowed;
 
                             // BNIFに必須
                             settings.SystemSetting.SwitchStartMode = StartModeTypes.Leader;
@@ -361,7 +361,7 @@ namespace Midarel.SFC.Utilities
                         settings.TargetServer().TcsNetInterface[1].InterfaceNo = 2;//TCS-NETのインターフェースNo.
                     }
                     break;
-                case SystemTypes.BAC:
+                case SystemTypes.BACnetGW:
                     {
                         int gatewayCount = 0;
                         for (gatewayCount = 0; gatewayCount <= 1; gatewayCount++)
@@ -514,7 +514,7 @@ namespace Midarel.SFC.Utilities
                                 {
                                     var dioInfo = new IndoorCapacity
                                     {
-                                        No = settings.GetInterfaceUniqueNo(0, i, channelIndex, IFFunctions.InputSignal),
+                                        No = settings.GetInterfaceUniqueNo(0, i, channelIndex, IFFunctions.DigitalIO),
                                         Name = channel.Name,
                                     };
                                     // OutdoorNo is 1 when an indoor PCR/Bio unit has a CapacityNo
@@ -832,10 +832,10 @@ namespace Midarel.SFC.Utilities
             {
                 indoor.DemandControlIndoor.MinLimitTemperatureForCoolingAndDry = 114;
                 indoor.DemandControlIndoor.MaxLimitTemperatureForHeating = 122;
-                indoor.DemandControlIndoor.ComfortType = DemandControlComfortType.Invalid;
+                indoor.DemandControlIndoor.ComfortType = DemandControlComfortType.Normal;
                 indoor.DemandControlIndoor.MaxLimitIntakeTemperatureForCooling = 126;
                 indoor.DemandControlIndoor.MinLimitIntakeTemperatureForHeating = 114;
-                indoor.DemandControlIndoor.CutOffLevel = DemandControlCutOffLevel.Low;
+                indoor.DemandControlIndoor.CutOffLevel = DemandControlCutOffLevel.Level1;
             }
             var indoorCapacity = equipment.GetIndoorCapacity(indoor.ModelType, indoor.CapacityNo);
             // When the model/capacity is unknown to the equipment table, the previous capacities
@@ -1048,7 +1048,7 @@ namespace Midarel.SFC.Utilities
                     // Item values must convert to an int that is a DemandIndoorTypes value,
                     // otherwise Convert throws.
                     var curruntDemandType = (DemandIndoorTypes)Convert.ToInt32(item.Value);
-                    if (curruntDemandType == DemandIndoorTypes.MinSave || curruntDemandType == DemandIndoorTypes.BelowMid || curruntDemandType == DemandIndoorTypes.MidSave)
+                    if (curruntDemandType == DemandIndoorTypes.MinSave || curruntDemandType == DemandIndoorTypes.BelowMid || curruntDemandType == DemandIndoorTypes.HalfSave)
                     {
                         continue;
                     }
@@ -1056,7 +1056,7 @@ namespace Midarel.SFC.Utilities
                 else if (settings.Is512TouchScreen())
                 {
                     var curruntDemandType = (DemandIndoorTypes)Convert.ToInt32(item.Value);
-                    if (curruntDemandType == DemandIndoorTypes.MinSave || curruntDemandType == DemandIndoorTypes.BelowMid || curruntDemandType == DemandIndoorTypes.MidSave)
+                    if (curruntDemandType == DemandIndoorTypes.MinSave || curruntDemandType == DemandIndoorTypes.BelowMid || curruntDemandType == DemandIndoorTypes.HalfSave)
                     {
                         continue;
                     }
@@ -1073,7 +1073,7 @@ namespace Midarel.SFC.Utilities
                 {
                     var curruntDemandType = (DemandIndoorTypes)Convert.ToInt32(item.Value);
                     if (curruntDemandType == DemandIndoorTypes.GEATemperature || curruntDemandType == DemandIndoorTypes.Capacity ||
-                        curruntDemandType == DemandIndoorTypes.AirconRate || curruntDemandType == DemandIndoorTypes.BelowMid || curruntDemandType == DemandIndoorTypes.MidSave)
+                        curruntDemandType == DemandIndoorTypes.AirconRate || curruntDemandType == DemandIndoorTypes.BelowMid || curruntDemandType == DemandIndoorTypes.HalfSave)
                     {
                         continue;
                     }
@@ -1148,7 +1148,7 @@ namespace Midarel.SFC.Utilities
         /// <param name="parameter">保有設備情報</param>
         /// <param name="item">室外機設定アイテム</param>
         /// <param name="isSimpleMode">簡易設定モードか</param>
-        public static void UpgradeOutdoorModel(Parameter parameter, OutdoorSetting item, bool isSimpleMode)
+        public static void UpgradeOutdoorModel(Parameter parameter, OutdoorSetting item, bool isSimpleMode = false)
         {
             // 室外機情報
             var oldCapacity = parameter.LegacyEquipments.GetOutdoorCapacity(item.UnitType, item.CapacityNo);
@@ -1185,7 +1185,8 @@ namespace Midarel.SFC.Utilities
         /// <param name="parameter">保有設備情報</param>
         /// <param name="item">室内機制御設定情報</param>
         /// <param name="isSimpleMode">簡易設定モードか</param>
-        public static void UpgradeIndoorModel(Parameter parameter, IndoorSetting item, bool isSimpleMode)
+        /// <param name="outdoorUnitNo">置き換えた能力の接続室外機番号</param>
+        public static void UpgradeIndoorModel(Parameter parameter, IndoorSetting item, bool isSimpleMode, out int outdoorUnitNo)
         {
             // Multi indoor units always use the "FSXN1Q" filter name. Other indoor units take the
             // filter name from their model type.
@@ -1203,8 +1204,8 @@ namespace Midarel.SFC.Utilities
             {
                 units = units.Append(UnitTypes.Residential_RoomIndex).ToArray();
             }
-            var filterComparer = parameter.LegacyEquipments.GetIndoorModel(parameter.ModelType.Value, units, isSimpleMode);
-            var targetComparer = parameter.CapacityEquipments.GetIndoorModel(parameter.ModelType.Value, units, isSimpleMode);
+            var filterComparer = parameter.LegacyEquipments.GetIndoorModel(item.ModelType, units, isSimpleMode);
+            var targetComparer = parameter.CapacityEquipments.GetIndoorModel(item.ModelType, units, isSimpleMode);
             // The old model is looked up first in the legacy table. If it is missing there, or its
             // model type differs from the item's, the lookup is repeated in the current table with
             // a model-type match.
@@ -1232,6 +1233,7 @@ namespace Midarel.SFC.Utilities
             // The whole indoor record is replaced from the chosen capacity only after both lookups
             // succeed.
             item.UpdateIndoorModel(newCapacity);
+            outdoorUnitNo = newCapacity.OutdoorNo;
         }
 
         /// <summary>
@@ -1247,7 +1249,7 @@ namespace Midarel.SFC.Utilities
                 case SystemTypes.CCTL:                  //128グループタッチスクリーン
                 case SystemTypes.BC:                    //PCR/バイオ
                     {
-                        if (settings.SystemSetting.ControllerBuiltInIO == Permissions.Use)
+                        if (settings.SystemSetting.ControllerBuiltInIO == Permissions.Allowed)
                         {
                             // The built-in IO channels of every interface are flattened into one
                             // relay interface. A built-in IO whose channels all have no function
@@ -1271,7 +1273,7 @@ namespace Midarel.SFC.Utilities
                         yield return ArrayTake(settings.CompliantSetting.DigitalIOInterface, settings.CompliantSetting.DigitalIOCount);
                         break;
                     }
-                case SystemTypes.BAC:                    //BACnetゲートウェイ
+                case SystemTypes.BACnetGW:                    //BACnetゲートウェイ
                     {
                         // Server 0 is the gateway itself and is skipped. Only servers 1 to
                         // GatewayCount are checked, which requires ServerSettings to hold at least
@@ -1330,7 +1332,7 @@ namespace Midarel.SFC.Utilities
                         yield return ArrayTake(settings.CompliantSetting.PulseInterface, settings.CompliantSetting.PulseCount);
                         break;
                     }
-                case SystemTypes.BAC:           //BACnetゲートウェイ
+                case SystemTypes.BACnetGW:           //BACnetゲートウェイ
                     {
                         foreach (var serverSetting in settings.ServerSettings
                             .GetRange(1, settings.SystemSetting.GatewayCount))
@@ -1448,9 +1450,9 @@ namespace Midarel.SFC.Utilities
             // 48 exceed 24. This is inferred from the values and should be checked against the
             // slot definition before changing them.
             settings.DemandControlSetting.PowerControlNightStartTime = 36; // 開始時間(ナイト)
-            settings.DemandControlSetting.PowerControlType = DemandControlPowerControlType.StartTimeRange; // 時間制御方法
+            settings.DemandControlSetting.PowerControlType = DemandControlPowerControlType.ValidTime; // 時間制御方法
             settings.DemandControlSetting.PowerControlEndTime = 48; // 終了時間
-            settings.DemandControlSetting.AllowedCutOffLevel = Permissions.Forbid; // CutOff度
+            settings.DemandControlSetting.AllowedCutOffLevel = Permissions.NotAllowed; // CutOff度
         }
 
         #endregion メソッド

@@ -4,12 +4,11 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Net;
 using System.Text.RegularExpressions;
-using Midarel.Common.Util;
 using Midarel.SFC.Extensions;
 
 namespace Midarel.SFC.Utilities
 {
-    public class StringUtility
+    public static class StringUtility
     {
         private readonly static string CheckNewLineString = @"\n";
         private readonly static char AddressSplitChar = '.';
@@ -147,7 +146,7 @@ namespace Midarel.SFC.Utilities
             return null;
         }
 
-        public static string FixAddressString(string address)
+        public static string FixAddressString(this string address)
         {
             var regex = new Regex(@"(?<A>\d{1,3})\.(?<B>\d{1,3})\.(?<C>\d{1,3})\.(?<D>\d{1,3})", RegexOptions.Compiled);
             var match = regex.Match(address);
@@ -262,7 +261,7 @@ namespace Midarel.SFC.Utilities
             return true;
         }
 
-        public static int GetSubnetMaskLength(string subnetMask)
+        public static int GetSubnetMaskLength(this string subnetMask)
         {
             var addresses = FixAddressString(subnetMask).Split(AddressSplitChar);
             int value = 0;

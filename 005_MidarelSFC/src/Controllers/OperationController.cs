@@ -1,9 +1,8 @@
 using System;
 using System.Threading.Tasks;
 using VALRIVIA.Framework.Net;
-using Midarel.Controller;
 using Midarel.Entity;
-using Midarel.Net.Scripts;
+using VALRIVIA.Framework.Net.Scripts;
 using Midarel.SFC.Extensions;
 using Midarel.SFC.Manager;
 namespace Midarel.SFC.Controllers

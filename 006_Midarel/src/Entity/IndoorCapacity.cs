@@ -354,6 +354,12 @@ namespace Midarel.Entity
             set => _LantaliaLinkDecisionType = value;
         }
 
+        /// <summary>
+        /// 所属する室内機機種。XML には書かず、機種から能力を取り出すとき（GetIndoorModel）に設定します。
+        /// </summary>
+        [XmlIgnore]
+        public ModelTypes ModelType { get; set; }
+
         [System.ComponentModel.DefaultValue(0)]
         public int Priority
         {

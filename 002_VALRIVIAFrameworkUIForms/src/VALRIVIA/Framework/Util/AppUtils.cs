@@ -15,17 +15,18 @@ namespace VALRIVIA.Framework.Util
         /// <returns>アプリケーションのフォルダーのパス</returns>
         public static string GetAppPath()
         {
-            return AppDomain.CurrentDomain.BaseDirectory.TrimEnd('\\', '/');
+            return System.IO.Path.GetDirectoryName(GetExecutingAssembly().Location);
         }
 
         /// <summary>
-        /// アプリケーション構成ファイルの appSettings から値を取得します。
+        /// アプリケーション構成ファイル（アプリケーションの「.config」）の appSettings から値を取得します。
         /// </summary>
         /// <param name="key">キー</param>
         /// <returns>値。キーがない場合は null。</returns>
         public static string GetAppSetting(string key)
         {
-            return ConfigurationManager.AppSettings[key];
+            KeyValueConfigurationElement element = ConfigurationManager.OpenExeConfiguration(GetExecutingAssembly().Location).AppSettings.Settings[key];
+            return element == null ? null : element.Value;
         }
 
         /// <summary>
@@ -38,7 +39,7 @@ namespace VALRIVIA.Framework.Util
         }
 
         /// <summary>
-        /// このフレームワークのアセンブリを取得します。
+        /// このフレームワークを含むアプリケーションのアセンブリを取得します。
         /// </summary>
         /// <returns>実行中のアセンブリ</returns>
         public static Assembly GetExecutingAssembly()

@@ -144,10 +144,10 @@ namespace Midarel.SFC.UI.Forms.Control
                     // here.
                     this.Settings.MailSetting.Pop3Server.PortNumber = Convert.ToInt32(this.PopPortNumberNumericUpDown.Value);
                     this.Settings.MailSetting.Pop3Server.PortNumberCustomize = this.PopPortNumberCheckBox.Checked;
-                    this.Settings.MailSetting.Pop3Server.Authentication = (this.ApopCheckBox.Checked ? PopAuthenticationMethod.Apop : PopAuthenticationMethod.Default);
+                    this.Settings.MailSetting.Pop3Server.Authentication = (this.ApopCheckBox.Checked ? PopAuthenticationMethod.Apop : PopAuthenticationMethod.None);
                     this.Settings.MailSetting.Pop3Server.UseConnectionSecurity = (MailServerConnectionSecurity)this.PopConnectionSecurityComboBox.SelectedValue;
                     break;
-                case SendAuthenticationMethod.SmtpAuth:
+                case SendAuthenticationMethod.SmtpAuthentication:
                     this.Settings.MailSetting.SmtpServer.Authentication = (SmtpAuthenticationMethod)this.SmtpAuthenticationComboBox.SelectedValue; 
                     break;
                 case SendAuthenticationMethod.None:
@@ -222,7 +222,7 @@ namespace Midarel.SFC.UI.Forms.Control
             }
 
             // SMTPサーバ認証Tabを変更する
-            if (method == SendAuthenticationMethod.SmtpAuth)
+            if (method == SendAuthenticationMethod.SmtpAuthentication)
             {
                 this.ServerSettingTabControl.SelectedTab = this.SmtpAuthenticationTabPage;
                 this.SmtpAuthenticationTabPage.Enabled = true;

@@ -1,7 +1,6 @@
 namespace Midarel.SFC.UI.Forms.Control
 {
     using VALRIVIA.Framework.Globalization.Formatter;
-    using VALRIVIA.Framework.Language;
     using VALRIVIA.Framework.UI.Forms.Control;
     using Midarel.Entity;
     using Midarel.SFC.UI;
