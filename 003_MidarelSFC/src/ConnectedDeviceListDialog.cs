@@ -1,14 +1,11 @@
-using VALRIVIA.Framework.Common;
 using VALRIVIA.Framework.Net;
 
 using System.Collections.Generic;
 using System.Windows.Forms;
 
-using Midarel.Components;
 using Midarel.Entity;
 using Midarel.SFC.Connects;
 using Midarel.SFC.Extensions;
-using Midarel.SFC.UI.Forms.EventArguments;
 
 namespace Midarel.SFC
 {

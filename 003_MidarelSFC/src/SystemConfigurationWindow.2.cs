@@ -3,28 +3,12 @@ using System.Windows.Forms;
 
 using Infragistics.Win.UltraWinGrid;
 
-using VALRIVIA.Framework.Common;
 using VALRIVIA.Framework.Net;
 using VALRIVIA.Framework.UI.Forms;
 using VALRIVIA.Framework.UI.Forms.Control;
-using VALRIVIA.Framework.UI.Forms.Information;
 using Midarel;
-using Midarel.Components.Common;
-using Midarel.SFC.Common;
 using Midarel.SFC.Connects;
-using Midarel.SFC.Connects.OutBuilding;
-using Midarel.SFC.Controls;
-using Midarel.SFC.Controls.BACnet;
-using Midarel.SFC.Controls.Components;
-using Midarel.SFC.Controls.DataCenterController.Components;
-using Midarel.SFC.Controls.LossNay.Components;
-using Midarel.SFC.Controls.NiagaraUnit.Components;
-using Midarel.SFC.Controls.WaterChamber.Components;
-using Midarel.SFC.Controls.Remote.Components;
 using Midarel.SFC.UI.Forms.Control;
-using Midarel.SFC.UI.Forms.Control.Components;
-using Midarel.SFC.UI.Forms.Information;
-using Midarel.SFC.WaterChamber;
 
 namespace Midarel.SFC
 {

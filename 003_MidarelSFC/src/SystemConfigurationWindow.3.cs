@@ -1,14 +1,9 @@
 using Infragistics.Win.UltraWinTabControl;
 using VALRIVIA.Framework.Collections;
-using VALRIVIA.Framework.Common.Log;
-using VALRIVIA.Framework.ComponentModel;
-using VALRIVIA.Framework.ComponentModel.ExtendedProperties;
-using SFC.Library;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
-using Midarel.Components.Forms.Control;
 using Midarel.Entity;
 using Midarel.SFC.Extensions;
 using Midarel.SFC.Manager;

@@ -2,13 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
-using Infragistics.Shared;
 using Infragistics.Win.UltraWinTabControl;
 using Infragistics.Win.UltraWinGrid;
-using valriviaFramework.Common;
-using Midarel.Components;
 using Midarel.SFC.Entity;
-using Midarel.SFC.Enums;
 using Midarel.SFC.Extensions;
 using Midarel.SFC.UI.Forms;
 

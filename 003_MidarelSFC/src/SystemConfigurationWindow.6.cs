@@ -6,13 +6,9 @@ using Infragistics.Win.UltraWinTabControl;
 
 using Midarel.SFC;
 using Midarel.Entity;
-using Midarel.Entity.Common;
 using Midarel.Common;
-using Midarel.Setting.Util;
-using Midarel.Setting.Define;
 using Midarel.SFC.Manager;
 using Midarel.SFC.Entity;
-using Midarel.Setting;
 using Midarel.SFC.UI.Forms.Control;
 using Midarel.SFC.Extensions;
 

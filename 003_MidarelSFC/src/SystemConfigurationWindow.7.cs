@@ -1,29 +1,13 @@
-using Infragistics.Win.Misc;
-using Infragistics.Win.UltraWinEditors;
-using valriviaFramework.UI;
-using valriviaFramework.UI.Controls;
-using valriviaFramework.UI.Forms;
-using SettingFileCreationSoftware.UI;
-using SettingFileCreationSoftware.UI.Forms;
-using SFC.Library.Connects;
 using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
 using System.IO.Ports;
 using System.Windows.Forms;
-using Midarel.SFC.Components;
-using Midarel.SFC.Library;
-using Midarel.SFC.Library.Extensions;
-using Midarel.SFC.Library.Written;
 using Midarel.SFC.UI.Forms;
 using Midarel.SFC.UI.Forms.Control;
-using SFC.Library.Connects.Indoor;
 using System.ComponentModel;
-using SettingFileCreationSoftware.UI.Forms.Control;
-using Midarel.SFC.Library.Reader;
 using Infragistics.Win.UltraWinGrid;
-using valriviaFramework.Common;
 
 namespace Midarel.SFC {
     public partial class SystemConfigurationWindow : BaseWindow {

@@ -5,13 +5,8 @@ using System.Linq;
 using System.Windows.Forms;
 using Infragistics.Win.UltraWinTabControl;
 using Midarel.Entity;
-using Midarel.SFC.Data;
 using Midarel.SFC.Entity;
-using Midarel.SFC.Entity.Constant;
-using Midarel.SFC.Entity.Constant.Enum;
-using Midarel.SFC.Exception;
 using Midarel.SFC.Extensions;
-using Midarel.SFC.Logic;
 using Midarel.SFC.UI.Forms.Control;
 
 namespace Midarel.SFC

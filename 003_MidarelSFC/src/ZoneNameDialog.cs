@@ -6,7 +6,6 @@ namespace Midarel.SFC
   using System.Text;
   using System.Windows.Forms;
   using VALRIVIA.Framework.Collections;
-  using VALRIVIA.Framework.Windows.Forms;
   using Midarel.Entity;
   using Midarel.SFC.Properties;
 

@@ -43,5 +43,7 @@ namespace Midarel.SFC
         DataManagementBackup,
         /// <summary>SFC 管理 - 資料管理還原作業</summary>
         DataManagementRestore,
+        /// <summary>SFC 管理 - 物件搜尋記錄下載作業 (BACnet)</summary>
+        Searchobjectlogdownload,
     };
 }

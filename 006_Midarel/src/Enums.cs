@@ -2544,7 +2544,19 @@ namespace Midarel {
 		Gms0MA = 155,
 
 		/// <summary>G-SDCI</summary>
-		SDCI = 160
+		SDCI = 160,
+
+		/// <summary>エコタッチスクリーン（バージョンのキーは AMTC_*）</summary>
+		EcoTScr = 180,
+
+		/// <summary>EMT タッチスクリーン（バージョンのキーは AMTC_*）</summary>
+		EmtSCT = 181,
+
+		/// <summary>冷凍機（バージョンのキーは SIRM、MACS、SystemManager）</summary>
+		Chiller = 182,
+
+		/// <summary>VRF TCP（バージョンのキーは冷凍機と同じ）</summary>
+		VrfTcp = 183
 	}
 
 	/// <summary>

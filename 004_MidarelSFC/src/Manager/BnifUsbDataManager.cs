@@ -285,7 +285,10 @@ namespace Midarel.SFC.Manager
                 {
                     // OpenOrCreate creates an empty file if the name is missing rather than
                     // failing.
-                    sr.Write(new ArchiveFileEntry(Path.Combine(_workDirectory, targetFile), new FileStream(Path.Combine(_workDirectory, targetFile), FileMode.OpenOrCreate)));
+                    using (var fs = new FileStream(Path.Combine(_workDirectory, targetFile), FileMode.OpenOrCreate))
+                    {
+                        sr.Write(new ArchiveFileEntry(Path.Combine(_workDirectory, targetFile), fs));
+                    }
                 }
             }
         }

@@ -16,6 +16,7 @@ namespace Midarel.SFC.Manager
             {
                 case SystemTypes.VdLcc:
                 case SystemTypes.VdLccJg:
+                case SystemTypes.CCTL:
                     manager = new TouchScreenFileManager(settings, equipmentEntity, templates);
                     break;
                 case SystemTypes.G3:
@@ -25,6 +26,8 @@ namespace Midarel.SFC.Manager
                     manager = new CompliantFileManager(settings, equipmentEntity, templates);
                     break;
                 case SystemTypes.BACnet:
+                case SystemTypes.BNIF:
+                case SystemTypes.BACnetGW:
                     manager = new BACnetFileManager(settings, equipmentEntity, templates);
                     break;
                 // ChillerRemote has a file manager but no Excel manager.

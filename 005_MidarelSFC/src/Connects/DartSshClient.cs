@@ -1,7 +1,6 @@
 using System;
 using System.Text;
 using Dart.Ssh;
-using VALRIVIA.Framework.Common;
 using VALRIVIA.Framework.Net;
 
 namespace Midarel.SFC.Connects

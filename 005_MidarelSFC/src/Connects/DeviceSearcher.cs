@@ -1,5 +1,4 @@
 using System.Net.Sockets;
-using _Common = VALRIVIA.Framework.Common.Common;
 
 namespace Midarel.SFC.Connects
 {

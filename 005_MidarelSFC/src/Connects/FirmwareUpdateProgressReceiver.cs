@@ -16,7 +16,7 @@ namespace Midarel.SFC.Connects
     /// </summary>
     public class FirmwareUpdateProgressReceiver : IDisposable
     {
-        private readonly string Multicast = "224.0.0.1";
+        private readonly string Multicast = SearchNetwork.GetAddress();
 
         private readonly int RemotePort = 30000;
 
@@ -44,13 +44,7 @@ namespace Midarel.SFC.Connects
 
             // Only IPv4 addresses of interfaces that are up, with loopback excluded, are used, so
             // each bound socket can join the IPv4 multicast group.
-            var allLocalAddresses = NetworkInterface
-                .GetAllNetworkInterfaces()
-                .Where(x => x.OperationalStatus == OperationalStatus.Up)
-                .SelectMany(x => x.GetIPProperties().UnicastAddresses.Select(y => y.Address))
-                .Where(x => !x.Equals(IPAddress.Parse("127.0.0.1")))
-                .Where(x => !x.Equals(IPAddress.Parse("::1")))
-                .Where(x => x.AddressFamily != AddressFamily.InterNetworkV6);
+            var allLocalAddresses = SearchNetwork.GetLocalAddresses(this.Multicast);
 
 
             var finishResults = new ConcurrentBag<FirmwareUpdateProgressData>();
@@ -67,7 +61,7 @@ namespace Midarel.SFC.Connects
                 var multiCast = IPAddress.Parse(this.Multicast);
                 try
                 {
-                    client.JoinMulticastGroup(multiCast, localAddress);
+                    SearchNetwork.JoinGroup(client, multiCast, localAddress);
                     client.MulticastLoopback = true;
                     // The 3-second receive timeout keeps Receive from blocking past the overall
                     // limit or an abort; a timeout surfaces as a SocketException and is swallowed
@@ -129,7 +123,7 @@ namespace Midarel.SFC.Connects
                 }
                 finally
                 {
-                    client.DropMulticastGroup(multiCast);
+                    SearchNetwork.DropGroup(client, multiCast);
                     client.Close();
                 }
             });

@@ -19,7 +19,7 @@ namespace Midarel.SFC.Connects
     /// </summary>
     public class MulticastMultiSearcher
     {
-        private readonly string Multicast = "224.0.0.1";
+        private readonly string Multicast = SearchNetwork.GetAddress();
 
         private readonly int RemotePort = 31048;
 
@@ -37,13 +37,7 @@ namespace Midarel.SFC.Connects
         public string[] Execute()
         {
 
-            IEnumerable<IPAddress> allLocalAddresses = NetworkInterface
-                .GetAllNetworkInterfaces()
-                .Where(x => x.OperationalStatus == OperationalStatus.Up)
-                .SelectMany(x => x.GetIPProperties().UnicastAddresses.Select(y => y.Address))
-                .Where(x => !x.Equals(IPAddress.Parse("127.0.0.1")))
-                .Where(x => !x.Equals(IPAddress.Parse("::1")))
-                .Where(x => x.AddressFamily != AddressFamily.InterNetworkV6);
+            IEnumerable<IPAddress> allLocalAddresses = SearchNetwork.GetLocalAddresses(this.Multicast);
 
             var results = new ConcurrentBag<string>();
 
@@ -53,7 +47,7 @@ namespace Midarel.SFC.Connects
                 var multiCast = IPAddress.Parse(this.Multicast);
                 try
                 {
-                    client.JoinMulticastGroup(multiCast, localAddress);
+                    SearchNetwork.JoinGroup(client, multiCast, localAddress);
                     client.MulticastLoopback = true;
                     // The request goes to the same port the socket is bound to, and loopback is
                     // on, so the request itself can come back; Detect drops it because its fourth
@@ -104,7 +98,7 @@ namespace Midarel.SFC.Connects
                 }
                 finally
                 {
-                    client.DropMulticastGroup(multiCast);
+                    SearchNetwork.DropGroup(client, multiCast);
                     client.Close();
                 }
             });

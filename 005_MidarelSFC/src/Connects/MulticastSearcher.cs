@@ -13,18 +13,12 @@ namespace Midarel.SFC.Connects
     /// </summary>
     public class MulticastSearcher : DeviceSearcher
     {
-        private const string Multicast = "224.0.0.1";
+        private static string Multicast => SearchNetwork.GetAddress();
 
         public override DeviceAddress Execute()
         {
 
-            var allLocalAddresses = System.Net.NetworkInformation.NetworkInterface
-                .GetAllNetworkInterfaces()
-                .Where(x => x.OperationalStatus == System.Net.NetworkInformation.OperationalStatus.Up)
-                .SelectMany(x => x.GetIPProperties().UnicastAddresses.Select(y => y.Address))
-                .Where(x => !x.Equals(IPAddress.Parse("127.0.0.1")))
-                .Where(x => !x.Equals(IPAddress.Parse("::1")))
-                .Where(x => x.AddressFamily != AddressFamily.InterNetworkV6);
+            var allLocalAddresses = SearchNetwork.GetLocalAddresses(Multicast);
 
             var results = new ConcurrentBag<DeviceAddress>();
 
@@ -34,7 +28,7 @@ namespace Midarel.SFC.Connects
                 var multiCast = IPAddress.Parse(Multicast);
                 try
                 {
-                    client.JoinMulticastGroup(multiCast, localAddress);
+                    SearchNetwork.JoinGroup(client, multiCast, localAddress);
                     client.MulticastLoopback = true;
                     client.Send(Data, Data.Length, new IPEndPoint(IPAddress.Parse(Multicast), RemotePort));
                     // One 10-second timeout covers each wait, and frames of any other length are
@@ -64,7 +58,7 @@ namespace Midarel.SFC.Connects
                 }
                 finally
                 {
-                    client.DropMulticastGroup(multiCast);
+                    SearchNetwork.DropGroup(client, multiCast);
                     client.Close();
                 }
             });

@@ -97,6 +97,7 @@ namespace Midarel.SFC.Controllers
 			case OperationSFC.Download:
 			case OperationSFC.DownloadSpecificFile:
 			case OperationSFC.DownloadOSUpdateResultFile:
+			case OperationSFC.Searchobjectlogdownload:
 				Task.Run(delegate
 				{
 					Execute(server, EventType.DownloadStart, EventType.DownloadSuccess, EventType.DownloadFailure);

@@ -6,7 +6,7 @@ namespace Midarel.SFC.Entity
 		/// <summary>
 		/// Starts as Unknown until deserialisation or the caller sets a system type.
 		/// </summary>
-		private SystemTypes _systemType = SystemTypes.Unknown;
+		private SystemTypes _systemType = SystemTypes.None;
 
 		private ServerTypes _serverType;
 

@@ -3,7 +3,7 @@ using System.Linq;
 
 namespace Midarel.SFC.Extensions
 {
-    public static class ServerEntityExtensions
+    public static partial class ServerEntityExtensions
     {
         /// <summary>
         /// Lists each flag set in the stored group and excludes None. Flags that combine other

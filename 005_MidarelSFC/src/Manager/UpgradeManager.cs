@@ -259,7 +259,7 @@ namespace Midarel.SFC.Manager
                 case SystemTypes.EcoTScr:
                 case SystemTypes.EmtSCT:
                     return GetTscCtVersion(stream);
-                case SystemTypes.Bac:
+                case SystemTypes.BACnet:
                     return GetBacVersion(server.ServerType, stream);
                 case SystemTypes.Chiller:
                 case SystemTypes.VrfTcp:

@@ -1,5 +1,6 @@
 // Stand-in for the vendor grid library (Infragistics UltraWinGrid), built on WinForms DataGridView.
-// Only the members that 004_MidarelSFC/src/Extensions/UltraGrid*Extensions.cs use are written here.
+// Only the members that 004_MidarelSFC/src/Extensions/UltraGrid*Extensions.cs and the SFC grid layer
+// (BasicGrid, the grid views, SystemConfigurationWindow) use are written here.
 namespace Infragistics.Win.UltraWinGrid
 {
     using System;
@@ -61,6 +62,16 @@ namespace Infragistics.Win.UltraWinGrid
 
                 return this._owner.Grid.GetCell(this._owner.Row.Cells[found.Index]);
             }
+        }
+
+        /// <summary>
+        /// 列の位置を指定してセルを取得します。同じセルには常に同じオブジェクトを返します。
+        /// </summary>
+        /// <param name="index">列の位置 (0 始まり)。</param>
+        /// <exception cref="ArgumentOutOfRangeException">位置が範囲外の場合。</exception>
+        public UltraGridCell this[int index]
+        {
+            get { return this._owner.Grid.GetCell(this._owner.Row.Cells[index]); }
         }
 
         #endregion

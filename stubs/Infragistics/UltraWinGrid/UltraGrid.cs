@@ -1,5 +1,6 @@
 // Stand-in for the vendor grid library (Infragistics UltraWinGrid), built on WinForms DataGridView.
-// Only the members that 004_MidarelSFC/src/Extensions/UltraGrid*Extensions.cs use are written here.
+// Only the members that 004_MidarelSFC/src/Extensions/UltraGrid*Extensions.cs and the SFC grid layer
+// (BasicGrid, the grid views, SystemConfigurationWindow) use are written here.
 namespace Infragistics.Win.UltraWinGrid
 {
     using System;
@@ -84,7 +85,7 @@ namespace Infragistics.Win.UltraWinGrid
         /// </summary>
         /// <param name="column">DataGridView の列。</param>
         /// <returns>列オブジェクト。</returns>
-        internal UltraGridColumn GetColumn(DataGridViewColumn column)
+        protected internal UltraGridColumn GetColumn(DataGridViewColumn column)
         {
             return this._columns.GetValue(column, c => new UltraGridColumn(c));
         }
@@ -238,6 +239,35 @@ namespace Infragistics.Win.UltraWinGrid
         public new RowsCollection Rows
         {
             get { return this._rowsCollection; }
+        }
+
+        /// <summary>
+        /// アクティブなセル (DataGridView の現在のセル) を取得または設定します。なければ null です。
+        /// </summary>
+        /// <exception cref="ArgumentException">ほかのグリッドのセルを設定した場合。</exception>
+        public UltraGridCell ActiveCell
+        {
+            get
+            {
+                DataGridViewCell cell = this.CurrentCell;
+                return cell != null && cell.RowIndex >= 0 ? this.GetCell(cell) : null;
+            }
+
+            set
+            {
+                if (value == null)
+                {
+                    this.CurrentCell = null;
+                    return;
+                }
+
+                if (value.Cell.DataGridView != this)
+                {
+                    throw new ArgumentException("The cell belongs to another grid.", "value");
+                }
+
+                this.CurrentCell = value.Cell;
+            }
         }
 
         #endregion

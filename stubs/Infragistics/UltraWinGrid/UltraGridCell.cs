@@ -1,5 +1,6 @@
 // Stand-in for the vendor grid library (Infragistics UltraWinGrid), built on WinForms DataGridView.
-// Only the members that 004_MidarelSFC/src/Extensions/UltraGrid*Extensions.cs use are written here.
+// Only the members that 004_MidarelSFC/src/Extensions/UltraGrid*Extensions.cs and the SFC grid layer
+// (BasicGrid, the grid views, SystemConfigurationWindow) use are written here.
 namespace Infragistics.Win.UltraWinGrid
 {
     using System.Windows.Forms;
@@ -118,6 +119,14 @@ namespace Infragistics.Win.UltraWinGrid
         public UltraGridColumn Column
         {
             get { return this._grid.GetColumn(this._cell.OwningColumn); }
+        }
+
+        /// <summary>
+        /// 包んでいる DataGridView のセルを取得します。
+        /// </summary>
+        internal DataGridViewCell Cell
+        {
+            get { return this._cell; }
         }
 
         #endregion

@@ -1,5 +1,6 @@
 // Stand-in for the vendor grid library (Infragistics UltraWinGrid), built on WinForms DataGridView.
-// Only the members that 004_MidarelSFC/src/Extensions/UltraGrid*Extensions.cs use are written here.
+// Only the members that 004_MidarelSFC/src/Extensions/UltraGrid*Extensions.cs and the SFC grid layer
+// (BasicGrid, the grid views, SystemConfigurationWindow) use are written here.
 namespace Infragistics.Win.UltraWinGrid
 {
     using System;
@@ -45,6 +46,11 @@ namespace Infragistics.Win.UltraWinGrid
         /// </summary>
         private string _maskInput;
 
+        /// <summary>
+        /// 列の見出し。
+        /// </summary>
+        private readonly ColumnHeader _header;
+
         #endregion
 
         #region Methods
@@ -59,6 +65,7 @@ namespace Infragistics.Win.UltraWinGrid
             this._column = column;
             this._cellActivation = Activation.AllowEdit;
             this._maskInput = string.Empty;
+            this._header = new ColumnHeader(column);
         }
 
         /// <summary>
@@ -145,6 +152,14 @@ namespace Infragistics.Win.UltraWinGrid
         public string Key
         {
             get { return this._column.Name; }
+        }
+
+        /// <summary>
+        /// 列の見出しを取得します。
+        /// </summary>
+        public ColumnHeader Header
+        {
+            get { return this._header; }
         }
 
         /// <summary>

@@ -1,5 +1,6 @@
 // Stand-in for the vendor grid library (Infragistics UltraWinGrid), built on WinForms DataGridView.
-// Only the members that 004_MidarelSFC/src/Extensions/UltraGrid*Extensions.cs use are written here.
+// Only the members that 004_MidarelSFC/src/Extensions/UltraGrid*Extensions.cs and the SFC grid layer
+// (BasicGrid, the grid views, SystemConfigurationWindow) use are written here.
 namespace Infragistics.Win.UltraWinGrid
 {
     using System.Windows.Forms;
@@ -59,6 +60,14 @@ namespace Infragistics.Win.UltraWinGrid
         public CellsCollection Cells
         {
             get { return this._cells; }
+        }
+
+        /// <summary>
+        /// 行の位置 (0 始まり) を取得します。グリッドから外された行は -1 です。
+        /// </summary>
+        public int Index
+        {
+            get { return this._row.Index; }
         }
 
         /// <summary>
