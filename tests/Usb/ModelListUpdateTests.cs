@@ -61,7 +61,8 @@ namespace Tests.Usb
 
             Assert.Equal(File.ReadAllBytes(update), File.ReadAllBytes(this._modelPath));
             Assert.Equal("update-2", serializer.ReadObject(this._modelPath).Version);
-            Assert.Equal(this._modelWritten, File.GetLastWriteTime(this._modelPath));
+            // 書込み日時は保たれる（ファイルシステムの分解能の分だけずれうる）
+            Assert.InRange((File.GetLastWriteTime(this._modelPath) - this._modelWritten).Duration(), TimeSpan.Zero, TimeSpan.FromMilliseconds(1));
             string folder = Path.GetDirectoryName(this._modelPath);
             var added = Directory.GetFiles(folder).Except(this._appFiles).Select(Path.GetFileName).OrderBy(n => n).ToArray();
             Assert.Equal(new[] { $"model_backup_{DateTime.Now:yyyyMMdd}_001.xml", "model_backup_current.xml" }, added);
