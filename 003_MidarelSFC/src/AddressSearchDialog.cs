@@ -1,4 +1,3 @@
-using VALRIVIA.Framework.Diagnostics;
 using VALRIVIA.Framework.UI.Forms;
 using System;
 using System.ComponentModel;

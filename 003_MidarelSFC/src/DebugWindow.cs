@@ -9,7 +9,6 @@ using VALRIVIA.Framework.Net.Scripts;
 using VALRIVIA.Framework.UI.Forms.Control;
 using Midarel.Common;
 using Midarel.SFC.Extensions;
-using Midarel.SFC.FileSystem;
 using Midarel.SFC.Manager;
 
 namespace Midarel.SFC

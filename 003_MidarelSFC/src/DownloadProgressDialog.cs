@@ -7,7 +7,6 @@ using VALRIVIA.Framework.UI.Forms;
 using VALRIVIA.Framework.UI.Forms.Control;
 using Midarel.Common;
 using Midarel.SFC.Extensions;
-using Midarel.SFC.FileSystem;
 using Midarel.SFC.Manager;
 using Timer = System.Windows.Forms.Timer;
 using ProgressChangedEventArgs = VALRIVIA.Framework.UI.Forms.Control.ProgressChangedEventArgs;

@@ -1,6 +1,5 @@
 using VALRIVIA.Framework.Collections;
 using VALRIVIA.Framework.UI.Forms.Control;
-using VALRIVIA.Framework.Utilities;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -9,7 +8,6 @@ using System.Text;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 using Midarel.Entity;
-using Midarel.Net.Scripts;
 using Midarel.SFC.Controllers;
 using Midarel.SFC.Entity;
 using Midarel.SFC.Extensions;
@@ -40,7 +38,7 @@ namespace Midarel.SFC
 
         private ServerTypes _targetServer = default;
 
-        private SystemTypes _targetSystem = SystemTypes.Unknown;
+        private SystemTypes _targetSystem = SystemTypes.None;
 
         private SystemModelNameEntity _systemModelList;
 
@@ -496,7 +494,7 @@ namespace Midarel.SFC
 
                 server.Address = this.IpAddressNetworkBox.Text;
 
-                server.SetOperation(OperationSFC.ChildUpdateResultFileDownload);
+                server.SetOperation(OperationSFC.DownloadOSUpdateResultFile);
 
                 this.Execute(server);
             }
@@ -609,7 +607,7 @@ namespace Midarel.SFC
                 server.SetOperation(OperationSFC.Initialize);
                 // Deleting the controller backup reuses the Initialize operation, limited to the
                 // SystemBackup group.
-                server.SetNewTruncate(TruncateGroup.SystemBackup);
+                server.SetNewTruncate(TruncateGroup.ControllerBackup);
 
                 this.Execute(server);
             }
@@ -684,7 +682,7 @@ namespace Midarel.SFC
                 server.SetOperation(OperationSFC.Initialize);
                 // Deleting the init log also reuses the Initialize operation, limited to the
                 // InitLogFile group.
-                server.SetNewTruncate(TruncateGroup.InitLogFile);
+                server.SetNewTruncate(TruncateGroup.ControllerLog);
 
                 this.Execute(server);
             }
@@ -728,6 +726,109 @@ namespace Midarel.SFC
             }
         }
 
+
+        /// ********************************************
+        /// <summary>データ管理 バックアップ処理</summary>
+        /// <remarks></remarks>
+        /// ********************************************
+        private void ToolDataManagementBackupStripMenuItem_Click(
+            object sender,
+            EventArgs e)
+        {
+            try
+            {
+                //入力チェック
+                this.Check();
+
+                var server = new ServerEntity(this.IpAddressNetworkBox.Text);
+
+                server.Address = this.IpAddressNetworkBox.Text;
+
+                server.SetOperation(OperationSFC.DataManagementBackup);
+
+                this.Execute(server);
+            }
+            catch (ApplicationException ex)
+            {
+                this.ShowApplicationException(ex);
+            }
+            catch (Exception ex)
+            {
+                this.ShowException(ex);
+            }
+        }
+
+        /// ********************************************
+        /// <summary>データ管理 リストア処理</summary>
+        /// <remarks></remarks>
+        /// ********************************************
+        private void ToolDataManagementRestoreStripMenuItem_Click(
+            object sender,
+            EventArgs e)
+        {
+            try
+            {
+                //入力チェック
+                this.Check();
+
+                var isTrend = false;
+                var directory = string.Empty;
+
+                using (var dialog = new RestoreConfirmDialog())
+                {
+                    dialog.Parameter = this.Parameter;
+                    dialog.SystemType = (SystemTypes)this.TargetSystemComboBox.SelectedValue;
+
+                    //リストア確認画面を表示
+                    if (dialog.ShowDialog(this) != DialogResult.OK)
+                    {
+                        // 確認メッセージダイアログがキャンセルで終了した場合、リストア処理を実行しない
+                        return;
+                    }
+
+                    isTrend = dialog.RestoreTrend;
+                    directory = dialog.RestoreDirectory;
+                }
+
+                using (var dialog = new WarningDialog())
+                {
+                    //確認メッセージダイアログを表示
+                    if (dialog.ShowDialog(this) != DialogResult.OK)
+                    {
+                        // 確認メッセージダイアログがキャンセルで終了した場合、
+                        // リストア処理を実行しない
+                        return;
+                    }
+                }
+
+                var server = new ServerEntity(this.IpAddressNetworkBox.Text);
+
+                server.Address = this.IpAddressNetworkBox.Text;
+
+                server.SetOperation(OperationSFC.DataManagementRestore);
+
+                // データ管理のデータ（スケジュール、警報、報表、操作記録）だけを戻す
+                server.SetNewTruncate(TruncateGroup.DataManagementSet);
+
+                if (isTrend == true)
+                {
+                    server.AddTruncate(TruncateGroup.Trend);
+                }
+
+                //リストア元ディレクトリ名
+                server.RestoreDirectory = directory;
+
+                this.Execute(server);
+            }
+            catch (ApplicationException ex)
+            {
+                this.ShowApplicationException(ex);
+            }
+            catch (Exception ex)
+            {
+                this.ShowException(ex);
+            }
+        }
 
         /// ********************************************
         /// <summary>ヘルプ バージョン情報のイベント処理</summary>
@@ -1229,7 +1330,7 @@ namespace Midarel.SFC
                 // アラーム履歴ファイル削除
                 if (this.AlarmCheckBox.ValidChecked() == true)
                 {
-                    server.AddTruncate(TruncateGroup.AlarmLog);
+                    server.AddTruncate(TruncateGroup.Alarm);
                 }
 
                 // レポート情報ファイル削除
@@ -1241,7 +1342,7 @@ namespace Midarel.SFC
                 // アイコン配置ファイル削除
                 if (this.IconCheckBox.ValidChecked() == true)
                 {
-                    server.AddTruncate(TruncateGroup.IconDisplay);
+                    server.AddTruncate(TruncateGroup.Icon);
                 }
 
                 // レイアウトファイル削除
@@ -1266,6 +1367,40 @@ namespace Midarel.SFC
             }
 
             Execute(server);
+        }
+
+        /// ********************************************
+        /// <summary>工場出荷時状態への初期化を実行する。</summary>
+        /// <param name="systemDefault">選択されている機種のシステムデフォルト</param>
+        /// <param name="isDelete">コントローラ内のバックアップも削除するか</param>
+        /// <param name="isForce">強制初期化（強制設定バージョンに合わせる）か</param>
+        /// <remarks>設定ファイルと利用者のデータをすべて削除する。トレンドはトレンドファイルを持つ機種だけ削除する。</remarks>
+        /// ********************************************
+        private void ExecuteCommonInitialize(SystemModelDefault systemDefault, bool isDelete, bool isForce)
+        {
+            var server = new ServerEntity(this.IpAddressNetworkBox.Text);
+
+            server.Address = this.IpAddressNetworkBox.Text;
+
+            server.SetOperation(OperationSFC.Initialize);
+
+            server.SetNewTruncate(TruncateGroup.InitializeSet | TruncateGroup.RestoreSet);
+
+            if (systemDefault.TrendFileEnabled == true)
+            {
+                server.AddTruncate(TruncateGroup.Trend);
+            }
+
+            if (isDelete == true)
+            {
+                // コントローラ内のバックアップも削除
+                server.AddTruncate(TruncateGroup.ControllerBackup);
+            }
+
+            // 強制初期化は強制設定バージョンに、通常はコントローラのバージョンに合わせる
+            server.SetUseVersion(isForce);
+
+            this.Execute(server);
         }
 
         /// ********************************************

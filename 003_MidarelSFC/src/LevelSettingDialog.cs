@@ -355,12 +355,12 @@ namespace Midarel.SFC
                 foreach (var item in Settings.ZoneSetting.GetZoneList())
                 {
                     item.DemandNo = 0;
-                    item.TallyClassification = TallyClassifications.None;
+                    item.TallyClassification = TallyClassifications.NotApplicable;
                     item.SubTotalZoneLevel = cmbSubTotalLevel.SelectedIndex + 1;
                     foreach (var ind in item.GetIndoorList(false))
                     {
                         ind.DemandNo = 0;
-                        ind.TallyClassification = TallyClassifications.None;
+                        ind.TallyClassification = TallyClassifications.NotApplicable;
                         ind.SubTotalZoneLevel = cmbSubTotalLevel.SelectedIndex + 1;
                     }
                 }

@@ -7,7 +7,6 @@ namespace Midarel.SFC
     using System.Collections.Generic;
     using System.Threading.Tasks;
     using System.Windows.Forms;
-    using Midarel.SFC.Condition;
     using Midarel.SFC.Entity;
     using Midarel.SFC.Extensions;
     using Midarel.SFC.Manager;
@@ -468,7 +467,7 @@ namespace Midarel.SFC
             {
                 // The USB download always targets the BnifMariner system with the TouchPanel
                 // server. The menu is shown only when a matching country BMS entity exists.
-                OutputDownloadFilesToUsb(SystemTypes.BnifMariner, ServerTypes.TouchPanel);
+                OutputDownloadFilesToUsb(SystemTypes.BNIF, ServerTypes.BNIF);
             }
             catch (Exception ex)
             {
@@ -685,7 +684,7 @@ namespace Midarel.SFC
             {
                 // These defaults are overwritten only when the dialog returns OK. On cancel the
                 // method returns before they are used.
-                var systemType = SystemTypes.Unknown;
+                var systemType = SystemTypes.None;
                 var serverType = ServerTypes.None;
                 var systemModelNo = 0;
                 using (var frm = new SystemSelectDialog())
@@ -844,7 +843,7 @@ namespace Midarel.SFC
             // The USB menu appears only when the country configuration has a
             // BnifMariner/TouchPanel entity. This matches the fixed target used in the click
             // handler.
-            this.ToolUsbDownloadStripMenuItem.Visible = new CountryBmsManager().ExistBmsEntity(SystemTypes.BnifMariner, ServerTypes.TouchPanel);
+            this.ToolUsbDownloadStripMenuItem.Visible = new CountryBmsManager().ExistBmsEntity(SystemTypes.BNIF, ServerTypes.BNIF);
             this.ToolUpdateModelToolStripMenuItem.SetFormattedText(new UpdateSettingFileManager().GetModelFileName);
 
             // アイテム設定

@@ -174,8 +174,8 @@ namespace Midarel.SFC
 			this.CombinationUnitLayoutPanel.Visible = false;
 			this.CombinationUnitLayoutPanel.Enabled = false;
 
-			if (!this.CurrentSystemDefault.ConnectableOutdoorUnit.Contains(UnitTypes.SMMS_N)
-				&& !this.CurrentSystemDefault.ConnectableOutdoorUnit.Contains(UnitTypes.SHRM_4))
+			if (!this.CurrentSystemDefault.ConnectableOutdoorUnit.Contains(UnitTypes.SMMSE)
+				&& !this.CurrentSystemDefault.ConnectableOutdoorUnit.Contains(UnitTypes.SHRME))
 			{
 				return;
 			}
@@ -192,21 +192,21 @@ namespace Midarel.SFC
 			{
 				switch ((UnitTypes)radioButton.Tag)
 				{
-					case UnitTypes.SHRM_4_S:
-					case UnitTypes.SHRM:
-					case UnitTypes.SMMS_N:
-					case UnitTypes.RAS_M07__SMMS_U:
-					case UnitTypes.SMMS_U:
+					case UnitTypes.SMMS:
+					case UnitTypes.SMMSI:
+					case UnitTypes.SMMSE:
+					case UnitTypes.SMMS7:
+					case UnitTypes.SMMSU:
 						this.TopOutdoorUnitFlowLayoutPanel.Controls.Add(radioButton);
 						break;
-					case UnitTypes.SHRM_4_W:
-					case UnitTypes.SHRM_I:
-					case UnitTypes.SHRM_4:
+					case UnitTypes.SHRM:
+					case UnitTypes.SHRMI:
+					case UnitTypes.SHRME:
 						this.MiddleOutdoorUnitFlowLayoutPanel.Controls.Add(radioButton);
 						break;
-					case UnitTypes.Unknown:
-					case UnitTypes.MiniSMMS_S:
-					case UnitTypes.MiniSMMS_E:
+					case UnitTypes.None:
+					case UnitTypes.MiniSMMS:
+					case UnitTypes.MiniSMMSE:
 						this.LowOutdoorUnitFlowLayoutPanel.Controls.Add(radioButton);
 						break;
 				}
@@ -248,7 +248,7 @@ namespace Midarel.SFC
 			{
 				radioButton.CheckedChanged += UnitRadioButton_CheckedChanged;
 				var unitType = (UnitTypes)radioButton.Tag;
-				if (this.SelectedUnitType != UnitTypes.Unknown && unitType.HasFlag(this.SelectedUnitType))
+				if (this.SelectedUnitType != UnitTypes.None && unitType.HasFlag(this.SelectedUnitType))
 				{
 					radioButton.Checked = true;
 					hasChecked = true;
@@ -370,7 +370,7 @@ namespace Midarel.SFC
 			this.rdoUnit02.Size = new System.Drawing.Size(87, 39);
 			this.rdoUnit02.TabIndex = 1;
 			this.rdoUnit02.TabStop = true;
-			this.rdoUnit02.Tag = Midarel.UnitTypes.SHRM_4_S;
+			this.rdoUnit02.Tag = Midarel.UnitTypes.SMMS;
 			this.rdoUnit02.Text = "S-MMS";
 			this.rdoUnit02.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
 			this.rdoUnit02.UseVisualStyleBackColor = true;
@@ -383,7 +383,7 @@ namespace Midarel.SFC
 			this.rdoUnit04.Size = new System.Drawing.Size(87, 39);
 			this.rdoUnit04.TabIndex = 2;
 			this.rdoUnit04.TabStop = true;
-			this.rdoUnit04.Tag = Midarel.UnitTypes.SHRM_4_W;
+			this.rdoUnit04.Tag = Midarel.UnitTypes.SHRM;
 			this.rdoUnit04.Text = "S-HRM";
 			this.rdoUnit04.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
 			this.rdoUnit04.UseVisualStyleBackColor = true;
@@ -425,7 +425,7 @@ namespace Midarel.SFC
 			this.SMMSuRadioButton.Size = new System.Drawing.Size(87, 39);
 			this.SMMSuRadioButton.TabIndex = 7;
 			this.SMMSuRadioButton.TabStop = true;
-			this.SMMSuRadioButton.Tag = Midarel.UnitTypes.SMMS_U;
+			this.SMMSuRadioButton.Tag = Midarel.UnitTypes.SMMSU;
 			this.SMMSuRadioButton.Text = "smms-u";
 			this.SMMSuRadioButton.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
 			this.SMMSuRadioButton.UseVisualStyleBackColor = true;
@@ -438,7 +438,7 @@ namespace Midarel.SFC
 			this.SMMS7RadioButton.Size = new System.Drawing.Size(87, 39);
 			this.SMMS7RadioButton.TabIndex = 8;
 			this.SMMS7RadioButton.TabStop = true;
-			this.SMMS7RadioButton.Tag = Midarel.UnitTypes.RAS_M07__SMMS_U;
+			this.SMMS7RadioButton.Tag = Midarel.UnitTypes.SMMS7;
 			this.SMMS7RadioButton.Text = "smms-7";
 			this.SMMS7RadioButton.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
 			this.SMMS7RadioButton.UseVisualStyleBackColor = true;
@@ -451,7 +451,7 @@ namespace Midarel.SFC
 			this.SMMSeRadioButton.Size = new System.Drawing.Size(87, 39);
 			this.SMMSeRadioButton.TabIndex = 6;
 			this.SMMSeRadioButton.TabStop = true;
-			this.SMMSeRadioButton.Tag = Midarel.UnitTypes.SMMS_N;
+			this.SMMSeRadioButton.Tag = Midarel.UnitTypes.SMMSE;
 			this.SMMSeRadioButton.Text = "smms-e";
 			this.SMMSeRadioButton.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
 			this.SMMSeRadioButton.UseVisualStyleBackColor = true;
@@ -464,7 +464,7 @@ namespace Midarel.SFC
 			this.rdoUnit16.Size = new System.Drawing.Size(87, 39);
 			this.rdoUnit16.TabIndex = 0;
 			this.rdoUnit16.TabStop = true;
-			this.rdoUnit16.Tag = Midarel.UnitTypes.SHRM;
+			this.rdoUnit16.Tag = Midarel.UnitTypes.SMMSI;
 			this.rdoUnit16.Text = "SMMS-i";
 			this.rdoUnit16.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
 			this.rdoUnit16.UseVisualStyleBackColor = true;
@@ -477,7 +477,7 @@ namespace Midarel.SFC
 			this.SHRMiRadioButton.Size = new System.Drawing.Size(87, 39);
 			this.SHRMiRadioButton.TabIndex = 5;
 			this.SHRMiRadioButton.TabStop = true;
-			this.SHRMiRadioButton.Tag = Midarel.UnitTypes.SHRM_I;
+			this.SHRMiRadioButton.Tag = Midarel.UnitTypes.SHRMI;
 			this.SHRMiRadioButton.Text = "shrm-i";
 			this.SHRMiRadioButton.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
 			this.SHRMiRadioButton.UseVisualStyleBackColor = true;
@@ -490,7 +490,7 @@ namespace Midarel.SFC
 			this.rdoUnit128.Size = new System.Drawing.Size(87, 39);
 			this.rdoUnit128.TabIndex = 4;
 			this.rdoUnit128.TabStop = true;
-			this.rdoUnit128.Tag = Midarel.UnitTypes.LGMAP_UPDATE;
+			this.rdoUnit128.Tag = Midarel.UnitTypes.Update;
 			this.rdoUnit128.Text = "更新用";
 			this.rdoUnit128.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
 			this.rdoUnit128.UseVisualStyleBackColor = true;
@@ -503,7 +503,7 @@ namespace Midarel.SFC
 			this.EtcRadioButton.Size = new System.Drawing.Size(87, 39);
 			this.EtcRadioButton.TabIndex = 6;
 			this.EtcRadioButton.TabStop = true;
-			this.EtcRadioButton.Tag = Midarel.UnitTypes.Unknown;
+			this.EtcRadioButton.Tag = Midarel.UnitTypes.None;
 			this.EtcRadioButton.Text = "etc";
 			this.EtcRadioButton.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
 			this.EtcRadioButton.UseVisualStyleBackColor = true;
@@ -516,7 +516,7 @@ namespace Midarel.SFC
 			this.SHRMeRadioButton.Size = new System.Drawing.Size(87, 39);
 			this.SHRMeRadioButton.TabIndex = 7;
 			this.SHRMeRadioButton.TabStop = true;
-			this.SHRMeRadioButton.Tag = Midarel.UnitTypes.SHRM_4;
+			this.SHRMeRadioButton.Tag = Midarel.UnitTypes.SHRME;
 			this.SHRMeRadioButton.Text = "shrm-e";
 			this.SHRMeRadioButton.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
 			this.SHRMeRadioButton.UseVisualStyleBackColor = true;

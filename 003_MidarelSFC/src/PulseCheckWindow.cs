@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.Globalization;
+using System.IO;
 using System.Linq;
 using System.Net;
 using System.Text;
@@ -9,7 +10,9 @@ using System.Threading.Tasks;
 using System.Windows.Forms;
 using VALRIVIA.Framework.Net.Scripts;
 using VALRIVIA.Framework.UI.Forms.Control;
+using Midarel.Entity;
 using Midarel.Manager;
+using Midarel.SFC.Controllers;
 using Midarel.SFC.Entity;
 using Midarel.SFC.Extensions;
 using Midarel.SFC.Manager;
@@ -101,7 +104,7 @@ namespace Midarel.SFC
         /// <summary>
         /// 対象システム
         /// </summary>
-        private SystemTypes _systemType = SystemTypes.Unknown;
+        private SystemTypes _systemType = SystemTypes.None;
 
         /// <summary>
         /// 出力先
@@ -586,7 +589,7 @@ namespace Midarel.SFC
             {
                 switch ((EventType)e.EventType)
                 {
-                    case EventType.手順終了:
+                    case EventType.PulseDownloadComplete:
                         this.PulseCheckGridView.SetValue(this._pulseCheckList);
                         this._fileManager.WritePulseHistory(this._pulseCheckList);
                         // The next check is scheduled only after the current run reports
@@ -596,7 +599,7 @@ namespace Midarel.SFC
                         this.GetDataTimer.Interval = OneMinuteToMs * _timeSpanMinute;
                         this.GetDataTimer.Start();
                         break;
-                    case EventType.エラー発生:
+                    case EventType.PulseDownloadError:
                         // 接続失敗
                         Midarel.Common.Trace.Write(e.Exception, true);
                         ShowMessage(MessageID.PulseGetError, MessageBoxIcon.Error);
@@ -613,6 +616,84 @@ namespace Midarel.SFC
             catch (Exception ex)
             {
                 this.ShowException(ex);
+            }
+        }
+
+        /// <summary>
+        /// コントローラーからパルス値を受け取ります。受け取りが終わると（StatusChanged）結果を表示して履歴に書き、次の受け取りを待ちます。
+        /// </summary>
+        private void Execute()
+        {
+            // The timer is re-armed only when this check ends, so no tick starts a second check
+            // meanwhile; after Stop no further check starts.
+            this.GetDataTimer.Stop();
+            if (!this.IsRunning)
+            {
+                return;
+            }
+
+            this._workDirectory = Path.Combine(AppUtility.GetAppTemporaryPath(), "Pulse");
+            FileUtility.TryRecreateDirectory(this._workDirectory);
+
+            var server = new ServerEntity(this.IpAddressNetworkBox.Text)
+            {
+                SystemType = this._systemType,
+                ServerType = this._serverType
+            };
+            server.SetOperation(OperationSFC.PulseDownload);
+
+            var controller = new OperationController
+            {
+                SynchronizingObject = this
+            };
+            // The values are read before StatusChanged shows and writes them.
+            controller.StatusChanged += this.PulseDownloaded;
+            controller.StatusChanged += this.StatusChanged;
+            if (this._debug != null)
+            {
+                controller.ActionExecution += this._debug.ActionExecution;
+            }
+
+            controller.BeginPulseDownload(this._workDirectory, server);
+        }
+
+        /// <summary>
+        /// 受け取ったパルス値のファイル（1 行に「デバイスID,チャンネル番号,パルス値」）を読み、入力ごとの結果に入れます。
+        /// 初めての入力は結果の最後に加えます（パルス単位は 1 Wh で、一覧で変えられます）。
+        /// </summary>
+        /// <param name="sender">イベントの発生元</param>
+        /// <param name="e">StatusChangeイベントのデータを格納したStatusChangedEventArgs</param>
+        private void PulseDownloaded(object sender, StatusChangedEventArgs e)
+        {
+            if ((EventType)e.EventType != EventType.PulseDownloadComplete)
+            {
+                return;
+            }
+
+            foreach (var path in Directory.GetFiles(this._workDirectory).OrderBy(x => x))
+            {
+                foreach (var line in System.IO.File.ReadAllLines(path))
+                {
+                    var fields = line.Split(',');
+                    int deviceID, channelNo, pulse;
+                    // Lines that are not three numbers (a heading, a blank line) are skipped.
+                    if (fields.Length != 3
+                        || !int.TryParse(fields[0], NumberStyles.Integer, CultureInfo.InvariantCulture, out deviceID)
+                        || !int.TryParse(fields[1], NumberStyles.Integer, CultureInfo.InvariantCulture, out channelNo)
+                        || !int.TryParse(fields[2], NumberStyles.Integer, CultureInfo.InvariantCulture, out pulse))
+                    {
+                        continue;
+                    }
+
+                    var entity = this._pulseCheckList.FirstOrDefault(x => x.DeviceID == deviceID && x.ChannelNo == channelNo);
+                    if (entity == null)
+                    {
+                        entity = new PulseCheckEntity { No = this._pulseCheckList.Count + 1, DeviceID = deviceID, ChannelNo = channelNo, ConstantPulse = 1 };
+                        this._pulseCheckList.Add(entity);
+                    }
+
+                    entity.PulsePresentValue = pulse;
+                }
             }
         }
 

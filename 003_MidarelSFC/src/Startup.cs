@@ -51,7 +51,7 @@ namespace Midarel.SFC {
                 Language.Current = parameter.ProjectEntity.Language;
 
                 // 海外データ使用は未対応
-                if (parameter.ProjectEntity.Country != CountryTypes.Japanese) {
+                if (parameter.ProjectEntity.Country != CountryTypes.Japan) {
 
                     // 製品国設定
                     using (var dialog = new CountrySelectDialog()) {

@@ -595,7 +595,7 @@ namespace Midarel.SFC
                     case SystemTypes.LargeStatiCoolSystem:
                         CheckTouchScreen();
                         break;
-                    case SystemTypes.BACnetSystem:
+                    case SystemTypes.BNIF2:
                         CheckBACnet();
                         break;
                     case SystemTypes.PACSystem:

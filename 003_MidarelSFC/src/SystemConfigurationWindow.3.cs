@@ -698,7 +698,7 @@ namespace Midarel.SFC
                     dialog.LantaliaLinkDecisionType = selectedSetting.LantaliaLinkDecisionType;
                     // Legacy model lists are used when T2C link support is off or the central ID
                     // is T2800CM.
-                    dialog.IsLegacy = ((!this.SystemDefault.SupportT2cLink) || (this.Settings.SystemSetting.CentralID == CentralIDType.T2800CM));
+                    dialog.IsLegacy = ((!this.SystemDefault.SupportT2cLink) || (this.Settings.SystemSetting.CentralID == CentralIDType.Legacy));
                     if (dialog.ShowDialog(this) != DialogResult.OK)
                     {
                         return;
@@ -752,7 +752,7 @@ namespace Midarel.SFC
 
                 // The tenant menu and button are shown only for the cooling temperature zone type;
                 // the menu item is then enabled only when the grid allows an automatic tenant.
-                var tenant = this.ZoneNameGridView.Type == ZoneNameItems.CoolingTemperature;
+                var tenant = this.ZoneNameGridView.Type == ZoneNameItems.Tenant;
                 this.OperationZoneNameSetTenantToolStripMenuItem.Available = tenant;
                 this.ZoneNameSetTenantToolStripButton.Available = tenant;
 

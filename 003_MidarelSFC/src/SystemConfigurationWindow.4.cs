@@ -148,7 +148,7 @@ namespace Midarel.SFC
             // ディップスイッチ個数分まで登録できる
             // コントローラ内蔵IOのインタフェース設定でIO使用可が０（フリー）
             // の場合はインタフェースの数をチェックしない。
-            if (this.Settings.SystemSetting.ControllerBuiltInIO == Permissions.OK)
+            if (this.Settings.SystemSetting.ControllerBuiltInIO == Permissions.Allowed)
             {
                 // Fire alarm channels are counted across both digital I/O and built-in I/O
                 // interfaces, and their total must not exceed one shared maximum.
@@ -443,7 +443,7 @@ namespace Midarel.SFC
             {
                 // The all-file output menu text has its '&' removed so the mnemonic marker does
                 // not appear in the dialog title.
-                driveSelectDialog.DialogTitle = usbOutputType == UsbOutputTypes.Upload ? this.FileUsbOutputToolStripMenuItem.Text : this.FileAllFileOutputToolStripMenuItem.Text.Replace("&", "");
+                driveSelectDialog.DialogTitle = usbOutputType == UsbOutputTypes.Usually ? this.FileUsbOutputToolStripMenuItem.Text : this.FileAllFileOutputToolStripMenuItem.Text.Replace("&", "");
                 DialogResult result = driveSelectDialog.ShowDialog(this);
                 // An OK result without a selected drive is handled as a cancel.
                 if (result != DialogResult.OK || string.IsNullOrEmpty(driveSelectDialog.SelectDrivePath))
@@ -641,7 +641,7 @@ namespace Midarel.SFC
             SystemTypes systemType = this.Settings.SystemType;
             // Detail settings are switched only for the BN interface variant; other BN settings
             // keep the visibility set at startup.
-            if (systemType == SystemTypes.BN && this.Settings.IsBNIF())
+            if (systemType == SystemTypes.BNIF2 && this.Settings.IsBNIF())
             {
                 this.ChangeVisibleDetailSettings();
             }
@@ -663,7 +663,7 @@ namespace Midarel.SFC
                         ControlIndoorTabPage,
                     };
                     break;
-                case SystemTypes.BN:
+                case SystemTypes.BNIF2:
                     tabControls = new UltraTabPageControl[]
                     {
                         ZoneTabPage,
@@ -738,7 +738,7 @@ namespace Midarel.SFC
 
             switch (this.Settings.SystemType)
             {
-                case SystemTypes.BN:
+                case SystemTypes.BNIF2:
                     // For BN this hides the pages only for the interface variant; other BN
                     // settings keep both interface pages.
                     if (this.Settings.IsBNIF())
@@ -805,7 +805,7 @@ namespace Midarel.SFC
 
             switch (this.Settings.SystemType)
             {
-                case SystemTypes.BN:
+                case SystemTypes.BNIF2:
                     if (this.Settings.IsBNIF())
                     {
                         tabControls = new UltraTabPageControl[]
@@ -829,7 +829,7 @@ namespace Midarel.SFC
 
             switch (this.Settings.SystemType)
             {
-                case SystemTypes.BN:
+                case SystemTypes.BNIF2:
                     if (this.Settings.IsBNIF())
                     {
                         tabControls = new UltraTabPageControl[]
@@ -854,7 +854,7 @@ namespace Midarel.SFC
             // メインメニュー
             switch (this.Settings.SystemType)
             {
-                case SystemTypes.BN:
+                case SystemTypes.BNIF2:
                     this.OperationZoneNameToolStripMenuItem.Visible = false;
                     break;
 

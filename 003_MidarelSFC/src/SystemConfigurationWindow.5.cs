@@ -548,7 +548,7 @@ namespace Midarel.SFC
         /// </summary>
         private void SetSimpleSettingMode()
         {
-            if (Settings.SystemSetting.SimpleSettingMode == Permissions.Allow)
+            if (Settings.SystemSetting.SimpleSettingMode == Permissions.Allowed)
             {
                 OutdoorTabPage.HideTab();
 

@@ -517,7 +517,7 @@ namespace Midarel.SFC {
             // ControlPowerOutageGridView
             // 
             this.ControlPowerOutageGridView.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.ControlPowerOutageGridView.InitializeFunction = Midarel.IOFunctions.PowerFailure;
+            this.ControlPowerOutageGridView.InitializeFunction = Midarel.IOFunctions.PowerOutage;
             this.ControlPowerOutageGridView.Location = new System.Drawing.Point(3, 3);
             this.ControlPowerOutageGridView.Name = "ControlPowerOutageGridView";
             this.ControlPowerOutageGridView.Size = new System.Drawing.Size(764, 318);
@@ -838,7 +838,7 @@ namespace Midarel.SFC {
             this.ZoneNameGridView.Name = "ZoneNameGridView";
             this.ZoneNameGridView.Size = new System.Drawing.Size(774, 350);
             this.ZoneNameGridView.TabIndex = 11;
-            this.ZoneNameGridView.Type = SettingFileCreationSoftware.UI.ZoneNameItems.ZoneNameA;
+            this.ZoneNameGridView.Type = Midarel.SFC.ZoneNameItems.Floor;
             // 
             // IndoorTabPage
             // 

@@ -536,9 +536,9 @@ namespace Midarel.SFC
 
                 // In basic setting mode only the default file set is written; any other mode
                 // writes every file.
-                var types = this.Settings.SystemSetting.DetailSettingMode == SettingModeType.BasicSetting
-                    ? UsbOutputTypes.Default
-                    : UsbOutputTypes.All;
+                var types = this.Settings.SystemSetting.DetailSettingMode == SettingModeType.Simple
+                    ? UsbOutputTypes.Usually
+                    : UsbOutputTypes.AllFile;
 
                 // Input errors found while writing are reported through
                 // InadequateInputGridException, which is caught below.
@@ -582,7 +582,7 @@ namespace Midarel.SFC
 
 
                 // This menu always writes every file, whatever the setting mode.
-                this.OutputToUsb(UsbOutputTypes.All);
+                this.OutputToUsb(UsbOutputTypes.AllFile);
             }
             catch (InadequateInputGridException ex)
             {

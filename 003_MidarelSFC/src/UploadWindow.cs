@@ -11,6 +11,7 @@ using System.Text.RegularExpressions;
 using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Forms;
+using ProgressChangedEventArgs = System.ComponentModel.ProgressChangedEventArgs;
 using VALRIVIA.Framework.Collections;
 using VALRIVIA.Framework.Globalization.Formatter;
 using VALRIVIA.Framework.Globalization.Localizer;
@@ -20,6 +21,7 @@ using VALRIVIA.Framework.Util;
 using Midarel.Entity;
 using Midarel.File;
 using Midarel.Manager;
+using Midarel.SFC.Controllers;
 using Midarel.SFC.Entity;
 using Midarel.SFC.Extensions;
 using Midarel.SFC.Manager;
@@ -54,7 +56,7 @@ public partial class UploadWindow : BaseWindow
 
 	private UploaderManager _uploaderManager = new UploaderManager();
 
-	public SystemTypes SelectedSystem { get; set; } = SystemTypes.Null;
+	public SystemTypes SelectedSystem { get; set; } = SystemTypes.None;
 
 
 	public ServerTypes SelectedServer { get; set; }
@@ -465,7 +467,7 @@ public partial class UploadWindow : BaseWindow
 				string tempFilePath = Path.Combine(folderPath, defFileName.Replace(Path.GetExtension(defFileName), ".$$$"));
 				if (System.IO.File.Exists(tempFilePath))
 				{
-					if (eventType == EventType.FavorableResultReceived)
+					if (eventType == EventType.UploadSuccess)
 					{
 						System.IO.File.Copy(tempFilePath, defFilePath, overwrite: true);
 					}
@@ -487,9 +489,9 @@ public partial class UploadWindow : BaseWindow
 		TargetSystemComboBox.DataSource = new CountrySettingManager().GetSystemListResource(FunctionTypes.Upload);
 		TargetSystemComboBox.SelectedIndex = -1;
 		// Selects the entry whose value is the preset SelectedSystem; when none matches, the value
-		// falls back to SystemTypes.Null so the combo is left without a matching selection instead
+		// falls back to SystemTypes.None so the combo is left without a matching selection instead
 		// of throwing.
-		TargetSystemComboBox.SelectedValue = Enumerable.FirstOrDefault(Enumerable.OfType<ResourceItem>(TargetSystemComboBox.Items), (ResourceItem i) => i.Value is int && (SystemTypes)i.Value == SelectedSystem).GetOrDefault((ResourceItem i) => i.Value, (object)SystemTypes.Null);
+		TargetSystemComboBox.SelectedValue = Enumerable.FirstOrDefault(Enumerable.OfType<ResourceItem>(TargetSystemComboBox.Items), (ResourceItem i) => i.Value is int && (SystemTypes)i.Value == SelectedSystem).GetOrDefault((ResourceItem i) => i.Value, (object)SystemTypes.None);
 		ChangeModelName();
 		SetModelName(SelectedSystem, SelectedModelNo);
 		ChangeSystemType();
@@ -517,6 +519,81 @@ public partial class UploadWindow : BaseWindow
 			// input error rather than a crash.
 			throw new InadequateInputGridException(GetMessage(MessageID._1405), UploadFileListGridView.Grid, -1, 0);
 		}
+	}
+
+	/// <summary>
+	/// 一覧のフォルダーをコントローラーへアップロードします。追加したファイルはフォルダーに加えてからアップロードし、
+	/// 進み具合をダイアログに表示して、終わったら結果を知らせます。
+	/// </summary>
+	private void Execute()
+	{
+		SystemModelDefault systemDefault = GetSystemDefault();
+		string folderPath = FileFolderTextBox.Text;
+		foreach (FileInfo addFile in _addFileList)
+		{
+			System.IO.File.Copy(addFile.FullName, Path.Combine(folderPath, addFile.Name), overwrite: true);
+		}
+		ServerEntity server = new ServerEntity(IpAddressNetworkBox.Text)
+		{
+			SystemType = systemDefault.SystemType,
+			ServerType = systemDefault.ServerType
+		};
+		server.SetOperation(OperationSFC.Upload);
+		server.SetLanguage();
+		server.SetSystemDefault(systemDefault);
+		server.SetSettingFilePath(DataFileTextBox.Text);
+		server.SetAdditionalFiles(_addFileList);
+		StatusChangedEventArgs result = null;
+		using (DownloadProgressDialog progressDialog = new DownloadProgressDialog
+		{
+			Parameter = base.Parameter
+		})
+		{
+			OperationController controller = new OperationController
+			{
+				SynchronizingObject = this
+			};
+			// The dialog closes on the end event rather than on the script's Completed state, so
+			// the result is known when ShowDialog returns, also for a failure before the script
+			// starts.
+			controller.ProcessStateChanged += delegate(object sender, ProcessStateChangedEventArgs e)
+			{
+				if (e.State == ProcessState.Started)
+				{
+					progressDialog.ProcessStateChanged(sender, e);
+				}
+			};
+			controller.ProgressChanged += progressDialog.ProgressChanged;
+			controller.StatusChanged += StatusChanged;
+			controller.StatusChanged += delegate(object sender, StatusChangedEventArgs e)
+			{
+				if (e.EventType == (int)EventType.UploadSuccess || e.EventType == (int)EventType.UploadFailure)
+				{
+					result = e;
+					progressDialog.DialogResult = DialogResult.OK;
+				}
+			};
+			if (_debug != null)
+			{
+				controller.ActionExecution += _debug.ActionExecution;
+			}
+			controller.BeginUpload(folderPath, server);
+			progressDialog.ShowDialog(this);
+		}
+		_debug?.OutputLog();
+		if (result.Exception != null)
+		{
+			throw new ApplicationException(GetMessage(MessageID.UploadFailed, result.Exception.Message), result.Exception);
+		}
+		OutputLogs();
+		// A BNIF takes the address of its interface file once the files are in, so the next
+		// connection goes there.
+		string newAddress = GetNewAddress();
+		if (!string.IsNullOrEmpty(newAddress))
+		{
+			IpAddressNetworkBox.Text = newAddress;
+		}
+		MessageBox.Show(this, GetMessage(MessageID.UploadCompleted), base.Text, MessageBoxButtons.OK, MessageBoxIcon.Information);
 	}
 
 	private void ChangeUploadEnabled()
@@ -629,7 +706,7 @@ public partial class UploadWindow : BaseWindow
 			{
 				process = GetProcess(uploader, ProcessTypes.詳細設定保護モード) ?? process;
 			}
-			else if (settings != null && settings.SystemSetting.DetailSettingMode == SettingModeType.詳細設定モード)
+			else if (settings != null && settings.SystemSetting.DetailSettingMode == SettingModeType.Detail)
 			{
 				process = GetProcess(uploader, ProcessTypes.詳細設定保護モード) ?? process;
 			}
@@ -841,7 +918,7 @@ public partial class UploadWindow : BaseWindow
 			OrderEntity[] matchOrders = GetMatchOrders(process, systemDefault);
 			foreach (OrderEntity orderEntity in matchOrders)
 			{
-				if (orderEntity.ObjectType == ObjectTypes.ファイル && new Regex(orderEntity.Name, RegexOptions.IgnoreCase | RegexOptions.CultureInvariant).IsMatch(Path.GetFileName(filePath)))
+				if (orderEntity.ObjectType == ObjectTypes.File && new Regex(orderEntity.Name, RegexOptions.IgnoreCase | RegexOptions.CultureInvariant).IsMatch(Path.GetFileName(filePath)))
 				{
 					matched = true;
 					break;
@@ -939,7 +1016,7 @@ public partial class UploadWindow : BaseWindow
 		}
 		// The data file is copied under the name of the process's first file order; with no file
 		// order the name is empty and the copy goes to the folder path itself.
-		string fileName = Enumerable.FirstOrDefault(process.Order, (OrderEntity x) => x.ObjectType == ObjectTypes.ファイル).GetOrDefault((OrderEntity x) => x.Name, string.Empty);
+		string fileName = Enumerable.FirstOrDefault(process.Order, (OrderEntity x) => x.ObjectType == ObjectTypes.File).GetOrDefault((OrderEntity x) => x.Name, string.Empty);
 		if (System.IO.File.Exists(DataFileTextBox.Text))
 		{
 			System.IO.File.Copy(DataFileTextBox.Text, Path.Combine(WorkUploadPath, fileName), overwrite: true);

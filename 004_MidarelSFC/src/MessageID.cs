@@ -188,6 +188,35 @@ namespace Midarel.SFC
         [VALRIVIA.Framework.Attribute.Value("M1002")]
         CreateMessageM1002WebAgentResultCommandSuccess = 40407,
 
+        /// <summary>アップロードが終わった</summary>
+        UploadCompleted = 40408,
+        /// <summary>アップロードできなかった（{0}: 理由）</summary>
+        UploadFailed = 40409,
+        /// <summary>設定をダウンロードできなかった（{0}: 理由）</summary>
+        SettingDownloadFailed = 40410,
+        /// <summary>初期化ツールの処理が終わった</summary>
+        OperationCompleted = 40411,
+        /// <summary>初期化ツールの処理ができなかった（{0}: 理由）</summary>
+        OperationFailed = 40412,
+        /// <summary>初期化ツールの処理を中止した</summary>
+        OperationCanceled = 40413,
+        /// <summary>コントローラーのソフトウェアのバージョン（{0}: ROM、{1}: WEB、{2}: リリース日）</summary>
+        SoftwareVersion = 40414,
+        /// <summary>フォルダーにバックアップがない（{0}: バックアップのファイル名）</summary>
+        NoBackupInFolder = 40415,
+        /// <summary>フォルダーに更新のファイルがない（{0}: ファイル名）</summary>
+        NoUpgradeFileInFolder = 40416,
+        /// <summary>ファームウエアの更新が成功しなかった（{0}: 結果）</summary>
+        FirmwareUpdateFailed = 40417,
+        /// <summary>アドレス検索で装置が見つからなかった</summary>
+        DeviceNotFound = 40418,
+        /// <summary>設定をダウンロードするフォルダーの選択</summary>
+        SelectDownloadFolder = 40419,
+        /// <summary>リストアするバックアップのフォルダーの選択</summary>
+        SelectBackupFolder = 40420,
+        /// <summary>更新のファイルのフォルダーの選択</summary>
+        SelectUpgradeFolder = 40421,
+
         #endregion
 
         #region パルスチェック（40500～）
@@ -206,7 +235,23 @@ namespace Midarel.SFC
         /// 機能書き込みの待機ステップ。続く各ステップの表示はこの値に FirmwareUpdateProcessStep の値を足した番号なので、
         /// 40610～40615 はほかのメッセージに使わない。
         /// </summary>
-        Info機能書き込みステップ待機 = 40610
+        Info機能書き込みステップ待機 = 40610,
+
+        #endregion
+
+        #region 仕向地（40700～）
+
+        /// <summary>
+        /// 仕向地の名前。各仕向地の名前はこの値に CountryTypes の値を足した番号なので、40700～40799 はほかのメッセージに使わない。
+        /// </summary>
+        CountryName = 40700,
+
+        #endregion
+
+        #region 機密モード（40800～）
+
+        /// <summary>役割を切り替えるパスワードが一致しない</summary>
+        PasswordMismatch = 40801
 
         #endregion
     }

@@ -45,5 +45,13 @@ namespace Midarel.SFC
         DataManagementRestore,
         /// <summary>SFC 管理 - 物件搜尋記錄下載作業 (BACnet)</summary>
         Searchobjectlogdownload,
+        /// <summary>初期化ツール - フルバックアップ（装置のデータ一式をバックアップ先へ受け取る）</summary>
+        FullBackup,
+        /// <summary>初期化ツール - OS アップグレード</summary>
+        OSUpgrade,
+        /// <summary>初期化ツール - OS アップグレード（もう一方のパターン）</summary>
+        AdvantechOSUpgrade,
+        /// <summary>初期化ツール - ソフトウェアのバージョン確認</summary>
+        ShowSoftwareVersion,
     };
 }

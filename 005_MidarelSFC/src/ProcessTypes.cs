@@ -23,5 +23,13 @@ namespace Midarel.SFC
         CheckAdditionalFile,
         /// <summary>找尋機密與管理母機之間有無其他檔案</summary>
         FoundAdditionalFile,
+        /// <summary>アップロードの前処理（既定のアップロード ファイルの順序）</summary>
+        前処理,
+        /// <summary>詳細設定保護モードのアップロード ファイルの順序</summary>
+        詳細設定保護モード,
+        /// <summary>追加ファイルを含むアップロード ファイルの順序</summary>
+        追加アップロードリスト順序,
+        /// <summary>追加できるファイル（例外あり）の順序</summary>
+        例外あり追加リスト順序,
     }
 }

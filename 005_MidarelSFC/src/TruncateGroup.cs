@@ -73,5 +73,15 @@ namespace Midarel.SFC
         /// <summary>[資料管理還原記錄]</summary>
         [Value("truncate_data_restore")]
         DataManagementRestore = 262144,
+        /// <summary>[初期化で消す設定ファイル一式] 設定、アップロードした設定とその他のファイル</summary>
+        InitializeSet = Setting | UploadSetting | UploadOther,
+        /// <summary>[リストアで戻すデータ一式] トレンドを除く利用者のデータ</summary>
+        RestoreSet = Setting | Schedule | Alarm | Report | Update | History | Icon | Other | Layout | Position,
+        /// <summary>[OS アップグレードで消すデータ] 更新記録</summary>
+        OSUpgrade = Update,
+        /// <summary>[OS アップグレード（もう一方のパターン）で消すデータ] 更新パターン2の記録</summary>
+        OSUpgradeAsAdvantech = UpdatePattern2,
+        /// <summary>[データ管理でリストアするデータ一式] スケジュール、警報、報表、操作記録</summary>
+        DataManagementSet = Schedule | Alarm | Report | History,
     }
 }

@@ -66,7 +66,11 @@ namespace Midarel.SFC
         GetVersionFailure,
         RebootStart,
         RebootSuccess,
-        RebootFailure
+        RebootFailure,
+        /// <summary>
+        /// コントローラーがファームウエアを書き込み始める（スクリプトの Echo が知らせ、進捗の受信を始める合図）。
+        /// </summary>
+        FirmwareUpdateStart
     }
 
     public enum FieldInformationType
@@ -81,6 +85,10 @@ namespace Midarel.SFC
         /// None is what Result gives when the frame has no byte 6.
         /// </summary>
         None = -1,
+        /// <summary>
+        /// Aboard is the result until a progress frame with a result arrives (the update was cut off).
+        /// </summary>
+        Aboard = -2,
         Success = 0,
         NoNeedUpgrade = 1,
         ErrorReadFile = 10,

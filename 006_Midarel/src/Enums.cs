@@ -158,7 +158,13 @@ namespace Midarel {
        Residential_RoomIndex = 1L << 37,
 
        /// <summary>室内機・室外機のどちらでも</summary>
-       Either = Indoor | Outdoor
+       Either = Indoor | Outdoor,
+
+       /// <summary>
+       /// 外部接続ユニット（能力ファイルの室外機を機種の別なく選ぶときの種別）。0～30 ビットすべての組合せなので、
+       /// 機種 No として int に収まり、フラグとしては int に収まるすべての室外機機種を含む。保存値がこの組合せを取ることはない。
+       /// </summary>
+       ExternalUnit = int.MaxValue
     }
 
 	/// <summary>
@@ -2556,7 +2562,105 @@ namespace Midarel {
 		Chiller = 182,
 
 		/// <summary>VRF TCP（バージョンのキーは冷凍機と同じ）</summary>
-		VrfTcp = 183
+		VrfTcp = 183,
+
+		// 300～: 機器と通信する画面（アップロード、初期化ツール）が分岐に使うシステム（保存値と重ならない番号）
+		/// <summary>DIDO（BNIF のときは 2 番目の既定アドレスを使う）</summary>
+		DIDO = 300,
+
+		/// <summary>VMS（アドレスは機密モードでだけ変えられる）</summary>
+		VMS = 301,
+
+		/// <summary>マルチ VMS（アドレスは機密モードでだけ変えられる）</summary>
+		MultiVMS = 302,
+
+		/// <summary>QPIC（アドレスはサーバー設定の 1 台目）</summary>
+		QPIC = 303,
+
+		/// <summary>集中コントローラ端子台（アドレスはコントローラ設定）</summary>
+		集中コントローラ端子台 = 304,
+
+		/// <summary>集中コントローラ本体（アドレスはコントローラ設定）</summary>
+		集中コントローラ本体 = 305,
+
+		/// <summary>0 線精算（アドレスはコンプライアント設定）</summary>
+		_0Wire_settlement = 306,
+
+		/// <summary>1 線精算（アドレスはコンプライアント設定）</summary>
+		One_wire_settlement = 307,
+
+		/// <summary>2 線精算（アドレスはコンプライアント設定）</summary>
+		TwoWire_settlement = 308,
+
+		/// <summary>マルチセットコントローラ（アドレスはコンプライアント設定）</summary>
+		MultiSetController = 309,
+
+		/// <summary>AHU コントローラ 365A（初期化ツールで実行できない）</summary>
+		AhuController365A = 310,
+
+		/// <summary>AHU コントローラ 365B（初期化ツールで実行できない）</summary>
+		AhuController365B = 311,
+
+		/// <summary>AHU コントローラ 365C（初期化ツールで実行できない）</summary>
+		AhuController365C = 312,
+
+		// 200～: システム構成定義の画面が分岐に使うシステム（保存値と重ならない番号）
+		/// <summary>AE-200A（制御通信と室内機制御のタブを出さないシステム）</summary>
+		AE200A = 200,
+
+		/// <summary>AE-200（日本仕向けでは室外機デマンドのタブを出さないシステム）</summary>
+		AE_200 = 201,
+
+		/// <summary>B（室外機・室内機・ゾーンのタブを出さないシステム）</summary>
+		B = 202,
+
+		/// <summary>B BACnet MS/TP（ゾーン・制御通信・デマンド制御のタブを出さないシステム）</summary>
+		B_BACnet_MS_TP = 203,
+
+		/// <summary>B マルチパック（インターフェースのタブを出さないシステム）</summary>
+		B_MultiPack = 204,
+
+		/// <summary>ME（室外機デマンドのタブを出さないシステム）</summary>
+		ME = 205,
+
+		/// <summary>マルチシンプルシステム（ツリー表示の前にコンプライアント系の入力チェックをする）</summary>
+		MultiSimpleSystem = 206,
+
+		/// <summary>ミニシステム（ツリー表示の前にコンプライアント系の入力チェックをする）</summary>
+		MiniSystem = 207,
+
+		/// <summary>小形パッケージシステム（ツリー表示の前にコンプライアント系の入力チェックをする）</summary>
+		SmallPackageSystem = 208,
+
+		/// <summary>スタンダードシステム（ツリー表示の前にコンプライアント系の入力チェックをする）</summary>
+		StandardSystem = 209,
+
+		/// <summary>スタティクールシステム（ツリー表示の前にタッチパネル系の入力チェックをする）</summary>
+		StatiCoolSystem = 210,
+
+		/// <summary>大形スタティクールシステム（ツリー表示の前にタッチパネル系の入力チェックをする）</summary>
+		LargeStatiCoolSystem = 211,
+
+		/// <summary>PAC システム（ツリー表示の前にチラーリモコン系の入力チェックをする）</summary>
+		PACSystem = 212,
+
+		/// <summary>PPD（ピークカット・デマンドのタブを使うシステム）</summary>
+		Ppd = 213,
+
+		/// <summary>BR 共通（ピークカット・デマンドのタブを使うシステム）</summary>
+		BrCommon = 214,
+
+		/// <summary>MPPD BC アプリ共通（日本仕向けでピークカット・デマンドのタブを使うシステム）</summary>
+		MppdBcAppCommon = 215,
+
+		/// <summary>HarmoLink（ピークカット・デマンドのタブを使うシステム）</summary>
+		HarmoLink = 216,
+
+		/// <summary>業務用 R2 リンク（ピークカット・デマンドのタブを使うシステム）</summary>
+		CommercialR2Link = 217,
+
+		/// <summary>業務用 R3 アダプター（ピークカット・デマンドのタブを使うシステム）</summary>
+		CommercialR3Adapter = 218
 	}
 
 	/// <summary>

@@ -75,6 +75,8 @@ namespace Midarel.SFC.Controllers
 			case OperationSFC.Update:
 			case OperationSFC.UpdatePattern2:
 			case OperationSFC.OSUpdate:
+			case OperationSFC.OSUpgrade:
+			case OperationSFC.AdvantechOSUpgrade:
 				Task.Run(delegate
 				{
 					Execute(server, EventType.UpdateStart, EventType.UpdateSuccess, EventType.UpdateFailure);
@@ -82,6 +84,7 @@ namespace Midarel.SFC.Controllers
 				break;
 			case OperationSFC.Backup:
 			case OperationSFC.DataManagementBackup:
+			case OperationSFC.FullBackup:
 				Task.Run(delegate
 				{
 					Execute(server, EventType.BackupStart, EventType.BackupSuccess, EventType.BackupFailure);
@@ -104,6 +107,7 @@ namespace Midarel.SFC.Controllers
 				});
 				break;
 			case OperationSFC.GetVersion:
+			case OperationSFC.ShowSoftwareVersion:
 				Task.Run(delegate
 				{
 					Execute(server, EventType.GetVersionStart, EventType.GetVersionSuccess, EventType.GetVersionFailure);
