@@ -7,9 +7,9 @@ namespace Midarel.SFC
     /// 役割（機密モードのレベル）を切り替えるパスワードを入力するダイアログです。
     /// </summary>
     /// <remarks>
-    /// 入力したパスワードが役割のパスワードと一致したときだけ、Parameter.SecretModeLevel を変えて DialogResult.OK で閉じます。
     /// 役割のパスワード（照合する値）はこのプログラムのソースにもデータ ファイルにも含まれていないため、
-    /// どの入力も一致せず、機密モードのレベルは変わりません。パスワードの照合を省く手段もありません。
+    /// どの入力も一致しないと知らせ、機密モードのレベル (Parameter.SecretModeLevel) は変えません。
+    /// ダイアログは [キャンセル] で DialogResult.Cancel を返して閉じます。照合を省く手段はありません。
     /// </remarks>
     public partial class PasswordDialog : BaseWindow
     {

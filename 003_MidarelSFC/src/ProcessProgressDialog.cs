@@ -156,7 +156,12 @@ namespace Midarel.SFC
             this.finishedResult = result;
             if (this.Visible)
             {
+                // Setting the result closes a modal dialog; a modeless one is closed here.
                 this.DialogResult = result;
+                if (!this.Modal)
+                {
+                    this.Close();
+                }
             }
         }
 

@@ -12,6 +12,7 @@ using Midarel.SFC.Entity;
 using Midarel.SFC.Extensions;
 using Midarel.SFC.Manager;
 using Midarel.SFC.Utilities;
+using VALRIVIA.Framework.Globalization.Localizer;
 using VALRIVIA.Framework.Net.Scripts;
 using VALRIVIA.Framework.UI.Forms.Control;
 
@@ -78,6 +79,8 @@ namespace Midarel.SFC
             base.Initialize();
 
             this.TargetSystemComboBox.DataSource = new CountrySettingManager().GetSystemListResource(FunctionTypes.Upload);
+            this.TargetSystemComboBox.DisplayMember = nameof(ResourceItem.Content);
+            this.TargetSystemComboBox.ValueMember = nameof(ResourceItem.Value);
             this.DownloadFolderTextBox.Text = Path.Combine(AppUtility.GetAppTemporaryPath(), "Download");
             this._isInitialize = false;
             this.ChangeModelName();

@@ -2510,9 +2510,6 @@ namespace Midarel {
 		/// <summary>BNIF 小型アダプタ</summary>
 		BNIFRMCS = 132,
 
-		/// <summary>一発くん</summary>
-		CCTL = 140,
-
 		/// <summary>一発くん小型アダプタ</summary>
 		CCTLRMCSMALL = 141,
 

@@ -38,11 +38,11 @@ namespace Tests.Excel
         }
 
         /// <summary>
-        /// メイン画面の取込み・テンプレートメニューが選ぶタッチスクリーン（CCTL）の機種既定値を取得します。
+        /// メイン画面の取込み・テンプレートメニューが選ぶタッチスクリーン（TouchScreen128）の機種既定値を取得します。
         /// </summary>
         private static SystemModelDefault TouchScreen()
         {
-            return new SystemModelDefaultManager().GetDefaultWithUpdateNo(SystemTypes.CCTL, ServerTypes.TouchScreenTypeCT, 1);
+            return new SystemModelDefaultManager().GetDefaultWithUpdateNo(SystemTypes.TouchScreen128, ServerTypes.TouchScreenTypeCT, 1);
         }
 
         /// <summary>
@@ -125,7 +125,7 @@ namespace Tests.Excel
         [Fact]
         public void Import_GivesTheUnitsZonesAndChannelsOfTheSheet()
         {
-            var (settings, state) = Import(this.WriteSheet("140", Parent, Child, Single));
+            var (settings, state) = Import(this.WriteSheet("3", Parent, Child, Single));
 
             Assert.Equal(ProcessState.Completed, state.State);
             Assert.Equal("Tower A", settings.SystemSetting.BuildingName);
@@ -156,14 +156,14 @@ namespace Tests.Excel
             // メイン画面の OutputTemplateFiles と同じく、機種既定値のアドレスファイルを選ばれた場所へ上書きで写します。
             string chosen = Path.Combine(this._folder, "template.xls");
             File.WriteAllText(chosen, "old");
-            var def = new SystemModelDefaultManager().GetDefaultWithUpdateNo(SystemTypes.CCTL, ServerTypes.TouchScreenTypeCT, 1);
+            var def = new SystemModelDefaultManager().GetDefaultWithUpdateNo(SystemTypes.TouchScreen128, ServerTypes.TouchScreenTypeCT, 1);
 
             File.Copy(def.GetAddressFullPath(), chosen, true);
 
             using (var stream = File.OpenRead(chosen))
             {
                 var sheet = new HSSFWorkbook(stream).GetSheet(def.AddressSheetName);
-                Assert.Equal("140", sheet.GetRow(0).GetCell(0).StringCellValue);
+                Assert.Equal("3", sheet.GetRow(0).GetCell(0).StringCellValue);
                 Assert.Equal("Outdoor model", sheet.GetRow(4).GetCell(2).StringCellValue);
             }
         }
@@ -197,7 +197,7 @@ namespace Tests.Excel
             var wrong = (object[])Child.Clone();
             wrong[column] = value;
 
-            var (settings, state) = Import(this.WriteSheet("140", Single, wrong));
+            var (settings, state) = Import(this.WriteSheet("3", Single, wrong));
 
             Assert.Equal(ProcessState.Faulted, state.State);
             Assert.Equal(message, state.Message);

@@ -91,7 +91,7 @@ namespace Tests.Output
         [Fact]
         public void TouchScreen_WritesTheDefFilesOfTheUnitsAndChannels()
         {
-            var settings = NewSettings(SystemTypes.CCTL, ServerTypes.TouchScreenTypeCT);
+            var settings = NewSettings(SystemTypes.TouchScreen128, ServerTypes.TouchScreenTypeCT);
             settings.ControllerBuildInSetting.IOInterface[0].Channels[0].IOFunction = IOFunctions.FireAlarm;
             settings.ZoneSetting.GetIndoorSetting(1).FireAlarmChannel = settings.GetInterfaceUniqueNo(0, 0, 0, IFFunctions.ControllerIO);
             var equipment = Equipment();

@@ -30,7 +30,7 @@ namespace Tests.Output
         [Fact]
         public void OutdoorUnits_AreNumberedByLineAndACombinedModelGetsARowPerModel()
         {
-            var settings = OutputFilesTests.NewSettings(SystemTypes.CCTL, ServerTypes.TouchScreenTypeCT);
+            var settings = OutputFilesTests.NewSettings(SystemTypes.TouchScreen128, ServerTypes.TouchScreenTypeCT);
             settings.OutdoorSettings[0].LineAddress = 9;
             settings.OutdoorSettings[0].CapacityNo = 2;
             settings.OutdoorSettings.Add(new OutdoorSetting { No = 2, InterfaceNo = 1, LineAddress = 3, UnitType = UnitTypes.SMMS, CapacityNo = 1, ModelNo = 1, ModelName = "MMY-MAP0804" });
@@ -47,7 +47,7 @@ namespace Tests.Output
         [Fact]
         public void SettingTemplate_WritesContactLinesUpToTheLastOneAndNothingWhenTheCommonCheckForbids()
         {
-            var settings = OutputFilesTests.NewSettings(SystemTypes.CCTL, ServerTypes.TouchScreenTypeCT);
+            var settings = OutputFilesTests.NewSettings(SystemTypes.TouchScreen128, ServerTypes.TouchScreenTypeCT);
             settings.SystemSetting.Contacts[0] = "A";
             settings.SystemSetting.Contacts[1] = string.Empty;
             settings.SystemSetting.Contacts[2] = "C";
@@ -68,8 +68,8 @@ namespace Tests.Output
         [Fact]
         public void AMissingTemplateFileAndASystemWithoutAManager_AreRefused()
         {
-            var settings = OutputFilesTests.NewSettings(SystemTypes.CCTL, ServerTypes.TouchScreenTypeCT);
-            var model = new CorrespondenceModel { No = 9, SystemType = SystemTypes.CCTL };
+            var settings = OutputFilesTests.NewSettings(SystemTypes.TouchScreen128, ServerTypes.TouchScreenTypeCT);
+            var model = new CorrespondenceModel { No = 9, SystemType = SystemTypes.TouchScreen128 };
             model.DefaultSetting.TemplateFilePath = "Template/NotShipped.xml";
             var missing = new SystemModelDefault(model, new BmsEntity());
             var ts2 = new SystemModelDefaultManager().GetSystemModelDefault(SystemTypes.TS2, 1);

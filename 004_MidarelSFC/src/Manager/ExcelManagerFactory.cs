@@ -17,7 +17,7 @@ namespace Midarel.SFC.Manager
                 // Both touch-screen types share one manager.
                 case SystemTypes.VdLcc:
                 case SystemTypes.VdLccJg:
-                case SystemTypes.CCTL:
+                case SystemTypes.TouchScreen128:
                     manager = new TouchScreenExcelManager(message, systemDefault, parameter);
                     break;
                 case SystemTypes.G3:

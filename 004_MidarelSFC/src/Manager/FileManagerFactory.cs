@@ -16,7 +16,7 @@ namespace Midarel.SFC.Manager
             {
                 case SystemTypes.VdLcc:
                 case SystemTypes.VdLccJg:
-                case SystemTypes.CCTL:
+                case SystemTypes.TouchScreen128:
                     manager = new TouchScreenFileManager(settings, equipmentEntity, templates);
                     break;
                 case SystemTypes.G3:

@@ -49,7 +49,7 @@ namespace Midarel.SFC.Utilities
             // in GetUsingDigitalIOInterfaces and GetUsingPulseInterfaces.
             switch (settings.SystemType)
             {
-                case SystemTypes.CCTL:                  //一発くん
+                case SystemTypes.TouchScreen128:        //一発くん
                 case SystemTypes.BC:                    //PCR/バイオ
                     {
                         settings.SystemSetting.IndoorUnitCount = 1;                                       //ルームエアコン台数
@@ -297,7 +297,7 @@ namespace Midarel.SFC.Utilities
         {
             switch (settings.SystemType)
             {
-                case SystemTypes.CCTL:                  //一発くん
+                case SystemTypes.TouchScreen128:        //一発くん
                 case SystemTypes.BC:                    //PCR/バイオ
                     {
                         int serverCount = 0, ioKitCount = 0;
@@ -491,7 +491,7 @@ namespace Midarel.SFC.Utilities
             Dictionary<int, IndoorCapacity> dioInformation = new Dictionary<int, IndoorCapacity>();
             switch (settings.SystemType)
             {
-                case SystemTypes.CCTL:
+                case SystemTypes.TouchScreen128:
                 case SystemTypes.BC:
                     {
                         var outdoorCapacityNos = new List<int>();
@@ -1246,7 +1246,7 @@ namespace Midarel.SFC.Utilities
             switch (settings.SystemType)
             {
                 //汎用DI/DO-汎用DI/DO-1
-                case SystemTypes.CCTL:                  //128グループタッチスクリーン
+                case SystemTypes.TouchScreen128:        //128グループタッチスクリーン
                 case SystemTypes.BC:                    //PCR/バイオ
                     {
                         if (settings.SystemSetting.ControllerBuiltInIO == Permissions.Allowed)
@@ -1299,7 +1299,7 @@ namespace Midarel.SFC.Utilities
         {
             switch (settings.SystemType)
             {
-                case SystemTypes.CCTL:
+                case SystemTypes.TouchScreen128:
                     //パルス  -1
                     foreach (var serverSetting in settings.ServerSettings)
                     {
