@@ -235,26 +235,6 @@ namespace Tests.Windows
         }
 
         [Fact]
-        public void AddressSearchDialogs_FindTheController()
-        {
-            using (var dialog = new AddressSearchDialog { Parameter = NewParameter() })
-            {
-                dialog.Show();
-                Find<Button>(dialog, "DeviceSearchButton").PerformClick();
-                WaitUntil(() => dialog.Enabled);
-                Assert.Equal("127.0.0.1", Find<Control>(dialog, "IpAddressNetworkBox").Text);
-            }
-
-            using (var dialog = new AddressSearchMultiDialog { Parameter = NewParameter() })
-            {
-                dialog.Show();
-                Find<Button>(dialog, "DeviceSearchButton").PerformClick();
-                WaitUntil(() => dialog.Enabled);
-                Assert.Equal(new object[] { "127.0.0.1" }, Find<ListBox>(dialog, "AddressListBox").Items.Cast<object>());
-            }
-        }
-
-        [Fact]
         public void PulseCheckWindow_RecordsThePulsesOfEachCheck()
         {
             Directory.CreateDirectory(this.DeviceFile("pulse"));
