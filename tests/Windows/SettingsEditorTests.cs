@@ -356,6 +356,42 @@ namespace Tests.Windows
         }
 
         [Fact]
+        public void LevelNames_AreSetInTheDialogAndNameTheZoneColumns()
+        {
+            var window = this.Open();
+            var enabled = new List<bool>();
+
+            // 階層名称設定で 1～3 のレベルに名称を入力して OK
+            Drive(
+                () => this.Click("OperationLevelToolStripMenuItem"),
+                f =>
+                {
+                    if (!(f is LevelSettingDialog dialog))
+                    {
+                        return false;
+                    }
+
+                    var names = new[] { "Wing", "Shop", "Room" };
+                    for (int i = 0; i < names.Length; i++)
+                    {
+                        var box = Get<TextBox>(dialog, "txtZone" + (i + 1) + "Name");
+                        enabled.Add(box.Enabled);
+                        box.Text = names[i];
+                    }
+
+                    dialog.BeginInvoke((Action)Get<Button>(dialog, "btnOK").PerformClick);
+                    return true;
+                });
+
+            Assert.Equal(new[] { true, true, true }, enabled);
+            var indoor = (DataGridView)Get<IndoorGridView>(window, "IndoorGridView").Grid;
+            Assert.Equal(new[] { "Wing", "Shop", "Room" }, new[] { "FloorNo", "TenantNo", "AreaNo" }.Select(k => indoor.Columns[k].HeaderText));
+            Drive(() => this.Click("tsbSave"), f => Box(f, DialogResult.OK, null));
+            var saved = new SettingManager().Read(this._path).LevelSetting.Levels.Take(3);
+            Assert.Equal(new[] { "Wing|True", "Shop|True", "Room|True" }, saved.Select(l => l.Name + "|" + l.Use));
+        }
+
+        [Fact]
         public void IndoorChecker_RefusesTheSameAddressTwiceOnALineAndAChildWithoutItsParent()
         {
             var settings = NewSettings();

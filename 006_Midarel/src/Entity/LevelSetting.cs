@@ -30,7 +30,7 @@ namespace Midarel.Entity
         #region コンストラクタ
 
         /// <summary>
-        /// 名称なし・未使用のレベルを 5 段持つ <see cref="LevelSetting"/> クラスの新しいインスタンスを初期化します。
+        /// 名称なしのレベルを 5 段持ち、1～3 段目を使用する <see cref="LevelSetting"/> クラスの新しいインスタンスを初期化します。
         /// </summary>
         /// <remarks>ファイルから読み込んだ場合は、ファイルのレベル配列で置き換わります。</remarks>
         public LevelSetting()
@@ -38,7 +38,7 @@ namespace Midarel.Entity
             _levels = new LevelEntity[DefaultLevelCount];
             for (int i = 0; i < _levels.Length; i++)
             {
-                _levels[i] = new LevelEntity();
+                _levels[i] = new LevelEntity() { Use = i < 3 };
             }
             _subTotalLevel = 0;
         }
