@@ -392,6 +392,34 @@ namespace Tests.Windows
         }
 
         [Fact]
+        public void IndoorZoneCell_StoresTheChosenNameAlsoOneAddedInTheSession()
+        {
+            var window = this.Open();
+
+            // ゾーン名称のタブでフロアを 1 つ加えて名称を入力する
+            this.SelectTab("ZoneTabPage");
+            this.Click("tsbZoneNameNew");
+            var zone = (DataGridView)Get<ZoneNameGridView>(window, "ZoneNameGridView").Grid;
+            zone.CurrentCell = zone.Rows[2].Cells["Name"];
+            zone.BeginEdit(true);
+            zone.EditingControl.Text = "3F";
+            zone.EndEdit();
+
+            // 室内機のタブで 1 台目のフロアのドロップダウンから加えた名称を選ぶ
+            this.SelectTab("IndoorTabPage");
+            var grid = (DataGridView)Get<IndoorGridView>(window, "IndoorGridView").Grid;
+            grid.CurrentCell = grid.Rows[0].Cells["FloorNo"];
+            grid.BeginEdit(true);
+            var combo = (ComboBox)grid.EditingControl;
+            combo.SelectedIndex = combo.FindStringExact("3F");
+            Assert.True(grid.EndEdit());
+            Assert.Equal(new object[] { "3F", "2F" }, ((DataGridView)grid).Rows.Cast<DataGridViewRow>().Select(r => r.Cells["FloorNo"].FormattedValue));
+
+            Drive(() => this.Click("tsbSave"), f => Box(f, DialogResult.OK, null));
+            Assert.Equal(new[] { 3, 2 }, new SettingManager().Read(this._path).GetIndoors().Select(i => i.FloorNo));
+        }
+
+        [Fact]
         public void IndoorChecker_RefusesTheSameAddressTwiceOnALineAndAChildWithoutItsParent()
         {
             var settings = NewSettings();

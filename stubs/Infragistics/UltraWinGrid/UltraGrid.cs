@@ -218,6 +218,27 @@ namespace Infragistics.Win.UltraWinGrid
         }
 
         /// <summary>
+        /// コンボ ボックスの列のセルを、選んだ項目の値を値にするセル (<see cref="ValueListCell"/>) にします。
+        /// </summary>
+        /// <param name="e">イベントデータ。</param>
+        protected override void OnColumnAdded(DataGridViewColumnEventArgs e)
+        {
+            var column = e.Column as DataGridViewComboBoxColumn;
+            if (column != null && !(column.CellTemplate is ValueListCell))
+            {
+                var cell = new ValueListCell { DisplayMember = column.DisplayMember, ValueMember = column.ValueMember, DisplayStyle = column.DisplayStyle, DataSource = column.DataSource };
+                foreach (object item in column.Items)
+                {
+                    cell.Items.Add(item);
+                }
+
+                column.CellTemplate = cell;
+            }
+
+            base.OnColumnAdded(e);
+        }
+
+        /// <summary>
         /// 入力制御で出したエラー表示を消します。ほかで設定されたエラー表示には触れません。
         /// </summary>
         private void ClearInputError()
