@@ -62,7 +62,7 @@ namespace Midarel.SFC
             {
                 using (var dialog = new OpenFileDialog())
                 {
-                    dialog.Filter = string.Format(this.GetMessage(MessageID.ChangeSelectFileFilter), string.Join(";", new SystemModelDefaultManager().GetAllFileExtensions()));
+                    dialog.Filter = string.Format(this.GetMessage(MessageID.ChangeSelectFileFilter), string.Join(";", new SystemModelDefaultManager().GetAllFileExtensions(true)));
                     if (dialog.ShowDialog(this) == DialogResult.OK)
                     {
                         this.SourceFileTextBox.Text = dialog.FileName;

@@ -732,7 +732,7 @@ namespace Midarel.SFC
                     // The filter is built from every known file extension joined by ";". A
                     // malformed filter makes the dialog throw ArgumentException, which is handled
                     // below.
-                    dialog.Filter = string.Format(GetMessage(MessageID.ChangeSelectFileFilter), string.Join(";", new SystemModelDefaultManager().GetAllFileExtensions()));
+                    dialog.Filter = string.Format(GetMessage(MessageID.ChangeSelectFileFilter), string.Join(";", new SystemModelDefaultManager().GetAllFileExtensions(true)));
                     if (dialog.ShowDialog(this) != DialogResult.OK)
                     {
                         return;
