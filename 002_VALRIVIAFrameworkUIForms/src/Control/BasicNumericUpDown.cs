@@ -71,6 +71,8 @@ namespace VALRIVIA.Framework.UI.Forms.Control {
 		/// BasicNumericUpDown クラスの新しいインスタンスを初期化します。
 		/// </summary>
 		public BasicNumericUpDown() {
+			// Mono docks the text box over the whole box; docking the spinner first keeps right-aligned numbers clear of it.
+			this.Controls[0].SendToBack();
 		}
 
 		/// <summary>
