@@ -201,6 +201,12 @@ namespace Midarel.Entity
             set { this._webRelease = value; }
         }
 
+        /// <summary>アップロードする設定ファイルのパス（パラメーター SettingFilePath。スクリプトの {SettingFilePath}）</summary>
+        public string SettingFilePath
+        {
+            get { return this.GetParameter("SettingFilePath") as string; }
+        }
+
         #endregion
 
         #region Method
