@@ -172,22 +172,24 @@ namespace Tests.Windows
             settings.ServerSettings.Add(new ServerSetting(0, SystemTypes.G3) { IPAddress = "127.0.0.1" });
             new DefineManager().SetDefine(settings);
             settings.SystemSetting.BuildingName = "Building B";
+            settings.OutdoorSettings.Add(new OutdoorSetting { No = 1, InterfaceNo = 1, LineAddress = 2, UnitType = UnitTypes.SMMS, CapacityNo = 1, ModelNo = 1, ModelName = "MMY-MAP0804" });
+            settings.ZoneSetting.Add(new IndoorSetting("Room1") { No = 1, InterfaceNo = 1, LineAddress = 2, UnitType = UnitTypes.SMMS, ModelType = ModelTypes.FourWay, CapacityNo = 1, LocalSerialNo = 1, UnitName = "Room1" });
             return settings;
         }
 
-        [Fact]
-        public void UploadWindow_PutsTheListedFilesIntoTheController()
+        /// <summary>
+        /// 設定ファイルを書き、アップロードの画面でその設定ファイルとフォルダーの DEF ファイル（中身は名前）をコントローラーへアップロードします。
+        /// </summary>
+        private string Upload(Settings settings, string file, params string[] names)
         {
-            string file = Path.Combine(this._folder, "building.tsc");
-            new SettingManager().Write(file, OutputFilesTests.NewSettings(SystemTypes.TouchScreen128, ServerTypes.TouchScreenTypeCT));
-            string defs = this.Folder("def");
-            string[] names = { "SYSTEM.DEF", "CONTACT.DEF", "OUTDOOR.DEF", "INDOOR.DEF", "FIRE.DEF", "VERSION.DEF", "DEFNO.DEF" };
+            new SettingManager().Write(file, settings);
+            string defs = this.Folder("def-" + settings.SystemType);
             foreach (string name in names)
             {
                 File.WriteAllText(Path.Combine(defs, name), name + ",1\r\n");
             }
 
-            using (var window = new UploadWindow { Parameter = NewParameter(), SelectedSystem = SystemTypes.TouchScreen128, SelectedServer = ServerTypes.TouchScreenTypeCT, SelectedModelNo = 1, SelectedFile = file })
+            using (var window = new UploadWindow { Parameter = NewParameter(), SelectedSystem = settings.SystemType, SelectedServer = settings.ServerType, SelectedModelNo = 1, SelectedFile = file })
             {
                 window.Show();
                 Find<Control>(window, "FileFolderTextBox").Text = defs;
@@ -197,41 +199,68 @@ namespace Tests.Windows
                 this.Operate(() => Find<Button>(window, "UploadButton").PerformClick());
             }
 
+            Assert.Equal("The upload is complete.", this._messages.Last());
+            return defs;
+        }
+
+        /// <summary>
+        /// 設定のダウンロードの画面でコントローラーから設定をダウンロードし、画面が開く設定を保存したファイルの中身を返します。
+        /// ダウンロードできず画面が開いたままのときは null を返します。
+        /// </summary>
+        private string DownloadAndSave(SystemTypes system, string address)
+        {
+            using (var window = new SettingDownloadWindow { Parameter = NewParameter() })
+            {
+                window.Show();
+                Find<ComboBox>(window, "TargetSystemComboBox").SelectedValue = (int)system;
+                Find<Control>(window, "DownloadFolderTextBox").Text = Path.Combine(this._folder, "download-" + system);
+                Find<Control>(window, "IpAddressNetworkBox").Text = address;
+                this.Operate(() => Find<Button>(window, "DownloadButton").PerformClick());
+                if (window.DialogResult != DialogResult.OK)
+                {
+                    return null;
+                }
+
+                string saved = Path.Combine(this._folder, "saved" + Path.GetExtension(window.DownloadSettingFilePath));
+                new SettingManager().Write(saved, window.DownloadSettings);
+                return File.ReadAllText(saved);
+            }
+        }
+
+        [Fact]
+        public void UploadWindow_PutsTheListedFilesAndTheSettingFileIntoTheController()
+        {
+            string file = Path.Combine(this._folder, "ts128a.tsc");
+            string[] names = { "SYSTEM.DEF", "CONTACT.DEF", "OUTDOOR.DEF", "INDOOR.DEF", "FIRE.DEF", "VERSION.DEF", "DEFNO.DEF" };
+            string defs = this.Upload(OutputFilesTests.NewSettings(SystemTypes.TouchScreen128, ServerTypes.TouchScreenTypeCT), file, names);
+
             Assert.Equal(new[] { "The upload is complete." }, this._messages);
             foreach (string name in names)
             {
                 Assert.Equal(name + ",1\r\n", File.ReadAllText(this.DeviceFile("setting/" + name)));
             }
 
+            Assert.Equal(File.ReadAllBytes(file), File.ReadAllBytes(this.DeviceFile("setting/ts128a.tsc")));
             // コントローラーから受け取った DEF 番号のファイル（DEFNO.$$$）は、成功で DEFNO.DEF に写して消す
             Assert.False(File.Exists(Path.Combine(defs, "DEFNO.$$$")));
             Assert.Equal("DEFNO.DEF,1\r\n", File.ReadAllText(Path.Combine(defs, "DEFNO.DEF")));
         }
 
         [Fact]
-        public void SettingDownloadWindow_ReadsTheControllersSettingFile_OrSaysWhyNot()
+        public void SettingDownloadWindow_ReadsBackTheUploadedSettings_OrSaysWhyNot()
         {
-            new SettingManager().Write(this.DeviceFile("setting/building.cmp"), NewG3Settings());
-            string folder = Path.Combine(this._folder, "download");
+            string g3 = Path.Combine(this._folder, "building.cmp");
+            this.Upload(NewG3Settings(), g3, "CMSYSTEM.DEF", "CMOUTDOOR.DEF", "CMINDOOR.DEF", "CMVERSION.DEF");
+            string touchScreen = Path.Combine(this._folder, "ts128a.tsc");
+            this.Upload(OutputFilesTests.NewSettings(SystemTypes.TouchScreen128, ServerTypes.TouchScreenTypeCT), touchScreen, "SYSTEM.DEF", "CONTACT.DEF", "OUTDOOR.DEF", "INDOOR.DEF", "FIRE.DEF", "VERSION.DEF", "DEFNO.DEF");
+            this._messages.Clear();
 
-            using (var window = new SettingDownloadWindow { Parameter = NewParameter() })
-            {
-                window.Show();
-                Find<ComboBox>(window, "TargetSystemComboBox").SelectedValue = (int)SystemTypes.G3;
-                Find<Control>(window, "DownloadFolderTextBox").Text = folder;
-                Find<Control>(window, "IpAddressNetworkBox").Text = "127.0.0.3";
-                this.Operate(() => Find<Button>(window, "DownloadButton").PerformClick());
-                Assert.StartsWith("The settings could not be downloaded.", this._messages.Single());
-                Assert.Equal(DialogResult.None, window.DialogResult);
+            Assert.Null(this.DownloadAndSave(SystemTypes.G3, "127.0.0.3"));
+            Assert.StartsWith("The settings could not be downloaded.", this._messages.Single());
 
-                Find<Control>(window, "IpAddressNetworkBox").Text = "127.0.0.1";
-                this.Operate(() => Find<Button>(window, "DownloadButton").PerformClick());
-
-                Assert.Equal(DialogResult.OK, window.DialogResult);
-                Assert.Equal(Path.Combine(folder, "building.cmp"), window.DownloadSettingFilePath);
-                Assert.Equal(SystemTypes.G3, window.DownloadSettings.SystemType);
-                Assert.Equal("Building B", window.DownloadSettings.SystemSetting.BuildingName);
-            }
+            // ダウンロードした設定（室外機、室内機、サーバーのアドレス）を保存すると、アップロードした設定ファイルと同じになる
+            Assert.Equal(File.ReadAllText(g3), this.DownloadAndSave(SystemTypes.G3, "127.0.0.1"));
+            Assert.Equal(File.ReadAllText(touchScreen), this.DownloadAndSave(SystemTypes.TouchScreen128, "127.0.0.1"));
         }
 
         [Fact]
