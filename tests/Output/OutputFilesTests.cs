@@ -34,7 +34,7 @@ namespace Tests.Output
         /// </summary>
         internal static Settings NewSettings(SystemTypes systemType, ServerTypes serverType)
         {
-            var settings = new Settings(systemType) { ServerType = serverType, SystemModelNo = 1, Frequency = 50, Customer = "Standard", CountryType = Country.Current };
+            var settings = new Settings(systemType) { ServerType = serverType, SystemModelNo = 1, Frequency = 50, Customer = "Europe", CountryType = Country.Current };
             settings.InitializeCreateLegacyCarrierSystem();
             SettingUtility.InitializeSystemSetting(settings);
             SettingUtility.InitializeServerSetting(settings, true);
@@ -63,7 +63,7 @@ namespace Tests.Output
 
         private static EquipmentEntity Equipment()
         {
-            var equipment = new CapacityEquipmentManager().Read(50, "Standard");
+            var equipment = new CapacityEquipmentManager().Read(50, "Europe");
             equipment.SortModels();
             return equipment;
         }
@@ -112,7 +112,7 @@ namespace Tests.Output
         public void Compliant_WritesTheDefFilesOfTheUnits()
         {
             // Compliant の設定は取込みから来ます（SettingUtility.InitializeSystemSetting は G3 を扱いません）。取込みと同じくサーバーを 1 台置きます。
-            var settings = new Settings(SystemTypes.G3) { ServerType = ServerTypes.WebServer, SystemModelNo = 1, Frequency = 50, Customer = "Standard", CountryType = Country.Current };
+            var settings = new Settings(SystemTypes.G3) { ServerType = ServerTypes.WebServer, SystemModelNo = 1, Frequency = 50, Customer = "Europe", CountryType = Country.Current };
             settings.ServerSettings.Add(new ServerSetting(0, SystemTypes.G3) { IPAddress = "10.0.0.5" });
             new DefineManager().SetDefine(settings);
             settings.SystemSetting.BuildingName = "Building B";
@@ -147,7 +147,7 @@ namespace Tests.Output
         public void Json_UpdatesTheSavedSettingsFileWithTheComputedCapacities()
         {
             // TS2 の設定も取込みから来ます。新しい形式の機種なので、SettingManager は JSON で保存します。
-            var settings = new Settings(SystemTypes.TS2) { ServerType = ServerTypes.TouchScreenTypeCT, SystemModelNo = 1, Frequency = 50, Customer = "Standard", CountryType = Country.Current };
+            var settings = new Settings(SystemTypes.TS2) { ServerType = ServerTypes.TouchScreenTypeCT, SystemModelNo = 1, Frequency = 50, Customer = "Europe", CountryType = Country.Current };
             settings.ServerSettings.Add(new ServerSetting(0, SystemTypes.TS2) { IPAddress = "10.0.0.9" });
             settings.OutdoorSettings.Add(new OutdoorSetting { No = 1, InterfaceNo = 1, LineAddress = 1, UnitType = UnitTypes.SMMS, CapacityNo = 2, ModelNo = 1, ModelName = "MMY-AP1604" });
             settings.ZoneSetting.Add(new IndoorSetting("Office") { No = 1, InterfaceNo = 1, LineAddress = 1, UnitType = UnitTypes.SMMS, ModelType = ModelTypes.FourWay, CapacityNo = 2, LocalSerialNo = 1, UnitName = "Office" });

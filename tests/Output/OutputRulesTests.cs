@@ -35,7 +35,7 @@ namespace Tests.Output
             settings.OutdoorSettings[0].CapacityNo = 2;
             settings.OutdoorSettings.Add(new OutdoorSetting { No = 2, InterfaceNo = 1, LineAddress = 3, UnitType = UnitTypes.SMMS, CapacityNo = 1, ModelNo = 1, ModelName = "MMY-MAP0804" });
             settings.GetIndoors().ForEach(i => i.LineAddress = 3);
-            var equipment = new CapacityEquipmentManager().Read(50, "Standard");
+            var equipment = new CapacityEquipmentManager().Read(50, "Europe");
 
             settings.ZoneSetting.SetOutdoorLocalSerialNo(settings.OutdoorSettings, equipment);
             new FileManagerFactory().GetFileManager(settings.SystemDefault(), settings, equipment).OutputFiles(this._folder);

@@ -39,7 +39,7 @@ namespace Tests.Usb
         /// </summary>
         private static Settings NewSettings(EquipmentEntity equipment)
         {
-            var settings = new Settings(SystemTypes.BNIF) { ServerType = ServerTypes.BNIF, SystemModelNo = 1, Frequency = 50, Customer = "Standard", CountryType = Country.Current };
+            var settings = new Settings(SystemTypes.BNIF) { ServerType = ServerTypes.BNIF, SystemModelNo = 1, Frequency = 50, Customer = "Europe", CountryType = Country.Current };
             settings.InitializeCreateLegacyCarrierSystem();
             SettingUtility.InitializeSystemSetting(settings);
             SettingUtility.InitializeServerSetting(settings, true);
@@ -65,7 +65,7 @@ namespace Tests.Usb
 
         private static EquipmentEntity Equipment()
         {
-            var equipment = new CapacityEquipmentManager().Read(50, "Standard");
+            var equipment = new CapacityEquipmentManager().Read(50, "Europe");
             equipment.SortModels();
             return equipment;
         }

@@ -168,7 +168,7 @@ namespace Tests.Windows
 
         private static Settings NewG3Settings()
         {
-            var settings = new Settings(SystemTypes.G3) { ServerType = ServerTypes.WebServer, SystemModelNo = 1, Frequency = 50, Customer = "Standard", CountryType = Country.Current };
+            var settings = new Settings(SystemTypes.G3) { ServerType = ServerTypes.WebServer, SystemModelNo = 1, Frequency = 50, Customer = "Europe", CountryType = Country.Current };
             settings.ServerSettings.Add(new ServerSetting(0, SystemTypes.G3) { IPAddress = "127.0.0.1" });
             new DefineManager().SetDefine(settings);
             settings.SystemSetting.BuildingName = "Building B";

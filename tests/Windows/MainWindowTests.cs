@@ -4,6 +4,7 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
+using Infragistics.Win.UltraWinTabControl;
 using Midarel;
 using Midarel.Entity;
 using Midarel.SFC;
@@ -289,7 +290,8 @@ namespace Tests.Windows
                 };
                 Item(window, "ToolModelEditorToolStripMenuItem").PerformClick();
 
-                Assert.Equal(new[] { "50Hz Standard", "Outdoor", "SMMS", "MMY-MAP0804", "MMY-AP1604", "Indoor", "4-way Air Discharge Cassette", "MMU-AP0284", "MMU-AP0564", "Concealed Duct Standard Type", "MMD-AP0564" }, tree);
+                Assert.Equal(new[] { "50Hz Europe", "Outdoor", "SMMS", "MMY-MAP0804", "MMY-AP1604", "Indoor", "4-way Air Discharge Cassette", "MMU-AP0284", "MMU-AP0564", "Concealed Duct Standard Type", "MMD-AP0564",
+                    "60Hz Korea", "Outdoor", "SMMS", "MMY-MAP1006", "Indoor", "4-way Air Discharge Cassette", "MMU-AP0566" }, tree);
                 Assert.Equal(new[] { "The model editor will start.", "The model list has been updated." }, responder.Messages);
                 var saved = new GenericXmlSerializer<EquipmentCollection>().ReadObject(this._modelPath);
                 Assert.Equal("MMY-EDITED", saved.Items[0].Outdoor[0].Capacity[0].Name);
@@ -297,6 +299,50 @@ namespace Tests.Windows
                 string folder = Path.GetDirectoryName(this._modelPath);
                 Assert.Equal(this._model, File.ReadAllBytes(Path.Combine(folder, $"model_backup_{DateTime.Now:yyyyMMdd}_001.xml")));
                 Assert.Equal(File.ReadAllBytes(this._modelPath), File.ReadAllBytes(Path.Combine(folder, "model_backup_current.xml")));
+
+                Close(window, responder);
+            }
+        }
+
+        [Fact]
+        public void FrequencyMenu_ChangesTheModelsANewFileOffers()
+        {
+            var parameter = NewParameter();
+
+            using (var responder = new Responder())
+            using (var window = this.Open(parameter))
+            {
+                // 周波数設定には仕向地の仕向け（CountrySetting.xml）の項目だけがあり、保存した仕向けに印が付く
+                Assert.True(Item(window, "ToolFrequencyToolStripMenuItem").Available);
+                Assert.Equal(new[] { "&Europe Model" }, Texts(Item(window, "ToolFrequency50HzToolStripMenuItem")));
+                Assert.Equal(new[] { "&Koria Model" }, Texts(Item(window, "ToolFrequency60HzToolStripMenuItem")));
+                Assert.True(Item(window, "ToolFrequency50HzEuropeModelToolStripMenuItem").Checked);
+                Item(window, "ToolFrequency60HzKoreaModelToolStripMenuItem").PerformClick();
+                Assert.False(Item(window, "ToolFrequency50HzEuropeModelToolStripMenuItem").Checked);
+                Assert.Equal("60 Korea", parameter.ProjectEntity.Frequency + " " + parameter.ProjectEntity.Customer);
+
+                // 新規作成（TS-128）の編集画面で室外機を加え、その型式のセルで開く選択画面には 60Hz Korea の機種が並ぶ
+                string[] offered = null;
+                responder.OnForm = form =>
+                {
+                    if (form is SystemSelectDialog)
+                    {
+                        Find<Button>(form, "OKButton").PerformClick();
+                        return;
+                    }
+                    var models = (DataGridView)Find<OutdoorSelectModelGridView>(form, "OutdoorSelectModelGridView").Grid;
+                    offered = models.Rows.Cast<DataGridViewRow>().Select(r => (string)r.Cells["Name"].Value).ToArray();
+                    form.Close();
+                };
+                Item(window, "FileNewToolStripMenuItem").PerformClick();
+                Pump();
+                var editor = window.OwnedForms.OfType<SystemConfigurationWindow>().Single();
+                Field<UltraTabPageControl>(editor, "OutdoorTabPage").Tab.Selected = true;
+                Field<ToolStripItem>(editor, "tsbOutdoorNew").PerformClick();
+                var grid = (DataGridView)Find<OutdoorGridView>(editor, "OutdoorGridView").Grid;
+                Invoke(grid, typeof(DataGridView), "OnCellClick", new DataGridViewCellEventArgs(grid.Columns["ModelName"].Index, 0));
+                Assert.Equal(new[] { "MMY-MAP1006" }, offered);
+                editor.Close();
 
                 Close(window, responder);
             }
@@ -350,7 +396,7 @@ namespace Tests.Windows
         {
             var parameter = new Parameter
             {
-                ProjectEntity = new ProjectEntity { Country = CountryTypes.Other, Language = "en", Frequency = 50, Customer = "Standard" },
+                ProjectEntity = new ProjectEntity { Country = CountryTypes.Other, Language = "en", CustomerSettings = { new CountryCustomerEntity { Country = CountryTypes.Other, Frequency = 50, Customer = "Europe" } } },
                 SystemModelNameEntity = new CorrespondenceModelManager().Read().GetSystemModelNameEntity(),
                 BaseSheetSetting = new SheetSettingManager().GetSheetSetting(),
             };
@@ -367,7 +413,7 @@ namespace Tests.Windows
         private string WriteSettings(string name)
         {
             string path = Path.Combine(this._folder, name);
-            var settings = new Settings(SystemTypes.TouchScreen128) { ServerType = ServerTypes.TouchScreenTypeCT, SystemModelNo = 1, Frequency = 50, Customer = "Standard", CountryType = CountryTypes.Other };
+            var settings = new Settings(SystemTypes.TouchScreen128) { ServerType = ServerTypes.TouchScreenTypeCT, SystemModelNo = 1, Frequency = 50, Customer = "Europe", CountryType = CountryTypes.Other };
             SettingUtility.InitializeSystemSetting(settings);
             new SettingManager().Write(path, settings);
             return path;
@@ -402,6 +448,11 @@ namespace Tests.Windows
         private static T Find<T>(Control parent, string name) where T : Control
         {
             return (T)parent.Controls.Find(name, true).Single();
+        }
+
+        private static T Field<T>(object owner, string name)
+        {
+            return (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(owner);
         }
 
         private static ToolStripMenuItem Item(MainWindow window, string name)

@@ -59,7 +59,7 @@ namespace Tests.Windows
         /// </summary>
         private static Settings NewSettings()
         {
-            var settings = new Settings(SystemTypes.TouchScreen128) { ServerType = ServerTypes.TouchScreenTypeCT, SystemModelNo = 1, Frequency = 50, Customer = "Standard", CountryType = Country.Current };
+            var settings = new Settings(SystemTypes.TouchScreen128) { ServerType = ServerTypes.TouchScreenTypeCT, SystemModelNo = 1, Frequency = 50, Customer = "Europe", CountryType = Country.Current };
             settings.InitializeCreateLegacyCarrierSystem();
             SettingUtility.InitializeSystemSetting(settings);
 
