@@ -392,6 +392,52 @@ namespace Tests.Windows
         }
 
         [Fact]
+        public void MailSetting_IsTakenInTheDialog_SavedAndOutput()
+        {
+            var window = this.Open();
+            string project = Path.Combine(AppUtility.GetLocalUsersAppDataPath(), VALRIVIA.Framework.Util.AppUtils.GetAppSetting("ProjectEntity"));
+            byte[] saved = File.Exists(project) ? File.ReadAllBytes(project) : null;
+
+            // 操作メニューのメール設定で送信メールサーバーと宛先・件名・本文を入力して OK
+            Assert.True(Get<ToolStripItem>(window, "OperationMailToolStripMenuItem").Available);
+            Drive(
+                () => this.Click("OperationMailToolStripMenuItem"),
+                f =>
+                {
+                    if (!(f is MailSettingDialog dialog))
+                    {
+                        return false;
+                    }
+
+                    Get<Control>(dialog, "SmtpIpAddressTextBox").Text = "192.168.1.25";
+                    Get<Control>(dialog, "AddressTextBox").Text = "ops@example.com";
+                    Get<Control>(dialog, "SubjectTextBox").Text = "Alarm";
+                    Get<Control>(dialog, "BodyTextBox").Text = "Unit stopped";
+                    dialog.BeginInvoke((Action)Get<Button>(dialog, "OKActionButton").PerformClick);
+                    return true;
+                });
+
+            // 出力（上書きの確認、出力先のフォルダー、完了の確認に OK）で設定ファイルを保存し、MAIL.DEF を書く（出力はパラメーターも保存するので元に戻す）
+            Drive(
+                () => this.Click("tsbOutput"),
+                f => Box(f, DialogResult.OK, null),
+                f => Answer(f, All(f).OfType<TreeView>().Any()),
+                f => Answer(f, f is CheckDialog));
+            if (saved == null)
+            {
+                File.Delete(project);
+            }
+            else
+            {
+                File.WriteAllBytes(project, saved);
+            }
+
+            var mail = new SettingManager().Read(this._path).MailSetting;
+            Assert.Equal("192.168.1.25:25 ops@example.com Alarm Unit stopped", $"{mail.SmtpServer.IPAddress}:{mail.SmtpServer.PortNumber} {mail.Address} {mail.Subject} {mail.Body}");
+            Assert.Equal(new[] { "[MAIL]", "SMTP_ADDRESS=192.168.1.25", "SMTP_PORT=25", "ADDRESS=ops@example.com", "SUBJECT=Alarm", "BODY=Unit stopped" }, File.ReadAllLines(Path.Combine(this._folder, "MAIL.DEF")));
+        }
+
+        [Fact]
         public void IndoorZoneCell_StoresTheChosenNameAlsoOneAddedInTheSession()
         {
             var window = this.Open();
@@ -453,6 +499,19 @@ namespace Tests.Windows
             Assert.Equal(new[] { 1, 2 }, new[] { error.Row, error.Column });
             indoors[1].ParentID = indoors[0].ModelID;
             Assert.Null(check());
+        }
+
+        /// <summary>
+        /// 求めるフォームなら [OK] で閉じます。
+        /// </summary>
+        private static bool Answer(Form form, bool wanted)
+        {
+            if (wanted)
+            {
+                form.DialogResult = DialogResult.OK;
+            }
+
+            return wanted;
         }
 
         private static IEnumerable<Control> All(Control control)
