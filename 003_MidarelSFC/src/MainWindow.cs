@@ -467,7 +467,7 @@ namespace Midarel.SFC
             {
                 // The USB download always targets the BnifMariner system with the TouchPanel
                 // server. The menu is shown only when a matching country BMS entity exists.
-                OutputDownloadFilesToUsb(SystemTypes.BNIF, ServerTypes.BNIF);
+                OutputDownloadFilesToUsb(SystemTypes.BACnet, ServerTypes.BNIF);
             }
             catch (Exception ex)
             {
@@ -843,7 +843,7 @@ namespace Midarel.SFC
             // The USB menu appears only when the country configuration has a
             // BnifMariner/TouchPanel entity. This matches the fixed target used in the click
             // handler.
-            this.ToolUsbDownloadStripMenuItem.Visible = new CountryBmsManager().ExistBmsEntity(SystemTypes.BNIF, ServerTypes.BNIF);
+            this.ToolUsbDownloadStripMenuItem.Visible = new CountryBmsManager().ExistBmsEntity(SystemTypes.BACnet, ServerTypes.BNIF);
             this.ToolUpdateModelToolStripMenuItem.SetFormattedText(new UpdateSettingFileManager().GetModelFileName);
 
             // アイテム設定

@@ -641,7 +641,7 @@ namespace Midarel.SFC
             SystemTypes systemType = this.Settings.SystemType;
             // Detail settings are switched only for the BN interface variant; other BN settings
             // keep the visibility set at startup.
-            if (systemType == SystemTypes.BNIF2 && this.Settings.IsBNIF())
+            if (systemType == SystemTypes.BACnet && this.Settings.IsBNIF())
             {
                 this.ChangeVisibleDetailSettings();
             }

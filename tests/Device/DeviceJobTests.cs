@@ -224,6 +224,7 @@ namespace Tests.Device
         {
             this.DeviceFile("controller_log/objectsearch.csv", "1,AV,Room1 temp\r\n");
             var server = this.NewServer(OperationSFC.Searchobjectlogdownload, SystemTypes.BACnet);
+            server.ServerType = ServerTypes.BNIF;
 
             Succeeded(RunInitializer(server, EventType.DownloadSuccess, EventType.DownloadFailure), EventType.DownloadSuccess);
 

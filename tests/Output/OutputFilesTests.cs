@@ -111,9 +111,9 @@ namespace Tests.Output
         [Fact]
         public void Compliant_WritesTheDefFilesOfTheUnits()
         {
-            // Compliant の設定は取込みから来ます（SettingUtility.InitializeSystemSetting は G3 を扱いません）。取込みと同じくサーバーを 1 台置きます。
-            var settings = new Settings(SystemTypes.G3) { ServerType = ServerTypes.WebServer, SystemModelNo = 1, Frequency = 50, Customer = "Europe", CountryType = Country.Current };
-            settings.ServerSettings.Add(new ServerSetting(0, SystemTypes.G3) { IPAddress = "10.0.0.5" });
+            // 取込みと同じくサーバーを 1 台置きます。
+            var settings = new Settings(SystemTypes.Compliant) { ServerType = ServerTypes.WebServer, SystemModelNo = 1, Frequency = 50, Customer = "Europe", CountryType = Country.Current };
+            settings.ServerSettings.Add(new ServerSetting(0, SystemTypes.Compliant) { IPAddress = "10.0.0.5" });
             new DefineManager().SetDefine(settings);
             settings.SystemSetting.BuildingName = "Building B";
             settings.OutdoorSettings.Add(new OutdoorSetting { No = 1, InterfaceNo = 2, LineAddress = 5, UnitType = UnitTypes.SMMS, CapacityNo = 1, ModelNo = 1, ModelName = "MMY-MAP0804" });
@@ -132,7 +132,7 @@ namespace Tests.Output
         [Fact]
         public void BACnet_WritesTheExchangeTableOfTheGatewaysUnits()
         {
-            var settings = NewSettings(SystemTypes.BACnetGW, ServerTypes.Gateway);
+            var settings = NewSettings(SystemTypes.BACnet, ServerTypes.Gateway);
             settings.OutdoorSettings[0].Server = 1;
             settings.GetIndoors().ForEach(i => i.Server = 1);
             var equipment = Equipment();
@@ -146,9 +146,9 @@ namespace Tests.Output
         [Fact]
         public void Json_UpdatesTheSavedSettingsFileWithTheComputedCapacities()
         {
-            // TS2 の設定も取込みから来ます。新しい形式の機種なので、SettingManager は JSON で保存します。
-            var settings = new Settings(SystemTypes.TS2) { ServerType = ServerTypes.TouchScreenTypeCT, SystemModelNo = 1, Frequency = 50, Customer = "Europe", CountryType = Country.Current };
-            settings.ServerSettings.Add(new ServerSetting(0, SystemTypes.TS2) { IPAddress = "10.0.0.9" });
+            // 128 タッチスクリーンの新しい形式の機種 (TS2) なので、SettingManager は JSON で保存します。
+            var settings = new Settings(SystemTypes.TouchScreen128) { ServerType = ServerTypes.TouchScreenTypeCT128, SystemModelNo = 2, Frequency = 50, Customer = "Europe", CountryType = Country.Current };
+            settings.ServerSettings.Add(new ServerSetting(0, SystemTypes.TouchScreen128) { IPAddress = "10.0.0.9" });
             settings.OutdoorSettings.Add(new OutdoorSetting { No = 1, InterfaceNo = 1, LineAddress = 1, UnitType = UnitTypes.SMMS, CapacityNo = 2, ModelNo = 1, ModelName = "MMY-AP1604" });
             settings.ZoneSetting.Add(new IndoorSetting("Office") { No = 1, InterfaceNo = 1, LineAddress = 1, UnitType = UnitTypes.SMMS, ModelType = ModelTypes.FourWay, CapacityNo = 2, LocalSerialNo = 1, UnitName = "Office" });
             var equipment = Equipment();

@@ -72,14 +72,15 @@ namespace Tests.Output
             var model = new CorrespondenceModel { No = 9, SystemType = SystemTypes.TouchScreen128 };
             model.DefaultSetting.TemplateFilePath = "Template/NotShipped.xml";
             var missing = new SystemModelDefault(model, new BmsEntity());
-            var ts2 = new SystemModelDefaultManager().GetSystemModelDefault(SystemTypes.TS2, 1);
+            var lonWorks = new CorrespondenceModel { No = 1, SystemType = SystemTypes.LonWorks };
+            lonWorks.DefaultSetting.TemplateFilePath = "Template/TouchScreen.xml";
 
             var noTemplate = Record.Exception(() => new FileManagerFactory().GetFileManager(missing, settings, null));
-            var notOldFormat = Record.Exception(() => new FileManagerFactory().GetFileManager(ts2, settings, null));
+            var noManager = Record.Exception(() => new FileManagerFactory().GetFileManager(new SystemModelDefault(lonWorks, new BmsEntity()), settings, null));
             var notNewFormat = Record.Exception(() => new JsonFileManagerFactory().GetFileManager(settings.SystemDefault(), settings, null));
 
             Assert.IsType<FileNotFoundException>(noTemplate);
-            Assert.IsType<InvalidOperationException>(notOldFormat);
+            Assert.IsType<InvalidOperationException>(noManager);
             Assert.IsType<InvalidOperationException>(notNewFormat);
         }
 

@@ -73,7 +73,7 @@ namespace Tests.Usb
             project.Language = "ja";
             project.Country = CountryTypes.NorthAmerica;
             project.CustomerSettings.Add(new CountryCustomerEntity { Country = CountryTypes.NorthAmerica, Frequency = 60, Customer = "Normal" });
-            var settings = new Settings(SystemTypes.BNIF2) { ServerType = ServerTypes.BNIF, SystemModelNo = 1 };
+            var settings = new Settings(SystemTypes.BACnet) { ServerType = ServerTypes.BNIF, SystemModelNo = 2 };
             project.HistoryCollection.AddFileHistory(@"C:\work\building-a.bnf", settings);
             project.HistoryCollection.AddFolderHistory(@"C:\work\building-a.bnf", @"C:\work\out");
 
@@ -88,7 +88,7 @@ namespace Tests.Usb
             Assert.Equal("Normal", customer.Customer);
             var history = Assert.Single(read.HistoryCollection);
             Assert.Equal(@"C:\work\building-a.bnf", history.FilePath);
-            Assert.Equal(SystemTypes.BNIF2, history.SystemType);
+            Assert.Equal(SystemTypes.BACnet, history.SystemType);
             Assert.Equal(ServerTypes.BNIF, history.ServerType);
             Assert.Equal(new[] { @"C:\work\out" }, history.OutputPath);
         }

@@ -39,7 +39,7 @@ namespace Tests.Usb
         /// </summary>
         private static Settings NewSettings(EquipmentEntity equipment)
         {
-            var settings = new Settings(SystemTypes.BNIF) { ServerType = ServerTypes.BNIF, SystemModelNo = 1, Frequency = 50, Customer = "Europe", CountryType = Country.Current };
+            var settings = new Settings(SystemTypes.BACnet) { ServerType = ServerTypes.BNIF, SystemModelNo = 2, Frequency = 50, Customer = "Europe", CountryType = Country.Current };
             settings.InitializeCreateLegacyCarrierSystem();
             SettingUtility.InitializeSystemSetting(settings);
             SettingUtility.InitializeServerSetting(settings, true);
@@ -127,7 +127,7 @@ namespace Tests.Usb
         public void DownloadRequest_IsAPasswordZipOfTheRequestText()
         {
             // 画面はシステム、サーバー、機種番号だけの設定を渡す
-            var settings = new Settings { SystemType = SystemTypes.BNIF, ServerType = ServerTypes.BNIF, SystemModelNo = 1 };
+            var settings = new Settings { SystemType = SystemTypes.BACnet, ServerType = ServerTypes.BNIF, SystemModelNo = 2 };
 
             new BnifUsbDataManager(settings, Equipment()).OutputDownloadFiles(this.Drive);
 
@@ -152,7 +152,7 @@ namespace Tests.Usb
                 Assert.False(zip.Exists("BNIF/TEMPSET.TXT"));
             }
 
-            var unknown = new Settings { SystemType = SystemTypes.BNIF, ServerType = ServerTypes.BNIF, SystemModelNo = 9 };
+            var unknown = new Settings { SystemType = SystemTypes.BACnet, ServerType = ServerTypes.BNIF, SystemModelNo = 9 };
             Assert.Throws<ArgumentException>(() => new BnifUsbDataManager(unknown, null));
         }
     }

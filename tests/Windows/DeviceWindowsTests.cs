@@ -168,8 +168,8 @@ namespace Tests.Windows
 
         private static Settings NewG3Settings()
         {
-            var settings = new Settings(SystemTypes.G3) { ServerType = ServerTypes.WebServer, SystemModelNo = 1, Frequency = 50, Customer = "Europe", CountryType = Country.Current };
-            settings.ServerSettings.Add(new ServerSetting(0, SystemTypes.G3) { IPAddress = "127.0.0.1" });
+            var settings = new Settings(SystemTypes.Compliant) { ServerType = ServerTypes.WebServer, SystemModelNo = 1, Frequency = 50, Customer = "Europe", CountryType = Country.Current };
+            settings.ServerSettings.Add(new ServerSetting(0, SystemTypes.Compliant) { IPAddress = "127.0.0.1" });
             new DefineManager().SetDefine(settings);
             settings.SystemSetting.BuildingName = "Building B";
             settings.OutdoorSettings.Add(new OutdoorSetting { No = 1, InterfaceNo = 1, LineAddress = 2, UnitType = UnitTypes.SMMS, CapacityNo = 1, ModelNo = 1, ModelName = "MMY-MAP0804" });
@@ -255,11 +255,11 @@ namespace Tests.Windows
             this.Upload(OutputFilesTests.NewSettings(SystemTypes.TouchScreen128, ServerTypes.TouchScreenTypeCT), touchScreen, "SYSTEM.DEF", "CONTACT.DEF", "OUTDOOR.DEF", "INDOOR.DEF", "FIRE.DEF", "VERSION.DEF", "DEFNO.DEF");
             this._messages.Clear();
 
-            Assert.Null(this.DownloadAndSave(SystemTypes.G3, "127.0.0.3"));
+            Assert.Null(this.DownloadAndSave(SystemTypes.Compliant, "127.0.0.3"));
             Assert.StartsWith("The settings could not be downloaded.", this._messages.Single());
 
             // ダウンロードした設定（室外機、室内機、サーバーのアドレス）を保存すると、アップロードした設定ファイルと同じになる
-            Assert.Equal(File.ReadAllText(g3), this.DownloadAndSave(SystemTypes.G3, "127.0.0.1"));
+            Assert.Equal(File.ReadAllText(g3), this.DownloadAndSave(SystemTypes.Compliant, "127.0.0.1"));
             Assert.Equal(File.ReadAllText(touchScreen), this.DownloadAndSave(SystemTypes.TouchScreen128, "127.0.0.1"));
         }
 
@@ -273,7 +273,7 @@ namespace Tests.Windows
             using (var window = new PulseCheckWindow { Parameter = NewParameter() })
             {
                 window.Show();
-                Find<ComboBox>(window, "TargetSystemComboBox").SelectedValue = (int)SystemTypes.G3;
+                Find<ComboBox>(window, "TargetSystemComboBox").SelectedValue = (int)SystemTypes.Compliant;
                 Find<Control>(window, "IpAddressNetworkBox").Text = "127.0.0.1";
                 var toolbar = Find<ToolStrip>(window, "PulseToolStrip");
                 var timer = (Timer)typeof(PulseCheckWindow).GetField("GetDataTimer", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(window);
@@ -313,7 +313,7 @@ namespace Tests.Windows
             using (var window = new InitializerWindow { Parameter = NewParameter() })
             {
                 window.Show();
-                Find<ComboBox>(window, "TargetSystemComboBox").SelectedValue = (int)SystemTypes.G3;
+                Find<ComboBox>(window, "TargetSystemComboBox").SelectedValue = (int)SystemTypes.Compliant;
                 Find<Control>(window, "IpAddressNetworkBox").Text = "127.0.0.1";
                 Find<CheckBox>(window, "BackupFolderCheckBox").Checked = true;
                 Find<Control>(window, "BackupFolderTextBox").Text = backup;
@@ -356,7 +356,7 @@ namespace Tests.Windows
             using (var window = new InitializerWindow { Parameter = NewParameter() })
             {
                 window.Show();
-                Find<ComboBox>(window, "TargetSystemComboBox").SelectedValue = (int)SystemTypes.G3;
+                Find<ComboBox>(window, "TargetSystemComboBox").SelectedValue = (int)SystemTypes.Compliant;
                 Find<Control>(window, "IpAddressNetworkBox").Text = "127.0.0.1";
 
                 this.Operate(() => Click(window, "ToolUpgradeToolStripMenuItem"), form =>

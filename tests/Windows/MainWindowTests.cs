@@ -228,6 +228,98 @@ namespace Tests.Windows
             }
         }
 
+        [Theory]
+        [InlineData("Touch Screen Controller 128", "TS-128", "building.tsc", "OUTDOOR.DEF", "1,1,1,1,MMY-MAP0804")]
+        [InlineData("Touch Screen Controller 128", "TS2-1", "building.ts2", "building.ts2", "\"ValidatedOutput\": true")]
+        [InlineData("Compliant Manager G3", "CM-G3", "building.cmp", "CMOUTDOOR.DEF", "1,1,1,MMY-MAP0804")]
+        [InlineData("BACnet", "BACnet GW-1", "building.bgw", "EXCHANGE.TXT", "1\t1\t1\tHall\tMMY-MAP0804")]
+        [InlineData("BACnet", "BNIF-1", "building.bnf", "EXCHANGE.TXT", "1\t1\t1\tHall\tMMY-MAP0804")]
+        public void NewFile_GetsItsUnitsFromTheGrids_AndIsOutput(string system, string model, string file, string output, string line)
+        {
+            using (var responder = new Responder())
+            using (var window = this.Open(NewParameter()))
+            {
+                // 新規作成でシステムと機種を選び、型式の選択画面では最初の型式を選ぶ。出力先のフォルダーは保存したフォルダー、出力の後のアップロードはしない
+                responder.OnForm = form =>
+                {
+                    if (form is SystemSelectDialog)
+                    {
+                        var systems = Find<ComboBox>(form, "SystemComboBox");
+                        systems.SelectedIndex = systems.FindStringExact(system);
+                        var models = Find<ComboBox>(form, "ModelComboBox");
+                        models.SelectedIndex = models.FindStringExact(model);
+                        Find<Button>(form, "OKButton").PerformClick();
+                    }
+                    else if (form is OutdoorModelSelectDialog)
+                    {
+                        var models = (DataGridView)Find<OutdoorSelectModelGridView>(form, "OutdoorSelectModelGridView").Grid;
+                        models.CurrentCell = models.Rows[0].Cells[0];
+                        Find<Button>(form, "OKActionButton").PerformClick();
+                    }
+                    else if (form is IndoorModelSelectDialog)
+                    {
+                        Find<ListView>(form, "CapacityListView").Items[0].Selected = true;
+                        Find<Button>(form, "OKActionButton").PerformClick();
+                    }
+                    else
+                    {
+                        form.DialogResult = form is CheckDialog ? DialogResult.Cancel : DialogResult.OK;
+                    }
+                };
+                Item(window, "FileNewToolStripMenuItem").PerformClick();
+                Pump();
+                var editor = window.OwnedForms.OfType<SystemConfigurationWindow>().Single();
+
+                // 表示言語（選べる機種）、サーバーのアドレス、室外機 1 台、室内機 1 台を、編集画面のグリッドで入れる
+                var systemGrid = (DataGridView)Find<SystemGridView>(editor, "SystemGridView").Grid;
+                if (systemGrid.Columns["DisplayLanguage"].Visible)
+                {
+                    Type(systemGrid, 0, "DisplayLanguage", "en-US");
+                }
+                var servers = (DataGridView)Find<ServerGridView>(editor, "ServerGridView").Grid;
+                foreach (DataGridViewRow row in servers.Rows)
+                {
+                    Type(servers, row.Index, "IPAddress", "192.168.1." + (10 + row.Index));
+                    Type(servers, row.Index, "SubnetMask", "255.255.255.0");
+                }
+                Field<UltraTabPageControl>(editor, "OutdoorTabPage").Tab.Selected = true;
+                Field<ToolStripItem>(editor, "tsbOutdoorNew").PerformClick();
+                var outdoor = (DataGridView)Find<OutdoorGridView>(editor, "OutdoorGridView").Grid;
+                Type(outdoor, 0, "LineAddress", "1");
+                Invoke(outdoor, typeof(DataGridView), "OnCellClick", new DataGridViewCellEventArgs(outdoor.Columns["ModelName"].Index, 0));
+                Pump();
+                Field<UltraTabPageControl>(editor, "IndoorTabPage").Tab.Selected = true;
+                Field<ToolStripItem>(editor, "tsbIndoorNew").PerformClick();
+                var indoor = (DataGridView)Find<IndoorGridView>(editor, "IndoorGridView").Grid;
+                Type(indoor, 0, "LineAddress", "1");
+                Type(indoor, 0, "UnitName", "Hall");
+                Type(indoor, 0, "LocalSerialNo", "1");
+                Invoke(indoor, typeof(DataGridView), "OnCellClick", new DataGridViewCellEventArgs(indoor.Columns["ModelName"].Index, 0));
+                Pump();
+
+                responder.Files.Enqueue(Path.Combine(this._folder, file));
+                Field<ToolStripItem>(editor, "tsbOutput").PerformClick();
+                Pump();
+
+                Assert.Equal(new string[0], responder.Messages.Where(m => !m.StartsWith("The output is complete")));
+                Assert.Contains(line, File.ReadAllText(Path.Combine(this._folder, output)));
+                editor.Close();
+                Close(window, responder);
+            }
+        }
+
+        /// <summary>
+        /// グリッドのセルに利用者のように値を入れて確定します。
+        /// </summary>
+        private static void Type(DataGridView grid, int row, string column, string text)
+        {
+            grid.CurrentCell = grid.Rows[row].Cells[column];
+            grid.BeginEdit(true);
+            grid.EditingControl.Text = text;
+            grid.EndEdit();
+            Pump();
+        }
+
         [Fact]
         public void DataConvert_WritesTheFileForTheTargetModel_AndAddsItToTheHistory()
         {
@@ -243,6 +335,7 @@ namespace Tests.Windows
                 {
                     var combo = Find<ComboBox>(form, "TargetComboBox");
                     targets = combo.Items.Cast<object>().Select(combo.GetItemText).ToArray();
+                    combo.SelectedIndex = 1;
                     Find<TextBox>(form, "SourceFileTextBox").Text = source;
                     Find<TextBox>(form, "DestinationFileTextBox").Text = converted;
                     Find<Button>(form, "ConvertButton").PerformClick();
@@ -254,14 +347,14 @@ namespace Tests.Windows
                 };
                 Item(window, "ToolDataConvertToolStripMenuItem").PerformClick();
 
-                Assert.Equal(new[] { "Touch Screen Controller 2 (TS2-1)" }, targets);
+                Assert.Equal(new[] { "Touch Screen Controller 128 (TS-128)", "Touch Screen Controller 128 (TS2-1)" }, targets);
                 Assert.Equal(new[] { "The file has been output.", "This file cannot be specified. Specify another file." }, responder.Messages);
                 Assert.False(File.Exists(Path.Combine(this._folder, "again.ts2")));
                 // TS2 は新形式 (JSON) で保存する機種
                 Assert.StartsWith("{", File.ReadAllText(converted));
                 var settings = new SettingManager().Read(converted);
-                Assert.Equal(SystemTypes.TS2, settings.SystemType);
-                Assert.Equal(1, settings.SystemModelNo);
+                Assert.Equal(SystemTypes.TouchScreen128, settings.SystemType);
+                Assert.Equal(2, settings.SystemModelNo);
                 Assert.Equal(new[] { "&1 " + converted }, Texts(Item(window, "FileRecentUseToolStripMenuItem")));
 
                 Close(window, responder);
@@ -550,6 +643,12 @@ namespace Tests.Windows
 
             private void AnswerFileDialog(Form form)
             {
+                // The folder dialog (a tree of folders) is answered with the folder it shows.
+                if (Flatten(form).OfType<TreeView>().Any())
+                {
+                    form.DialogResult = DialogResult.OK;
+                    return;
+                }
                 if (this.Files.Count == 0)
                 {
                     form.DialogResult = DialogResult.Cancel;

@@ -136,7 +136,8 @@ namespace Tests.Windows
                     var systems = (ComboBox)form.Controls.Find("SystemComboBox", true)[0];
                     var models = (ComboBox)form.Controls.Find("ModelComboBox", true)[0];
                     Shown.Add(string.Join(", ", systems.Items.Cast<object>()));
-                    systems.SelectedIndex = systems.FindStringExact("BACnet Interface");
+                    systems.SelectedIndex = systems.FindStringExact("BACnet");
+                    models.SelectedIndex = models.FindStringExact("BNIF-1");
                     Shown.Add(models.Text + (models.Enabled ? "" : " (only model)"));
                     ((Button)form.Controls.Find("OKButton", true)[0]).PerformClick();
                 });
@@ -144,13 +145,13 @@ namespace Tests.Windows
                 Assert.Equal(new[]
                 {
                     "SystemSelectDialog",
-                    "Touch Screen Controller 128, Compliant Manager G3, BACnet Interface, BACnet Gateway, Touch Screen Controller 2",
-                    "BNIF-1 (only model)"
+                    "Touch Screen Controller 128, Compliant Manager G3, BACnet",
+                    "BNIF-1"
                 }, Shown);
                 Assert.Equal(DialogResult.OK, result);
-                Assert.Equal(SystemTypes.BNIF, dialog.SystemType);
+                Assert.Equal(SystemTypes.BACnet, dialog.SystemType);
                 Assert.Equal(ServerTypes.BNIF, dialog.ServerType);
-                Assert.Equal(1, dialog.SystemModelNo);
+                Assert.Equal(2, dialog.SystemModelNo);
             }
         }
 

@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using Midarel.Entity;
 using Midarel.SFC.Extensions;
 using Midarel.SFC.UI.Forms.Control;
+using VALRIVIA.Framework.Util;
 
 namespace Midarel.SFC.Checker
 {
@@ -37,12 +38,12 @@ namespace Midarel.SFC.Checker
                 var setting = row.Value;
                 if (systemDefault != null && systemDefault.AllowChangingLanguage)
                 {
-                    if (this.IsShown("DisplayLanguage") && !systemDefault.IsSupportedDisplayLanguage(setting.DisplayLanguage))
+                    if (this.IsShown("DisplayLanguage") && !(StringUtils.HasText(setting.DisplayLanguage) && systemDefault.IsSupportedDisplayLanguage(setting.DisplayLanguage)))
                     {
                         this.Fail(MessageID.M1805, "DisplayLanguage", row.Key);
                     }
 
-                    if (this.IsShown("CodeFileLanguage") && !systemDefault.IsSupportedLanguage(setting.CodeFileLanguage))
+                    if (this.IsShown("CodeFileLanguage") && !(StringUtils.HasText(setting.CodeFileLanguage) && systemDefault.IsSupportedLanguage(setting.CodeFileLanguage)))
                     {
                         this.Fail(MessageID.M1805, "CodeFileLanguage", row.Key);
                     }

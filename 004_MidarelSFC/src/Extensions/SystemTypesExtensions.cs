@@ -19,7 +19,7 @@ namespace Midarel.SFC.Extensions
 		/// <returns></returns>
 		public static TemperatureUnits GetFahrenheit(this SystemTypes self)
 		{
-			// Only BNIF2 gets the BACnet-specific unit. Every other system uses plain F.
+			// Only BACnet gets the BACnet-specific unit. Every other system uses plain F.
 			return self.IsBACnet() ? TemperatureUnits.Fahrenheit : TemperatureUnits.Fahrenheit;
 		}
 
@@ -30,7 +30,7 @@ namespace Midarel.SFC.Extensions
 		/// <returns></returns>
 		public static TemperatureUnits GetCelsius(this SystemTypes self)
 		{
-			// Same rule as GetFahrenheit: BNIF2 gets BACnet_C and every other system gets C.
+			// Same rule as GetFahrenheit: BACnet gets BACnet_C and every other system gets C.
 			return self.IsBACnet() ? TemperatureUnits.Celsius : TemperatureUnits.Celsius;
 		}
 
@@ -142,9 +142,9 @@ namespace Midarel.SFC.Extensions
 		/// <returns></returns>
 		public static bool IsBACnet(this SystemTypes self)
 		{
-			// Only BNIF2 counts as BACnet here. BNIF2 is also what selects the BACnet temperature
+			// Only BACnet counts as BACnet here. BACnet is also what selects the BACnet temperature
 			// units above.
-			return self == SystemTypes.BNIF2;
+			return self == SystemTypes.BACnet;
 		}
 
 		/// <summary>

@@ -20,7 +20,7 @@ namespace Midarel.SFC.Manager
                 case SystemTypes.TouchScreen128:
                     manager = new TouchScreenExcelManager(message, systemDefault, parameter);
                     break;
-                case SystemTypes.G3:
+                case SystemTypes.Compliant:
                 case SystemTypes.G3Mg:
                 case SystemTypes.SingleSplit:
                 case SystemTypes.MultiSplit:

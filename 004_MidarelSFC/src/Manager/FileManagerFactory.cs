@@ -19,15 +19,13 @@ namespace Midarel.SFC.Manager
                 case SystemTypes.TouchScreen128:
                     manager = new TouchScreenFileManager(settings, equipmentEntity, templates);
                     break;
-                case SystemTypes.G3:
+                case SystemTypes.Compliant:
                 case SystemTypes.G3Mg:
                 case SystemTypes.SingleSplit:
                 case SystemTypes.MultiSplit:
                     manager = new CompliantFileManager(settings, equipmentEntity, templates);
                     break;
                 case SystemTypes.BACnet:
-                case SystemTypes.BNIF:
-                case SystemTypes.BACnetGW:
                     manager = new BACnetFileManager(settings, equipmentEntity, templates);
                     break;
                 // ChillerRemote has a file manager but no Excel manager.

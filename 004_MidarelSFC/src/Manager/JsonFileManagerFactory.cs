@@ -7,7 +7,7 @@ using Midarel.SFC.Entity;
 namespace Midarel.SFC.Manager
 {
     /// <summary>
-    /// Maps a system default to its JSON file manager; only TS2 is handled.
+    /// Maps a system default to its JSON file manager; only the 128 touch screen's new-format model is handled.
     /// </summary>
     public class JsonFileManagerFactory
     {
@@ -27,7 +27,7 @@ namespace Midarel.SFC.Manager
             TemplateCollection tc = new TemplateManager().Load(systemDefault.GetTemplateFullPath());
             switch (systemDefault.SystemType)
             {
-                case SystemTypes.TS2:
+                case SystemTypes.TouchScreen128:
                     return new TouchScreenJsonFileManager(settings, equipmentEntity, tc);
                 default:
                     throw new InvalidOperationException("対応しないシステム種別が指定されました。");

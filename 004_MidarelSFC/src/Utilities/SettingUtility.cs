@@ -95,6 +95,7 @@ namespace Midarel.SFC.Utilities
                         break;
                     }
                 case SystemTypes.BNIF:                  //BNIF
+                case SystemTypes.Compliant:           //Compliant
                 case SystemTypes.BNIFRMCS:              //BNIF小型アダプタ
                     {
                         settings.SystemSetting.IndoorUnitCount = 1;                                       //ルームエアコン台数
@@ -106,7 +107,7 @@ namespace Midarel.SFC.Utilities
                         InitializeDemandControlSettings(settings);                                        //デマンド制御設定情報
                         break;
                     }
-                case SystemTypes.BACnetGW:                   //BACnetゲートウェイ
+                case SystemTypes.BACnet:                   //BACnetゲートウェイ
                     {
                         settings.SystemSetting.IndoorUnitCount = 1;                                  //ルームエアコン台数
                         settings.InitializeDeviceObjectNameSetting();                                     //Device Object Name
@@ -353,6 +354,7 @@ namespace Midarel.SFC.Utilities
                 case SystemTypes.CCTLRMCSMALL:          //一発くん小型アダプタ
                 case SystemTypes.BCRMCS:                //PCR/バイオ小型アダプタ
                 case SystemTypes.BNIF:                  //BNIF
+                case SystemTypes.Compliant:           //Compliant
                 case SystemTypes.BNIFRMCS:              //BNIF小型アダプタ
                     {
                         settings.ServerSettings.Add(new ServerSetting(0, settings.SystemType));
@@ -361,7 +363,7 @@ namespace Midarel.SFC.Utilities
                         settings.TargetServer().TcsNetInterface[1].InterfaceNo = 2;//TCS-NETのインターフェースNo.
                     }
                     break;
-                case SystemTypes.BACnetGW:
+                case SystemTypes.BACnet:
                     {
                         int gatewayCount = 0;
                         for (gatewayCount = 0; gatewayCount <= 1; gatewayCount++)
@@ -1266,6 +1268,7 @@ namespace Midarel.SFC.Utilities
                         break;
                     }
                 case SystemTypes.BNIF:                   //BNIF
+                case SystemTypes.Compliant:           //Compliant
                 case SystemTypes.BNIFRMCS:               //BNIF小型アダプタ
                 case SystemTypes.BCRMCS:                 //PCR/バイオ小型アダプタ
                 case SystemTypes.CCTLRMCSMALL:           //一発くん小型アダプタ
@@ -1273,7 +1276,7 @@ namespace Midarel.SFC.Utilities
                         yield return ArrayTake(settings.CompliantSetting.DigitalIOInterface, settings.CompliantSetting.DigitalIOCount);
                         break;
                     }
-                case SystemTypes.BACnetGW:                    //BACnetゲートウェイ
+                case SystemTypes.BACnet:                    //BACnetゲートウェイ
                     {
                         // Server 0 is the gateway itself and is skipped. Only servers 1 to
                         // GatewayCount are checked, which requires ServerSettings to hold at least
@@ -1327,12 +1330,13 @@ namespace Midarel.SFC.Utilities
                 case SystemTypes.CCTLRMCSMALL:      //一発くん小型アダプタ
                 case SystemTypes.BCRMCS:            //PCR/バイオ小型アダプタ
                 case SystemTypes.BNIF:              //BNIF
+                case SystemTypes.Compliant:           //Compliant
                 case SystemTypes.BNIFRMCS:              //BNIF小型アダプタ
                     {
                         yield return ArrayTake(settings.CompliantSetting.PulseInterface, settings.CompliantSetting.PulseCount);
                         break;
                     }
-                case SystemTypes.BACnetGW:           //BACnetゲートウェイ
+                case SystemTypes.BACnet:           //BACnetゲートウェイ
                     {
                         foreach (var serverSetting in settings.ServerSettings
                             .GetRange(1, settings.SystemSetting.GatewayCount))

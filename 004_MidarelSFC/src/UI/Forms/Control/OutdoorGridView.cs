@@ -173,7 +173,7 @@ namespace Midarel.SFC.UI.Forms.Control
         }
 
         /// <summary>
-        /// 新しい室外機（新しい室外機No、対象サーバー、最初のインターフェース）を作ります。
+        /// 新しい室外機（新しい室外機No、対象サーバー、最初のインターフェース、親機の ModelNo 1）を作ります。
         /// </summary>
         /// <returns>新しい室外機。</returns>
         protected override object CreateItem()
@@ -183,6 +183,7 @@ namespace Midarel.SFC.UI.Forms.Control
                 No = this.IssueNo(this.MaxNo()),
                 Server = this.TargetServerNo,
                 InterfaceNo = this.DefaultInterfaceNo,
+                ModelNo = 1,
             };
             if (this.Settings.SystemDefault().AllowNewSettingFileFormat)
             {
