@@ -91,7 +91,8 @@ namespace Tests.Framework
                     fixedForm.FormBorderStyle = FormBorderStyle.FixedDialog;
                     sizable.SetBounds(40, 50, 420, 330);
                     fixedForm.SetBounds(70, 80, 300, 200);
-                    new PositionManager(path, Map(sizable)).Save();
+                    // 画面が外したままの分割コンテナ（フォームにない）は、位置を持たないので書かない
+                    new PositionManager(path, Map(sizable, new SplitContainer { Name = "Detached" })).Save();
                     new PositionManager(path, Map(fixedForm)).Save();
                 }
 

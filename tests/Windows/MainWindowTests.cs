@@ -301,9 +301,9 @@ namespace Tests.Windows
                 Field<ToolStripItem>(editor, "tsbOutput").PerformClick();
                 Pump();
 
-                Assert.Equal(new string[0], responder.Messages.Where(m => !m.StartsWith("The output is complete")));
-                Assert.Contains(line, File.ReadAllText(Path.Combine(this._folder, output)));
                 editor.Close();
+                Assert.Empty(responder.Messages);
+                Assert.Contains(line, File.ReadAllText(Path.Combine(this._folder, output)));
                 Close(window, responder);
             }
         }

@@ -295,7 +295,8 @@ namespace VALRIVIA.Framework.UI.Forms.Control {
 					else if (control is SplitContainer) {
 						// SplitContainer の位置
 
-						if (!string.IsNullOrEmpty(control.Name)) {
+						// A container the window has taken off its form has no position to keep.
+						if (!string.IsNullOrEmpty(control.Name) && control.FindForm() != null) {
 							string key = string.Format("{0}.{1}", control.FindForm().Name, control.Name);
 
 							SplitContainer sp = (SplitContainer)control;
