@@ -143,6 +143,8 @@ namespace Midarel.SFC
             var path = this.ModelFilePath;
             var serializer = new GenericXmlSerializer<EquipmentCollection>();
             this.equipments = serializer.ReadObject(path);
+            // 読めなかったモデルリストは保存できない（空のリストで上書きしない）
+            this.FileSaveToolStripMenuItem.Enabled = this.equipments != null;
             if (this.equipments == null)
             {
                 throw new ApplicationException(this.GetMessage(MessageID.ReferenceErrorLine, serializer.LastReadLineNumber, Path.GetFileName(path)));

@@ -941,7 +941,10 @@ namespace Midarel.Json
         CapacityRank = 32768,
 
         /// <summary>外気処理（Midarel.UnitTypes が使っていないビット 31）</summary>
-        Fresh = int.MinValue
+        Fresh = int.MinValue,
+
+        /// <summary>外気処理（Midarel.UnitTypes の名前。変換は名前で対応付ける）</summary>
+        FRESH_TANK = Fresh
     }
 
     public enum UsageCloudType

@@ -114,6 +114,23 @@ namespace Tests.Model
         }
 
         [Fact]
+        public void JsonFile_OpenedByTheProgram_KeepsItsOutdoorUnits_AndTheFirstFreshAirUnitOnly()
+        {
+            var json = new SettingConverter().ConvertToJson(NewSettings());
+            json.OutdoorSettings[1].ParentID = 1;
+            json.OutdoorSettings.Add(new Midarel.Json.Entity.OutdoorSetting { No = 3, UnitType = Midarel.Json.UnitTypes.Fresh, ModelName = "PAE-1" });
+            json.OutdoorSettings.Add(new Midarel.Json.Entity.OutdoorSetting { No = 4, UnitType = Midarel.Json.UnitTypes.Fresh, ModelName = "PAE-2" });
+            string path = Path.Combine(this._folder, "a.ts2");
+            new SettingJsonManager().Write(json, path);
+
+            // 組合せの子も残り、外気処理装置は最初の 1 台だけを読む
+            var read = new Midarel.SFC.Manager.SettingManager().Read(path);
+
+            Assert.Equal(new[] { "OU-1", "OU-2", "PAE-1" }, read.OutdoorSettings.Select(o => o.ModelName));
+            Assert.Equal(3, read.ZoneSetting.Children.Count);
+        }
+
+        [Fact]
         public void AFileThatIsNotASettingsFileAndAnEmptyFile_FailAsTheReadersSay()
         {
             string other = Path.Combine(this._folder, "other.xml");

@@ -369,6 +369,19 @@ namespace Tests.Windows
             using (var responder = new Responder())
             using (var window = this.Open(parameter))
             {
+                // 読めない機種リストは断り、保存を押しても書き換えない
+                File.WriteAllText(this._modelPath, "<?xml version=\"1.0\"?>\n<EquipmentCollection>\n");
+                responder.OnForm = form =>
+                {
+                    FindItem(Find<MenuStrip>(form, "TopMenuStrip").Items, "FileSaveToolStripMenuItem").PerformClick();
+                    form.Close();
+                };
+                Item(window, "ToolModelEditorToolStripMenuItem").PerformClick();
+                Assert.Equal("<?xml version=\"1.0\"?>\n<EquipmentCollection>\n", File.ReadAllText(this._modelPath));
+                Assert.StartsWith("The setting file cannot be read.", responder.Messages[1]);
+                File.WriteAllBytes(this._modelPath, this._model);
+                responder.Messages.Clear();
+
                 string[] tree = null;
                 responder.OnForm = form =>
                 {

@@ -38,10 +38,10 @@ namespace Midarel.SFC.Manager
                 //PAEは外気処理装置を最大4つまで作成可能だが、送信データは最初の1つしか送られない
                 //保存時に1つ目以外削除しているが、誤って2つ目以降を削除しないで保存した場合、画面に表示されるデータが疑似的に同じになるので不具合報告をしてくる場合がある
                 //外気処理装置は1つのみ作成できるよう修正しているが、古いデータはそれほど編集しなくても不都合は起きないので、編集時に修正している
-                var outdoorSettings = jsonSettings.OutdoorSettings.Where(x => x.ParentID == 0 && x.UnitType == Json.UnitTypes.Fresh).ToArray();
-                // Only top-level fresh-air units are kept; every other outdoor entry, including
-                // units with a nonzero ParentID, is dropped from what is read, because only the
-                // first unit is ever sent.
+                var extraFreshSettings = jsonSettings.OutdoorSettings.Where(x => x.ParentID == 0 && x.UnitType == Json.UnitTypes.Fresh).Skip(1);
+                var outdoorSettings = jsonSettings.OutdoorSettings.Except(extraFreshSettings).ToArray();
+                // Top-level fresh-air units after the first are dropped from what is read, because
+                // only the first is ever sent; every other outdoor entry stays.
                 jsonSettings.OutdoorSettings.Clear();
                 jsonSettings.OutdoorSettings.AddRange(outdoorSettings);
 
