@@ -34,6 +34,9 @@ namespace Tests.Windows
         /// <summary>表示されたメッセージ ボックスの文字列（[OK] で閉じた順）。</summary>
         private readonly List<string> _messages = new List<string>();
 
+        /// <summary>最後のアップロードの後、画面の IP アドレスの欄にある文字列。</summary>
+        private string _uploadedAddress;
+
         public DeviceWindowsTests(ControllerFixture device)
         {
             this._device = device;
@@ -178,13 +181,13 @@ namespace Tests.Windows
         }
 
         /// <summary>
-        /// 設定ファイルを書き、アップロードの画面でその設定ファイルとフォルダーの DEF ファイル（中身は名前）をコントローラーへアップロードします。
+        /// 設定ファイルを書き、アップロードの画面でその設定ファイルとフォルダーの DEF ファイル（まだなければ中身は名前）をコントローラーへアップロードします。
         /// </summary>
         private string Upload(Settings settings, string file, params string[] names)
         {
             new SettingManager().Write(file, settings);
             string defs = this.Folder("def-" + settings.SystemType);
-            foreach (string name in names)
+            foreach (string name in names.Where(n => !File.Exists(Path.Combine(defs, n))))
             {
                 File.WriteAllText(Path.Combine(defs, name), name + ",1\r\n");
             }
@@ -197,6 +200,7 @@ namespace Tests.Windows
                 Assert.True(Find<Button>(window, "UploadButton").Enabled);
 
                 this.Operate(() => Find<Button>(window, "UploadButton").PerformClick());
+                this._uploadedAddress = Find<Control>(window, "IpAddressNetworkBox").Text;
             }
 
             Assert.Equal("The upload is complete.", this._messages.Last());
@@ -244,6 +248,12 @@ namespace Tests.Windows
             // コントローラーから受け取った DEF 番号のファイル（DEFNO.$$$）は、成功で DEFNO.DEF に写して消す
             Assert.False(File.Exists(Path.Combine(defs, "DEFNO.$$$")));
             Assert.Equal("DEFNO.DEF,1\r\n", File.ReadAllText(Path.Combine(defs, "DEFNO.DEF")));
+
+            // BNIF のアップロードの後は、出力した交換表の #GATEWAY の行にある BNIF のアドレスを画面に出す
+            var bnif = OutputFilesTests.NewSettings(SystemTypes.BACnet, ServerTypes.BNIF);
+            File.WriteAllText(Path.Combine(this.Folder("def-BACnet"), "EXCHANGE.TXT"), "#GATEWAY\t192.168.1.20\r\n#SERIAL\tINTERFACE\tLINE\tNAME\tOUTDOOR\r\n");
+            this.Upload(bnif, Path.Combine(this._folder, "bnif.bnf"), "EXCHANGE.TXT", "TEMPSET.TXT");
+            Assert.Equal("192.168.1.20", this._uploadedAddress);
         }
 
         [Fact]
@@ -251,8 +261,6 @@ namespace Tests.Windows
         {
             string g3 = Path.Combine(this._folder, "building.cmp");
             this.Upload(NewG3Settings(), g3, "CMSYSTEM.DEF", "CMOUTDOOR.DEF", "CMINDOOR.DEF", "CMVERSION.DEF");
-            string touchScreen = Path.Combine(this._folder, "ts128a.tsc");
-            this.Upload(OutputFilesTests.NewSettings(SystemTypes.TouchScreen128, ServerTypes.TouchScreenTypeCT), touchScreen, "SYSTEM.DEF", "CONTACT.DEF", "OUTDOOR.DEF", "INDOOR.DEF", "FIRE.DEF", "VERSION.DEF", "DEFNO.DEF");
             this._messages.Clear();
 
             Assert.Null(this.DownloadAndSave(SystemTypes.Compliant, "127.0.0.3"));
@@ -260,6 +268,14 @@ namespace Tests.Windows
 
             // ダウンロードした設定（室外機、室内機、サーバーのアドレス）を保存すると、アップロードした設定ファイルと同じになる
             Assert.Equal(File.ReadAllText(g3), this.DownloadAndSave(SystemTypes.Compliant, "127.0.0.1"));
+
+            // 2 度目のアップロードは前の設定を置き換え、ダウンロードは後からアップロードした設定を返す
+            string[] names = { "SYSTEM.DEF", "CONTACT.DEF", "OUTDOOR.DEF", "INDOOR.DEF", "FIRE.DEF", "VERSION.DEF", "DEFNO.DEF" };
+            this.Upload(OutputFilesTests.NewSettings(SystemTypes.TouchScreen128, ServerTypes.TouchScreenTypeCT), Path.Combine(this._folder, "ts128.tsc"), names);
+            var later = OutputFilesTests.NewSettings(SystemTypes.TouchScreen128, ServerTypes.TouchScreenTypeCT);
+            later.OutdoorSettings[0].UnitName = "OU NEW";
+            string touchScreen = Path.Combine(this._folder, "zz128.tsc");
+            this.Upload(later, touchScreen, names);
             Assert.Equal(File.ReadAllText(touchScreen), this.DownloadAndSave(SystemTypes.TouchScreen128, "127.0.0.1"));
         }
 
