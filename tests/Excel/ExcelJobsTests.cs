@@ -130,6 +130,8 @@ namespace Tests.Excel
             Assert.Equal(ProcessState.Completed, state.State);
             Assert.Equal("Tower A", settings.SystemSetting.BuildingName);
             Assert.Equal(new[] { "OU-1:MMY-MAP0804:1:1", "OU-2:MMY-AP1604:2:3" }, settings.OutdoorSettings.Select(o => $"{o.UnitName}:{o.CombinatedModel}:{o.InterfaceNo}:{o.LineAddress}"));
+            // グリッドで作る室外機と同じ親機（ModelNo 1）で、親機だけの出力にも載る
+            Assert.All(settings.OutdoorSettings, o => Assert.True(o.IsParent));
             var indoors = settings.GetIndoors();
             Assert.Equal(new[] { "Office 1:MMU-AP0284:FourWay:1", "Office 2:MMD-AP0564:ConcealedDuct:1", "Hall:MMU-AP0564:FourWay:2" },
                 indoors.Select(i => $"{i.UnitName}:{i.ModelName}:{i.ModelType}:{i.CapacityNo}"));

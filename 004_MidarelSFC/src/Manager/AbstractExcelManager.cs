@@ -591,6 +591,9 @@ namespace Midarel.SFC.Manager
         /// <returns></returns>
         protected Boolean SetOutdoorSetting(OutdoorSetting outdoor, Boolean canAddCache = true)
         {
+            // Every import passes its outdoor unit through here. Like one made in the editor's
+            // grid, it is a base unit (ModelNo 1), which the parent-only outputs take.
+            outdoor.ModelNo = 1;
             var searchOutdoor = new OutdoorSetting()
             {
                 CombinatedModel = outdoor.CombinatedModel
