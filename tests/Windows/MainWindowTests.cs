@@ -87,9 +87,10 @@ namespace Tests.Windows
                 Assert.Equal(new[] { "newer.tsc", "older.tsc" }, grid.Rows.Cast<DataGridViewRow>().Select(r => (string)r.Cells["FileName"].Value));
                 Assert.Equal(new[] { "&1 " + newer, "&2 " + older }, Texts(Item(window, "FileRecentUseToolStripMenuItem")));
 
-                // 取込とテンプレートは、仕向地で取込ができるシステムのうち取込メニューのある機種（TS-128）
-                Assert.Equal(new[] { "Touch Screen Controller 128" }, Texts(Item(window, "ToolImportToolStripMenuItem")));
-                Assert.Equal(new[] { "Touch Screen Controller 128", "", "model list", "capacity list" }, Texts(Item(window, "ToolTemplateToolStripMenuItem")));
+                // 取込とテンプレートは、仕向地で取込ができるシステムのうち取込メニューのある機種
+                string[] imports = { "Touch Screen Controller 128", "Compliant Manager G3", "BACnet (BACnet GW-1)", "BACnet (BNIF-1)" };
+                Assert.Equal(imports, Texts(Item(window, "ToolImportToolStripMenuItem")));
+                Assert.Equal(imports.Concat(new[] { "", "model list", "capacity list" }), Texts(Item(window, "ToolTemplateToolStripMenuItem")));
                 Assert.True(Item(window, "ToolDataConvertToolStripMenuItem").Available);
                 Assert.True(Item(window, "ToolUsbDownloadStripMenuItem").Available);
                 Assert.True(Item(window, "ToolLanguageEnglishToolStripMenuItem").Checked);
@@ -229,6 +230,58 @@ namespace Tests.Windows
         }
 
         [Theory]
+        [InlineData("Compliant Manager G3", "building.cmp", "CMOUTDOOR.DEF", "[OUTDOOR]|;SERIAL,INTERFACE,LINE,MODEL|1,1,1,MMY-MAP0804|2,2,3,MMY-AP1604")]
+        [InlineData("BACnet (BACnet GW-1)", "building.bgw", "EXCHANGE.TXT", "#GATEWAY\t192.168.1.11|#SERIAL\tINTERFACE\tLINE\tNAME\tOUTDOOR|0\t1\t1\tOffice 1\tMMY-MAP0804|0\t1\t1\tOffice 2\tMMY-MAP0804|0\t2\t3\tHall\tMMY-AP1604|#END")]
+        public void ExcelImport_OfEachSystem_OpensTheUnitsOfItsSheet_AndOutputsThem(string system, string file, string output, string lines)
+        {
+            string sheet = Path.Combine(this._folder, "input.xls");
+            object[][] rows =
+            {
+                new object[] { 1, "OU-1", "MMY-MAP0804", "Office 1", "MMU-AP0284", 1, null, 1, 1, 0, 0, "1F", "Sales", "North" },
+                new object[] { 2, "OU-1", "MMY-MAP0804", "Office 2", "MMD-AP0564", 1, null, 1, 2, 0, 0, "1F", "Sales", "North" },
+                new object[] { 3, "OU-2", "MMY-AP1604", "Hall", "MMU-AP0564", 2, null, 3, 1, 0, 0, "2F", "Lobby", "South" },
+            };
+
+            using (var responder = new Responder())
+            using (var window = this.Open(NewParameter()))
+            {
+                // 出力の後のアップロードはしない
+                responder.OnForm = form => form.DialogResult = form is CheckDialog ? DialogResult.Cancel : DialogResult.None;
+                // そのシステムの入力テンプレートを出力し、建物名と 3 行（室外機 2 台、室内機 3 台）を書き込んで取り込む
+                responder.Files.Enqueue(sheet);
+                Item(window, "ToolTemplateToolStripMenuItem").DropDownItems.Cast<ToolStripItem>().Single(i => i.Text == system).PerformClick();
+                using (IExcelController excel = ExcelControllerFactory.GetController())
+                {
+                    excel.Load(sheet);
+                    excel.Sheet = "Address";
+                    excel.SetValue(1, 2, "Tower A");
+                    for (int row = 0; row < rows.Length; row++)
+                    {
+                        for (int column = 0; column < rows[row].Length; column++)
+                        {
+                            excel.SetValue(column, 5 + row, rows[row][column]);
+                        }
+                    }
+                    excel.Save(sheet);
+                }
+                responder.Files.Enqueue(sheet);
+                Item(window, "ToolImportToolStripMenuItem").DropDownItems.Cast<ToolStripItem>().Single(i => i.Text == system).PerformClick();
+                var editor = window.OwnedForms.OfType<SystemConfigurationWindow>().Single();
+                Assert.Equal(new[] { "Office 1", "Office 2", "Hall" }, editor.Settings.GetIndoors().Select(i => i.UnitName));
+
+                // 表示言語とサーバーのアドレスを入れて出力すると、グリッドで入れた室外機と同じく取り込んだ室外機（CMOUTDOOR.DEF は親機だけ）を書く
+                TypeLanguageAndAddresses(editor);
+                responder.Files.Enqueue(Path.Combine(this._folder, file));
+                Field<ToolStripItem>(editor, "tsbOutput").PerformClick();
+                Pump();
+                editor.Close();
+                Assert.Equal(new[] { "The file has been output." }, responder.Messages);
+                Assert.Equal(lines, string.Join("|", File.ReadAllLines(Path.Combine(this._folder, output))));
+                Close(window, responder);
+            }
+        }
+
+        [Theory]
         [InlineData("Touch Screen Controller 128", "TS-128", "building.tsc", "OUTDOOR.DEF", "1,1,1,1,MMY-MAP0804")]
         [InlineData("Touch Screen Controller 128", "TS2-1", "building.ts2", "building.ts2", "\"ValidatedOutput\": true")]
         [InlineData("Compliant Manager G3", "CM-G3", "building.cmp", "CMOUTDOOR.DEF", "1,1,1,MMY-MAP0804")]
@@ -271,17 +324,7 @@ namespace Tests.Windows
                 var editor = window.OwnedForms.OfType<SystemConfigurationWindow>().Single();
 
                 // 表示言語（選べる機種）、サーバーのアドレス、室外機 1 台、室内機 1 台を、編集画面のグリッドで入れる
-                var systemGrid = (DataGridView)Find<SystemGridView>(editor, "SystemGridView").Grid;
-                if (systemGrid.Columns["DisplayLanguage"].Visible)
-                {
-                    Type(systemGrid, 0, "DisplayLanguage", "en-US");
-                }
-                var servers = (DataGridView)Find<ServerGridView>(editor, "ServerGridView").Grid;
-                foreach (DataGridViewRow row in servers.Rows)
-                {
-                    Type(servers, row.Index, "IPAddress", "192.168.1." + (10 + row.Index));
-                    Type(servers, row.Index, "SubnetMask", "255.255.255.0");
-                }
+                TypeLanguageAndAddresses(editor);
                 Field<UltraTabPageControl>(editor, "OutdoorTabPage").Tab.Selected = true;
                 Field<ToolStripItem>(editor, "tsbOutdoorNew").PerformClick();
                 var outdoor = (DataGridView)Find<OutdoorGridView>(editor, "OutdoorGridView").Grid;
@@ -305,6 +348,24 @@ namespace Tests.Windows
                 Assert.Empty(responder.Messages);
                 Assert.Contains(line, File.ReadAllText(Path.Combine(this._folder, output)));
                 Close(window, responder);
+            }
+        }
+
+        /// <summary>
+        /// 編集画面のグリッドに、表示言語（選べる機種）と各サーバーのアドレスを入れます。
+        /// </summary>
+        private static void TypeLanguageAndAddresses(SystemConfigurationWindow editor)
+        {
+            var systemGrid = (DataGridView)Find<SystemGridView>(editor, "SystemGridView").Grid;
+            if (systemGrid.Columns["DisplayLanguage"].Visible)
+            {
+                Type(systemGrid, 0, "DisplayLanguage", "en-US");
+            }
+            var servers = (DataGridView)Find<ServerGridView>(editor, "ServerGridView").Grid;
+            foreach (DataGridViewRow row in servers.Rows)
+            {
+                Type(servers, row.Index, "IPAddress", "192.168.1." + (10 + row.Index));
+                Type(servers, row.Index, "SubnetMask", "255.255.255.0");
             }
         }
 
