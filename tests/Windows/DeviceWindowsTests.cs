@@ -9,6 +9,7 @@ using Midarel;
 using Midarel.Entity;
 using Midarel.SFC;
 using Midarel.SFC.Entity;
+using Midarel.SFC.Extensions;
 using Midarel.SFC.Manager;
 using Midarel.SFC.Utilities;
 using Tests.Device;
@@ -251,7 +252,10 @@ namespace Tests.Windows
 
             // BNIF のアップロードの後は、出力した交換表の #GATEWAY の行にある BNIF のアドレスを画面に出す
             var bnif = OutputFilesTests.NewSettings(SystemTypes.BACnet, ServerTypes.BNIF);
-            File.WriteAllText(Path.Combine(this.Folder("def-BACnet"), "EXCHANGE.TXT"), "#GATEWAY\t192.168.1.20\r\n#SERIAL\tINTERFACE\tLINE\tNAME\tOUTDOOR\r\n");
+            bnif.ServerSettings[1].IPAddress = "192.168.1.20";
+            bnif.OutdoorSettings[0].Server = 1;
+            bnif.GetIndoors().ForEach(i => i.Server = 1);
+            new FileManagerFactory().GetFileManager(bnif.SystemDefault(), bnif, new CapacityEquipmentManager().Read(50, "Europe")).OutputFiles(this.Folder("def-BACnet"));
             this.Upload(bnif, Path.Combine(this._folder, "bnif.bnf"), "EXCHANGE.TXT", "TEMPSET.TXT");
             Assert.Equal("192.168.1.20", this._uploadedAddress);
         }
