@@ -114,16 +114,16 @@ namespace Tests.Model
         }
 
         [Fact]
-        public void JsonFile_OpenedByTheProgram_KeepsItsOutdoorUnits_AndTheFirstFreshAirUnitOnly()
+        public void JsonFile_OpenedByTheProgram_KeepsItsTopLevelOutdoorUnits_AndTheFirstFreshAirUnitOnly()
         {
             var json = new SettingConverter().ConvertToJson(NewSettings());
-            json.OutdoorSettings[1].ParentID = 1;
-            json.OutdoorSettings.Add(new Midarel.Json.Entity.OutdoorSetting { No = 3, UnitType = Midarel.Json.UnitTypes.Fresh, ModelName = "PAE-1" });
-            json.OutdoorSettings.Add(new Midarel.Json.Entity.OutdoorSetting { No = 4, UnitType = Midarel.Json.UnitTypes.Fresh, ModelName = "PAE-2" });
+            json.OutdoorSettings.Insert(2, new Midarel.Json.Entity.OutdoorSetting { No = 3, ParentID = 2, ModelNo = 2, ModelName = "OU-2 module" });
+            json.OutdoorSettings.Add(new Midarel.Json.Entity.OutdoorSetting { No = 4, UnitType = Midarel.Json.UnitTypes.Fresh, ModelName = "PAE-1" });
+            json.OutdoorSettings.Add(new Midarel.Json.Entity.OutdoorSetting { No = 5, UnitType = Midarel.Json.UnitTypes.Fresh, ModelName = "PAE-2" });
             string path = Path.Combine(this._folder, "a.ts2");
             new SettingJsonManager().Write(json, path);
 
-            // 組合せの子も残り、外気処理装置は最初の 1 台だけを読む
+            // 最上位の室外機を読み、出力が加えた組合せの子（ParentID ≠ 0）は読まず、外気処理装置は最初の 1 台だけを読む
             var read = new Midarel.SFC.Manager.SettingManager().Read(path);
 
             Assert.Equal(new[] { "OU-1", "OU-2", "PAE-1" }, read.OutdoorSettings.Select(o => o.ModelName));

@@ -39,9 +39,9 @@ namespace Midarel.SFC.Manager
                 //保存時に1つ目以外削除しているが、誤って2つ目以降を削除しないで保存した場合、画面に表示されるデータが疑似的に同じになるので不具合報告をしてくる場合がある
                 //外気処理装置は1つのみ作成できるよう修正しているが、古いデータはそれほど編集しなくても不都合は起きないので、編集時に修正している
                 var extraFreshSettings = jsonSettings.OutdoorSettings.Where(x => x.ParentID == 0 && x.UnitType == Json.UnitTypes.Fresh).Skip(1);
-                var outdoorSettings = jsonSettings.OutdoorSettings.Except(extraFreshSettings).ToArray();
-                // Top-level fresh-air units after the first are dropped from what is read, because
-                // only the first is ever sent; every other outdoor entry stays.
+                var outdoorSettings = jsonSettings.OutdoorSettings.Where(x => x.ParentID == 0).Except(extraFreshSettings).ToArray();
+                // Only top-level entries (ParentID 0) are read, so the modules that the output adds after a
+                // combined unit are dropped; of the top-level fresh-air units only the first (the one sent) stays.
                 jsonSettings.OutdoorSettings.Clear();
                 jsonSettings.OutdoorSettings.AddRange(outdoorSettings);
 
