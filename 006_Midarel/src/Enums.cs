@@ -112,9 +112,6 @@ namespace Midarel {
        /// <summary>外気処理</summary>
        FRESH_TANK = 1 << 21,
 
-       /// <summary>外気処理（Midarel.Json.UnitTypes の名前。変換は名前で対応付ける）</summary>
-       Fresh = FRESH_TANK,
-
        /// <summary>CHP 0502</summary>
        CHP_0502 = 1 << 22,
 

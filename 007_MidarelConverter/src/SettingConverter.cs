@@ -96,6 +96,8 @@ namespace Midarel.Converter
                 config.CreateMap<XController, JController>();
                 // Outdoor units use the same three field renames as indoor units; a change to one
                 // map usually needs the matching change here and in the reverse map.
+                // Unit types map by name, except the fresh-air unit: FRESH_TANK in XML, Fresh in JSON.
+                config.CreateMap<UnitTypes, Json.UnitTypes>().ConvertUsing(s => s == UnitTypes.FRESH_TANK ? Json.UnitTypes.Fresh : (Json.UnitTypes)System.Enum.Parse(typeof(Json.UnitTypes), s.ToString(), true));
                 config.CreateMap<XOutdoor, JOutdoor>()
                       .ForMember(d => d.ServerNo, o => o.MapFrom(s => s.Server))
                       .ForMember(d => d.TCCLINKNo, o => o.MapFrom(s => s.InterfaceNo))
@@ -172,6 +174,7 @@ namespace Midarel.Converter
                 config.CreateMap<JController, XController>();
                 // The reverse of the outdoor renames above; every field renamed here must have its
                 // pair in the XML-to-JSON map, or values are lost on the way back.
+                config.CreateMap<Json.UnitTypes, UnitTypes>().ConvertUsing(s => s == Json.UnitTypes.Fresh ? UnitTypes.FRESH_TANK : (UnitTypes)System.Enum.Parse(typeof(UnitTypes), s.ToString(), true));
                 config.CreateMap<JOutdoor, XOutdoor>()
                       .ForMember(d => d.Server, o => o.MapFrom(s => s.ServerNo))
                       .ForMember(d => d.InterfaceNo, o => o.MapFrom(s => s.TCCLINKNo))

@@ -941,10 +941,7 @@ namespace Midarel.Json
         CapacityRank = 32768,
 
         /// <summary>外気処理（Midarel.UnitTypes が使っていないビット 31）</summary>
-        Fresh = int.MinValue,
-
-        /// <summary>外気処理（Midarel.UnitTypes の名前。変換は名前で対応付ける）</summary>
-        FRESH_TANK = Fresh
+        Fresh = int.MinValue
     }
 
     public enum UsageCloudType

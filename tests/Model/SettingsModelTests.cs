@@ -128,6 +128,11 @@ namespace Tests.Model
 
             Assert.Equal(new[] { "OU-1", "OU-2", "PAE-1" }, read.OutdoorSettings.Select(o => o.ModelName));
             Assert.Equal(3, read.ZoneSetting.Children.Count);
+
+            // 外気処理装置は XML では FRESH_TANK、書き戻した JSON では Fresh
+            Assert.Equal(UnitTypes.FRESH_TANK, read.OutdoorSettings[2].UnitType);
+            new SettingJsonManager().Write(new SettingConverter().ConvertToJson(read), path);
+            Assert.Contains("\"UnitType\": \"Fresh\"", File.ReadAllText(path));
         }
 
         [Fact]

@@ -95,7 +95,7 @@ namespace Midarel.SFC.Utilities
                         break;
                     }
                 case SystemTypes.BNIF:                  //BNIF
-                case SystemTypes.Compliant:           //Compliant
+                case SystemTypes.Compliant:             //Compliant
                 case SystemTypes.BNIFRMCS:              //BNIF小型アダプタ
                     {
                         settings.SystemSetting.IndoorUnitCount = 1;                                       //ルームエアコン台数
@@ -354,7 +354,7 @@ namespace Midarel.SFC.Utilities
                 case SystemTypes.CCTLRMCSMALL:          //一発くん小型アダプタ
                 case SystemTypes.BCRMCS:                //PCR/バイオ小型アダプタ
                 case SystemTypes.BNIF:                  //BNIF
-                case SystemTypes.Compliant:           //Compliant
+                case SystemTypes.Compliant:             //Compliant
                 case SystemTypes.BNIFRMCS:              //BNIF小型アダプタ
                     {
                         settings.ServerSettings.Add(new ServerSetting(0, settings.SystemType));
@@ -1268,7 +1268,7 @@ namespace Midarel.SFC.Utilities
                         break;
                     }
                 case SystemTypes.BNIF:                   //BNIF
-                case SystemTypes.Compliant:           //Compliant
+                case SystemTypes.Compliant:              //Compliant
                 case SystemTypes.BNIFRMCS:               //BNIF小型アダプタ
                 case SystemTypes.BCRMCS:                 //PCR/バイオ小型アダプタ
                 case SystemTypes.CCTLRMCSMALL:           //一発くん小型アダプタ
@@ -1330,7 +1330,7 @@ namespace Midarel.SFC.Utilities
                 case SystemTypes.CCTLRMCSMALL:      //一発くん小型アダプタ
                 case SystemTypes.BCRMCS:            //PCR/バイオ小型アダプタ
                 case SystemTypes.BNIF:              //BNIF
-                case SystemTypes.Compliant:           //Compliant
+                case SystemTypes.Compliant:         //Compliant
                 case SystemTypes.BNIFRMCS:              //BNIF小型アダプタ
                     {
                         yield return ArrayTake(settings.CompliantSetting.PulseInterface, settings.CompliantSetting.PulseCount);
