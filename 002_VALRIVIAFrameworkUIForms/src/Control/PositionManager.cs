@@ -190,14 +190,15 @@ namespace VALRIVIA.Framework.UI.Forms.Control {
 									int splitterDistance = ent.Location.X;
 
 									if (sp.Orientation == Orientation.Vertical) {
-										// The saved distance is clamped to the current extent. It
+										// The saved distance is clamped so that panel 2 keeps its
+										// minimum size. It
 										// is applied only when it is greater than both panel
 										// minimums; for example, 50 is not applied when
 										// Panel1MinSize is 50.
-										splitterDistance = Math.Min(splitterDistance, sp.Width);
+										splitterDistance = Math.Min(splitterDistance, sp.Width - sp.Panel2MinSize - sp.SplitterWidth);
 									}
 									else {
-										splitterDistance = Math.Min(splitterDistance, sp.Height);
+										splitterDistance = Math.Min(splitterDistance, sp.Height - sp.Panel2MinSize - sp.SplitterWidth);
 									}
 
 									if (splitterDistance > sp.Panel1MinSize && splitterDistance > sp.Panel2MinSize) {
