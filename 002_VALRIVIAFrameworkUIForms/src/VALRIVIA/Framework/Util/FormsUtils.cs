@@ -21,16 +21,16 @@ namespace VALRIVIA.Framework.Util
 
             foreach (Control child in parent.Controls)
             {
-                // Any child that has children is searched rather than compared, so only controls
-                // without children can match. The first match in depth-first order wins; if
+                // Each child is compared first and, if it does not match, its children are searched.
+                // The first match in depth-first order wins; if
                 // nothing matches, the result is null.
-                if (child.Controls.Count > 0)
-                {
-                    target = FindControl(child, name);
-                }
-                else if (child.Name == name)
+                if (child.Name == name)
                 {
                     target = child;
+                }
+                else if (child.Controls.Count > 0)
+                {
+                    target = FindControl(child, name);
                 }
 
                 if (target != null)
