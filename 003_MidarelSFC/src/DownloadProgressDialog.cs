@@ -110,6 +110,7 @@ namespace Midarel.SFC
           // message instead of trimming it mid-cycle.
           this.ProgressTimer.Stop();
           this.MessageLabel.Text = e.Message;
+          this._count = 0;
           // Recentered against the form width because the label auto-sizes to the new text.
           this.MessageLabel.SetCenterPositionX( this.Width );
           this.ProgressTimer.Start();
