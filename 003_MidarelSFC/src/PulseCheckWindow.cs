@@ -591,6 +591,10 @@ namespace Midarel.SFC
                 {
                     case EventType.PulseDownloadComplete:
                         this.PulseCheckGridView.SetValue(this._pulseCheckList);
+                        if (!this.IsRunning)
+                        {
+                            break;
+                        }
                         this._fileManager.WritePulseHistory(this._pulseCheckList);
                         // The next check is scheduled only after the current run reports
                         // completion, so the Interval is recalculated from _timeSpanMinute each
@@ -606,6 +610,10 @@ namespace Midarel.SFC
                         // After a failed check the timer is restarted the same way as on success,
                         // so one error does not end monitoring. Without this Start, the window
                         // would stay in the running state with no further checks.
+                        if (!this.IsRunning)
+                        {
+                            break;
+                        }
                         this.GetDataTimer.Interval = OneMinuteToMs * _timeSpanMinute;
                         this.GetDataTimer.Start();
                         break;
