@@ -1114,6 +1114,7 @@ namespace Midarel.SFC
                     }
 
                     ZoneNameGridView.MultiCopy(dialog.CopyUnitCount);
+                    IsEdited = true;
                 }
             }
             catch (ApplicationException apex)
