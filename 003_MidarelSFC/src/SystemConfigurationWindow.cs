@@ -394,8 +394,8 @@ namespace Midarel.SFC
         /// <param name="e">イベントのパラメータ</param>
         private void SystemConfigurationWindow_FormClosing(object sender, FormClosingEventArgs e)
         {
-            // Any failure while asking or saving is shown to the user; the close then goes ahead,
-            // since e.Cancel is not set in that path.
+            // Any failure while asking or saving is shown to the user; the close is then
+            // cancelled so the edits are kept.
             try
             {
                 // 編集状態
@@ -440,6 +440,7 @@ namespace Midarel.SFC
             {
                 // Errors are shown here rather than thrown out of the closing event.
                 ShowException(ex);
+                e.Cancel = true;
             }
         }
 

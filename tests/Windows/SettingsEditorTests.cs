@@ -241,6 +241,16 @@ namespace Tests.Windows
             var saved = new SettingManager().Read(this._path);
             Assert.Equal(new[] { 3, 1, 2, 4 }, saved.GetIndoors().Select(i => i.No));
             Assert.Equal(2, saved.OutdoorSettings.Count);
+
+            // 保存できない（ファイルの場所がフォルダーになった）まま閉じて「はい」と答えると、誤りを見せて画面と編集を残す
+            this.Click("tsbIndoorNew");
+            File.Delete(this._path);
+            Directory.CreateDirectory(this._path);
+            shown.Clear();
+            Drive(window.Close, f => Box(f, DialogResult.Yes, shown), f => Box(f, DialogResult.OK, shown));
+            Assert.Equal(2, shown.Count);
+            Assert.False(window.IsDisposed);
+            Assert.Equal("building.tsc* - Data Input Main", window.Text);
         }
 
         [Fact]
