@@ -151,7 +151,7 @@ namespace Midarel.SFC.Manager
         {
             // Each model goes through the throwing overload, so one unresolved model makes the
             // whole list throw.
-            return modelList.Where(m => withIngoreModel || m.CanSelect).Select(m => GetSystemModelDefault(m)).ToArray();
+            return modelList.Where(m => withIngoreModel || m.CanSelect).Select(m => withIngoreModel ? GetSystemModelDefaultWithIgnore(m) : GetSystemModelDefault(m)).ToArray();
         }
 
         /// <summary>
