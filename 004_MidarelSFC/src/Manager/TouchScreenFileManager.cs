@@ -450,10 +450,9 @@ namespace Midarel.SFC.Manager
                         {
                             // "localserver" fills consecutive slots from i onward, one per
                             // gateway, and writes "n+1,IP" for each configured gateway. Slots past
-                            // GatewayCount become empty. Because the loop runs to Length-2, slot i
-                            // plus that range stays inside bodys only when the key sits at slot 0
-                            // or 1.
-                            for (int n = 0; n <= bodys.Length - 2; n++)
+                            // GatewayCount become empty. The loop runs to Length-2 and stops at
+                            // the last slot of bodys, so slot i plus that range stays inside bodys.
+                            for (int n = 0; n <= bodys.Length - 2 && i + n <= bodys.Length - 1; n++)
                             {
                                 bodys[i + n] = string.Empty;
                                 if (this.Settings.SystemSetting.GatewayCount >= n + 1)
