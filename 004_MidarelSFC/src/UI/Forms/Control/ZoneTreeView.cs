@@ -92,8 +92,8 @@ namespace Midarel.SFC.UI.Forms.Control
             }
             else
             {
-                // Staying over the same node reports Copy even when that node is selected.
-                drgevent.Effect = DragDropEffects.Copy;
+                // Staying over the same node keeps refusing the drop when that node is selected.
+                drgevent.Effect = ((nodeAt != null) && nodeAt.IsSelected) ? DragDropEffects.None : DragDropEffects.Copy;
             }
         }
 
