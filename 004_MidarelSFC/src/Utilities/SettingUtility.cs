@@ -1190,10 +1190,10 @@ namespace Midarel.SFC.Utilities
         /// <param name="outdoorUnitNo">置き換えた能力の接続室外機番号</param>
         public static void UpgradeIndoorModel(Parameter parameter, IndoorSetting item, bool isSimpleMode, out int outdoorUnitNo)
         {
-            // Multi indoor units always use the "FSXN1Q" filter name. Other indoor units take the
-            // filter name from their model type.
+            // Multi indoor units use the "FSXN1Q" filter name unless their model type is
+            // wall-mounted. Other indoor units take the filter name from their model type.
             var filterName = item.IsMulti ? "FSXN1Q" : item.ModelType.GetFilterName();
-            if (filterName == "FXSN1Q") // 室内機が壁据え付け(FXSN1Q)のとき、筐体機種が"FSXN1Q"のままだとメンテナンス対応のマシンに差し替わらないので無理やり変換
+            if (filterName == "FSXN1Q" && item.ModelType.GetFilterName() == "FXSN1Q") // 室内機が壁据え付け(FXSN1Q)のとき、筐体機種が"FSXN1Q"のままだとメンテナンス対応のマシンに差し替わらないので無理やり変換
             {
                 filterName = "FXSN1Q";
             }
