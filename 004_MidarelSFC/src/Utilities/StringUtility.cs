@@ -167,7 +167,7 @@ namespace Midarel.SFC.Utilities
 
         public static bool CheckValidIpAddress(string address)
         {
-            if (!IPAddress.TryParse(address, out IPAddress ipAddress))
+            if (!IPAddress.TryParse(address, out IPAddress ipAddress) || ipAddress.AddressFamily != System.Net.Sockets.AddressFamily.InterNetwork)
             {
                 return false;
             }
@@ -177,6 +177,10 @@ namespace Midarel.SFC.Utilities
             int[] lastAddress = new int[] { 223, 255, 255, 254 };
 
             var addressValue = FixAddressString(address).Split(AddressSplitChar);
+            if (addressValue.Length != 4)
+            {
+                return false;
+            }
             for (var i = 0; i < addressValue.Length; i++)
             {
                 int newValue = Convert.ToInt32(addressValue[i]);
@@ -197,12 +201,16 @@ namespace Midarel.SFC.Utilities
 
         public static bool CheckValidSubnetMask(string subnetMask)
         {
-            if (!IPAddress.TryParse(subnetMask, out _))
+            if (!IPAddress.TryParse(subnetMask, out IPAddress mask) || mask.AddressFamily != System.Net.Sockets.AddressFamily.InterNetwork)
             {
                 return false;
             }
 
             IEnumerable<string> addresses = FixAddressString(subnetMask).Split(AddressSplitChar);
+            if (addresses.Count() != 4)
+            {
+                return false;
+            }
             foreach (string value in addresses)
             {
                 string binaryString = NumberUtils.IntegerToBinString(Convert.ToInt32(value)).PadLeft(8, '0');
@@ -219,7 +227,7 @@ namespace Midarel.SFC.Utilities
 
         public static bool CheckValidDefaultGateway(string address, string subnetMask, string gateway)
         {
-            if (!IPAddress.TryParse(gateway, out _))
+            if (!IPAddress.TryParse(gateway, out IPAddress gatewayAddress) || gatewayAddress.AddressFamily != System.Net.Sockets.AddressFamily.InterNetwork)
             {
                 return false;
             }
@@ -246,6 +254,10 @@ namespace Midarel.SFC.Utilities
             }
 
             IEnumerable<string> gatewayes = FixAddressString(gateway).Split(AddressSplitChar);
+            if (gatewayes.Count() != 4)
+            {
+                return false;
+            }
             foreach (string value in gatewayes)
             {
                 gatewayAny1 += NumberUtils.IntegerToBinString(Convert.ToInt32(value)).PadLeft(8, '0');
