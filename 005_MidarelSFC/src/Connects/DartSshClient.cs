@@ -90,8 +90,7 @@ namespace Midarel.SFC.Connects
         {
             get
             {
-                // Created once and cached: after a ReLogin replaces the session stream, this
-                // wrapper still refers to the first session's stream.
+                // Created on demand and cached until a Login replaces the session stream.
                 if (_segmentedStream == null)
                 {
                     _segmentedStream = new SegmentedStream(_sessionStream);
@@ -148,6 +147,12 @@ namespace Midarel.SFC.Connects
         {
             // オプション設定（httpプロキシ経由は未対応/リモートエンドポイント接続設定）
             _baseClient.Connection.Proxy = null;
+            // 接続中のホストと異なるサーバが指定された場合は、既存のコネクションを閉じる
+            if (_baseClient.State != ConnectionState.Offline
+                && _baseClient.Connection.RemoteEndPoint.HostNameOrAddress != server)
+            {
+                _baseClient.Close();
+            }
             // Endpoint is set on every call so a ReLogin or a Login to a new server updates it,
             // but it only takes effect when a new Connect happens below.
             _baseClient.Connection.RemoteEndPoint.HostNameOrAddress = server;
@@ -156,8 +161,8 @@ namespace Midarel.SFC.Connects
             // コネクション接続中でない場合に、コネクションを行う
             if (_baseClient.State == ConnectionState.Offline)
             {
-                // An existing connection is reused, so a Login with a different server while still
-                // connected authenticates against the already connected host.
+                // An existing connection to the same server is reused; a connection to a different
+                // server was closed above.
                 _baseClient.Connect(ConnectTimeout);
             }
 
@@ -166,6 +171,7 @@ namespace Midarel.SFC.Connects
 
             // コマンド送受信ストリームを取得する。
             _sessionStream = _baseClient.StartShell();
+            _segmentedStream = null;
 
             // 受信タイムアウトを反映
             _sessionStream.ReadTimeout = ReceiveTimeout;
