@@ -116,9 +116,9 @@ namespace Midarel.SFC.Controllers
 			case OperationSFC.Reboot:
 				Task.Run(delegate
 				{
-					// The failure event here is RestoreFailure rather than a reboot-specific
-					// event, so listeners see a failed reboot as a restore failure.
-					Execute(server, EventType.RebootStart, EventType.RebootSuccess, EventType.RestoreFailure);
+					// The failure event here is the reboot-specific RebootFailure event, so
+					// listeners see a failed reboot as a reboot failure.
+					Execute(server, EventType.RebootStart, EventType.RebootSuccess, EventType.RebootFailure);
 				});
 				break;
 			}
