@@ -175,9 +175,10 @@ namespace Midarel.SFC.Manager
                     // Mixed parts compare their digits as numbers first, then their letters. For
                     // example "2a" against "2b" gives -1.
                     var replacer = new Regex("[^0-9]");
-                    // Convert.ToInt32 of an empty string throws, so a part that has no digits
-                    // fails here.
-                    result = Convert.ToInt32(replacer.Replace(cs, string.Empty)).CompareTo(Convert.ToInt32(replacer.Replace(us, string.Empty)));
+                    // A part that has no digits sorts before one that has digits.
+                    var cd = replacer.Replace(cs, string.Empty);
+                    var ud = replacer.Replace(us, string.Empty);
+                    result = (cd.Length > 0 && ud.Length > 0) ? Convert.ToInt32(cd).CompareTo(Convert.ToInt32(ud)) : string.Compare(cd, ud, StringComparison.Ordinal);
 
                     if (result == 0)
                     {
