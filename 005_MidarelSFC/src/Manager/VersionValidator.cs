@@ -84,7 +84,7 @@ namespace Midarel.SFC.Manager
             // passes.
             void checker(string serverVersion, string clientVersion)
             {
-                var clientVersionList = clientVersion.Split(new char[] { ';' }, StringSplitOptions.RemoveEmptyEntries);
+                var clientVersionList = (clientVersion ?? string.Empty).Split(new char[] { ';' }, StringSplitOptions.RemoveEmptyEntries);
                 var result = string.IsNullOrEmpty(clientVersion);
                 foreach (var version in clientVersionList)
                 {
@@ -181,7 +181,7 @@ namespace Midarel.SFC.Manager
                 var clientVersions = clientVersion.Split(new char[] { '.' });
                 for (int i = 0; i <= targetPosition - 1; i++)
                 {
-                    if (!string.Equals(sourceVersions[i], clientVersions[i], StringComparison.OrdinalIgnoreCase))
+                    if (i >= sourceVersions.Length || i >= clientVersions.Length || !string.Equals(sourceVersions[i], clientVersions[i], StringComparison.OrdinalIgnoreCase))
                     {
                         throw new VersionMismatchException(serverVersion, clientVersion);
                     }
