@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 
 namespace Midarel.Entity
 {
@@ -725,6 +726,8 @@ namespace Midarel.Entity
 			other.IsDiscontinued = this.IsDiscontinued;
 			other.LantaliaLinkDecisionType = this.LantaliaLinkDecisionType;
 			other.Priority = this.Priority;
+			other.ShippedRefrigerant = this.ShippedRefrigerant;
+			other.ApplicableRefrigerant = this.ApplicableRefrigerant;
 			// NotConnectableIndoorModel is get-only, so the items are added into the list the new
 			// instance already has.
 			foreach (ModelTypes notConnectableIndoorModel in this.NotConnectableIndoorModel)
@@ -773,7 +776,7 @@ namespace Midarel.Entity
 				& this.CoolingCapacity.Equals(other.CoolingCapacity)
 				& this.HeatingCapacity.Equals(other.HeatingCapacity)
 				& this.MaxConnection.Equals(other.MaxConnection)
-				& this.CombinedModel.Equals(other.CombinedModel)
+				& this.CombinedModel.SequenceEqual(other.CombinedModel)
 				& this.Heater1.Equals(other.Heater1)
 				& this.Heater2.Equals(other.Heater2)
 				& this.Heater3.Equals(other.Heater3)
@@ -792,7 +795,7 @@ namespace Midarel.Entity
 				& this.IsDiscontinued.Equals(other.IsDiscontinued)
 				& this.LantaliaLinkDecisionType.Equals(other.LantaliaLinkDecisionType)
 				& this.Priority.Equals(other.Priority)
-				& this.NotConnectableIndoorModel.Equals(other.NotConnectableIndoorModel);
+				& this.NotConnectableIndoorModel.SequenceEqual(other.NotConnectableIndoorModel);
 		}
 
 		public override int GetHashCode()
@@ -806,7 +809,7 @@ namespace Midarel.Entity
 				^ this.CoolingCapacity.GetHashCode()
 				^ this.HeatingCapacity.GetHashCode()
 				^ this.MaxConnection.GetHashCode()
-				^ this.CombinedModel.GetHashCode()
+				^ this.CombinedModel.Count.GetHashCode()
 				^ this.Heater1.GetHashCode()
 				^ this.Heater2.GetHashCode()
 				^ this.Heater3.GetHashCode()
@@ -825,7 +828,7 @@ namespace Midarel.Entity
 				^ this.IsDiscontinued.GetHashCode()
 				^ this.LantaliaLinkDecisionType.GetHashCode()
 				^ this.Priority.GetHashCode()
-				^ this.NotConnectableIndoorModel.GetHashCode();
+				^ this.NotConnectableIndoorModel.Count.GetHashCode();
 		}
 
 		public static bool operator ==(OutdoorCapacity x, OutdoorCapacity y)
