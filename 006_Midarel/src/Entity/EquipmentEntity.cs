@@ -787,6 +787,8 @@ namespace Midarel.Entity
     {
       OutdoorCapacityCollection ret = new OutdoorCapacityCollection();
       OutdoorModel model = this.GetOutdoorModel(unitType);
+      if (model == null)
+        return ret;
 
       foreach (OutdoorCapacity i in model.Capacity)
       {
