@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Xml.Serialization;
 
 namespace Midarel.Entity {
@@ -138,7 +139,7 @@ namespace Midarel.Entity {
               this.Name.Equals(other.Name) &&
               this.Image.Equals(other.Image) &&
               this.Metafile.Equals(other.Metafile) &&
-              this.CapacityRank.Equals(other.CapacityRank);
+              this.CapacityRank.SequenceEqual(other.CapacityRank);
         }
 
         public override int GetHashCode() {
@@ -147,7 +148,7 @@ namespace Midarel.Entity {
               this.Name.GetHashCode() &
               this.Image.GetHashCode() &
               this.Metafile.GetHashCode() &
-              this.CapacityRank.GetHashCode();
+              this.CapacityRank.Count.GetHashCode();
         }
 
         public static bool operator ==(HumidifierEntity x, HumidifierEntity y) {
