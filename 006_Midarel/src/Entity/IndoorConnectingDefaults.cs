@@ -202,6 +202,8 @@ namespace Midarel.Entity
             CoolingWet = source.CoolingWet;
             HeatingWet = source.HeatingWet;
             RoomHumidity = source.RoomHumidity;
+            PipeToBranch = source.PipeToBranch.Clone();
+            HeightBetweenIndoor = source.HeightBetweenIndoor;
             HeightDiff = source.HeightDiff;
             RemoteController = source.RemoteController;
         }
