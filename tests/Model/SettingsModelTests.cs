@@ -64,6 +64,10 @@ namespace Tests.Model
         public void XmlFile_GivesBackTheSameSettings()
         {
             var settings = NewSettings();
+            // 既定値（1）に等しいリターン口数とブランチは書かれず、読み込みでも 1 のまま
+            settings.ZoneSetting.GetIndoorSetting(1).ReturnSetting = 1;
+            settings.ZoneSetting.GetIndoorSetting(1).Branch = 1;
+            settings.OutdoorSettings[0].Branch = 1;
             string path = Path.Combine(this._folder, "a.xml");
             var serializer = new GenericXmlSerializer<Midarel.Entity.Settings>();
 
@@ -74,6 +78,7 @@ namespace Tests.Model
             Assert.Equal(Xml(settings), Xml(read));
             Assert.Equal(new[] { "Room1", "Room2" }, read.ZoneSetting.GetIndoorListToServer(1).Select(i => i.UnitName));
             Assert.Equal(IOFunctions.FireAlarm, read.ServerSettings[1].DigitalIOInterface[0].Channels[0].IOFunction);
+            Assert.Equal(new[] { 1, 1, 1 }, new[] { read.ZoneSetting.GetIndoorSetting(1).ReturnSetting, read.ZoneSetting.GetIndoorSetting(1).Branch, read.OutdoorSettings[0].Branch });
         }
 
         [Fact]

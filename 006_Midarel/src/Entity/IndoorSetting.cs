@@ -1048,10 +1048,9 @@ namespace Midarel.Entity
             _generalPurposeInterfaceOutdoor = 0;
             _horsepower = 0;
             _groupType = 0;
-            // ReturnSetting and Branch are declared with a default of 1 for serialization but
-            // start at 0 here; XmlSerializer leaves a field at its constructor value when the
-            // element is omitted, so a saved 1 is dropped on write and read back as 0.
-            _returnSetting = 0;
+            // ReturnSetting and Branch start at 1, matching their declared serialization default;
+            // XmlSerializer leaves a field at its constructor value when the element is omitted.
+            _returnSetting = 1;
             _note = string.Empty;
             _capacityAuto = false;
             _drawKey = string.Empty;
@@ -1060,7 +1059,7 @@ namespace Midarel.Entity
             _row = 0;
             _childIndex = 0;
             _drawOutdoorUnitNo = 0;
-            _branch = 0;
+            _branch = 1;
             _room = string.Empty;
             _floor = string.Empty;
             _coolingDry = 0;
