@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using Microsoft.VisualBasic;
 using System.Xml.Serialization;
 using System.Text.RegularExpressions;
@@ -294,8 +295,8 @@ namespace Midarel.Entity
                 this.No.Equals(other.No) &&
                 this.Name.Equals(other.Name) &&
                 this.Wireless.Equals(other.Wireless) &&
-                this.Images.Equals(other.Images) &&
-                this.Metafiles.Equals(other.Metafiles) &&
+                this.Images.SequenceEqual(other.Images) &&
+                this.Metafiles.SequenceEqual(other.Metafiles) &&
                 this.Priority.Equals(other.Priority) &&
                 this.MaxConnection.Equals(other.MaxConnection) &&
                 string.Equals(this.SeriesFilter, other.SeriesFilter) &&
@@ -330,8 +331,8 @@ namespace Midarel.Entity
                 this.No.GetHashCode() ^
                 this.Name.GetHashCode() ^
                 this.Wireless.GetHashCode() ^
-                this.Images.GetHashCode() ^
-                this.Metafiles.GetHashCode() ^
+                this.Images.Count.GetHashCode() ^
+                this.Metafiles.Count.GetHashCode() ^
                 Priority.GetHashCode() ^
                 MaxConnection.GetHashCode() ^
                 (SeriesFilter == null ? 0 : SeriesFilter.GetHashCode()) ^
