@@ -1215,7 +1215,10 @@ namespace Midarel.Entity
             systemSetting.BuildingName = _buildingName;
             systemSetting.SystemName = _systemName;
             systemSetting.ControllerID = _controllerID;
+            systemSetting.ControllerNo = _controllerNo;
             systemSetting.IntegrationServer = _integrationServer;
+            systemSetting.ControllerBuiltInIO = _controllerBuiltInIO;
+            systemSetting.IOKitCount = _ioKitCount;
             systemSetting.GatewayCount = _gatewayCount;
             systemSetting.LocalServerCount = _localServerCount;
             systemSetting.RemoteWatchServerCount = _remoteWatchServerCount;
@@ -1225,6 +1228,8 @@ namespace Midarel.Entity
             systemSetting.LinkageLockCentralizedControl = _linkageLockCentralizedControl;
             systemSetting.DateTimeFormat = _dateTimeFormat;
             systemSetting.FirstDayOfWeek = _firstDayOfWeek;
+            systemSetting.ScheduleOperationCentralizedControl = _scheduleOperationCentralizedControl;
+            systemSetting.ScheduleSettingUnit = _scheduleSettingUnit;
 
             // Settings added after the first group are copied through their properties rather than
             // their fields. Both ways give the same value, because every accessor here is a plain
@@ -1233,15 +1238,23 @@ namespace Midarel.Entity
             systemSetting.TouchController128GroupSetting = this.TouchController128GroupSetting;
 
             systemSetting.EnergyMonitoring = _energyMonitoring;
+            systemSetting.PulseConstants = _pulseConstants;
             systemSetting.DivideType = _divideType;
             systemSetting.ReportByBill = _reportByBill;
             systemSetting.FilterSignView = _filterSignView;
+            systemSetting.WholeBuildingDisplayMode = _wholeBuildingDisplayMode;
+            systemSetting.NumberOfBlockDisplayButtons = _numberOfBlockDisplayButtons;
+            systemSetting.NumberOfTenantDisplayButtons = _numberOfTenantDisplayButtons;
+            systemSetting.NumberOfAreaDisplayButtons = _numberOfAreaDisplayButtons;
+            systemSetting.NumberOfRCGroupIndoorDisplayButtons = _numberOfRCGroupIndoorDisplayButtons;
+            systemSetting.BackLightSaveCount = _backLightSaveCount;
             systemSetting.DisplayLanguage = this.DisplayLanguage;
             systemSetting.CodeFileLanguage = _codeFileLanguage;
             systemSetting.TemperatureInterval = _temperatureInterval;
             systemSetting.TemperatureUnit = _temperatureUnit;
             systemSetting.TemperatureGraphDisplayMinimum = TemperatureGraphDisplayMinimum;
             systemSetting.TemperatureGraphDisplayMaximum = TemperatureGraphDisplayMaximum;
+            systemSetting.SignalLogic = _signalLogic;
 
             systemSetting.ProcessFireAlarm = this.ProcessFireAlarm;
             systemSetting.ProcessPowerOutage = this.ProcessPowerOutage;
