@@ -25,11 +25,12 @@ namespace Midarel.Entity
         }
 
         /// <summary>
-        /// The copy carries Pattern and Path only; SystemType stays None.
+        /// The copy carries SystemType, Pattern and Path.
         /// </summary>
         object ICloneable.Clone()
         {
             VersionEntity entity = new VersionEntity {
+                SystemType = this._systemType,
                 Pattern = this._pattern,
                 Path = this._path
             };
