@@ -1230,10 +1230,9 @@ namespace Midarel.Entity
             this._row = 0;
             this._childIndex = 0;
             this._drawOutdoorUnitNo = 0;
-            // Branch starts at 0 even though its DefaultValue attribute says 1. XmlSerializer
-            // leaves out a property equal to its DefaultValue, so a 0 is written while a 1 is
-            // omitted and, on load, left at the constructor's 0.
-            this._branch = 0;
+            // Branch starts at 1 to agree with its DefaultValue attribute. XmlSerializer
+            // leaves out a property equal to its DefaultValue, so an omitted 1 loads back as 1.
+            this._branch = 1;
             this._refrigerantNo = string.Empty;
             this._maxSelectionRate = 0;
             this._wiringSystem = string.Empty;
@@ -1324,6 +1323,7 @@ namespace Midarel.Entity
         this._objectSerialNoList = new List<int>();
         this.UseHighHeatingMode = false;
         this.IndoorSelectionMode = Midarel.IndoorSelectionMode.Normal;
+            this.HotWaterSimultaneity = true;//No122対応
             // These assignments overwrite the defaults set above, so the defaults must come first.
             this._server = indoor.Server;
             this.ModuleAddress = indoor.ModuleAddress;
@@ -1420,8 +1420,9 @@ namespace Midarel.Entity
             this._priorityKeys.AddRange(source.PriorityKeys);
             this._connectedIndoor.Clear();
             this._connectedIndoor.AddRange(source.ConnectedIndoor);
-            // DischargePipe is not copied here, so this instance keeps its previous discharge
-            // entries. CloneableClone does copy them.
+            // The pipe dimension collections are refilled with clones of the source entries.
+            this._dischargePipe.Clear();
+            this._dischargePipe.AddRange(source.DischargePipe.Clone());
             this._gasPipe.Clear();
             this._gasPipe.AddRange(source.GasPipe.Clone());
             this._liquidPipe.Clear();
