@@ -271,7 +271,7 @@ namespace Midarel.File
                             }
 
                             //プロパティ値を取得
-                            format[index] = VALRIVIA.Framework.Util.ReflectionUtils.GetPropertyValue(fieldName, entity).ToString();
+                            format[index] = System.Convert.ToString(VALRIVIA.Framework.Util.ReflectionUtils.GetPropertyValue(fieldName, entity));
 
                         }
 
@@ -284,6 +284,10 @@ namespace Midarel.File
                     writer.Write(value.Replace("\\t", "\r\n"));
 
                 }
+
+                //書き込み位置以降の古い内容を切り捨てる
+                writer.Flush();
+                _baseStream.SetLength(_baseStream.Position);
 
             }
 
