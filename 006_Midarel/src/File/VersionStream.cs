@@ -152,6 +152,7 @@ namespace Midarel.File
             // Sorting the template items here mutates the shared template entity in place.
             _template.Items.Sort();
             // バージョンファイルの全てを上書きする
+            _baseStream.SetLength(0);
             using (StreamWriter writer = new StreamWriter(_baseStream, enc))
             {
                 List<string> lineList = new List<string>();
@@ -170,8 +171,8 @@ namespace Midarel.File
                         {
                             fieldTag = VALRIVIA.Framework.Util.StringUtils.SplitData(fieldTag, ",", "\"")[0];
                         }
-                        // A null property value throws on ToString.
-                        string value = VALRIVIA.Framework.Util.ReflectionUtils.GetPropertyValue(fieldTag, server).ToString();
+                        // A null property value gives an empty string.
+                        string value = System.Convert.ToString(VALRIVIA.Framework.Util.ReflectionUtils.GetPropertyValue(fieldTag, server));
                         // Example: "MainVersion" and "MainRelease" both map to the key "Main",
                         // which ties a Version field to its Release field.
                         string key = fieldTag.Replace("Version", "").Replace("Release", "");
