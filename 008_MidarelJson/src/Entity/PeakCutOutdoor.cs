@@ -10,6 +10,17 @@ namespace Midarel.Json.Entity
     public class PeakCutOutdoor : ICloneable, IEquatable<PeakCutOutdoor>
     {
 
+        /// <summary>
+        /// 制御停止値を既定値で初期化する
+        /// </summary>
+        public PeakCutOutdoor()
+        {
+            this.DemandThreshold1 = -1;
+            this.DemandThreshold2 = -1;
+            this.DemandThreshold3 = -1;
+            this.DemandThreshold4 = -1;
+        }
+
         #region プロパティ
 
         /// <summary>
