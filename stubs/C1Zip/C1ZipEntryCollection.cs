@@ -1,5 +1,5 @@
 // Stand-in for the vendor zip library (ComponentOne C1.C1Zip), built on SharpZipLib.
-// Only the members that 006_Midarel/src/File/ZipStream.cs calls are written here.
+// Only the members that Midarel/File/ZipStream.cs calls are written here.
 namespace C1.C1Zip
 {
     using System;

@@ -1,5 +1,5 @@
 // Stand-in for the vendor SSH library (Dart PowerTCP SSH, Dart.Ssh), built on SSH.NET.
-// Only the members that 005_MidarelSFC/src/Connects/DartSshClient.cs calls are written here.
+// Only the members that Midarel/SFC/Connects/DartSshClient.cs calls are written here.
 namespace Dart.Ssh
 {
     /// <summary>

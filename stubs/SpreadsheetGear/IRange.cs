@@ -1,5 +1,5 @@
 // Stand-in for the vendor spreadsheet library (SpreadsheetGear), built on NPOI.
-// Only the members that 004_MidarelSFC/src/Controllers/ExcelControllers.cs uses are written here.
+// Only the members that Midarel/SFC/Controllers/ExcelControllers.cs uses are written here.
 namespace SpreadsheetGear
 {
     /// <summary>

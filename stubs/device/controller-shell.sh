@@ -1,7 +1,7 @@
 #!/usr/bin/env bash
 # Stand-in for the controller's command shell (not the vendor's firmware): the login shell of the
 # controller stand-in's SSH user (controller.sh starts it). It shows the prompt "controller> ",
-# reads one command a line and answers the commands that 004_MidarelSFC/data/Command.xml sends,
+# reads one command a line and answers the commands that Midarel/SFC/data/Command.xml sends,
 # working on the controller's folder BASE/root (the folder its FTP service serves):
 #   version                 prints version.txt ("KEY:version:release" lines, as ServerEntity.SetRomInformation reads)
 #   backup                  packs every data folder into controller_backup/backup.tar

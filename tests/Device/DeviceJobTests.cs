@@ -20,7 +20,7 @@ using Xunit;
 namespace Tests.Device
 {
     /// <summary>
-    /// コントローラーとの作業（005 の OperationController、Command.xml のスクリプト）を、コントローラーの代役を相手に確かめます。
+    /// コントローラーとの作業（OperationController、Command.xml のスクリプト）を、コントローラーの代役を相手に確かめます。
     /// </summary>
     public class DeviceJobTests : IClassFixture<ControllerFixture>, IDisposable
     {

@@ -53,7 +53,7 @@ namespace Tests.Excel
             var parameter = new Parameter { SystemModelNameEntity = new CorrespondenceModelManager().Read().GetSystemModelNameEntity() };
             parameter.ProjectEntity.Frequency = 50;
             parameter.ProjectEntity.Customer = "Europe";
-            // 基本の機器モデルは画面では ModelEditManager（003）が同じ EquipmentCollection の "Model" ファイルから読みます。
+            // 基本の機器モデルは画面では ModelEditManagerが同じ EquipmentCollection の "Model" ファイルから読みます。
             parameter.LegacyEquipments = new CapacityEquipmentManager().Read(FileUtility.GetAppSettingPath("Model"), 50, "Europe");
             parameter.LegacyEquipments.SortModels();
             parameter.CapacityEquipments = new CapacityEquipmentManager().Read(50, "Europe");

@@ -6,7 +6,7 @@ using Xunit;
 namespace Tests.Framework
 {
     /// <summary>
-    /// 002 のコントロール（NetworkBox、バインド可能なツールストリップ項目）の振る舞いを確かめます。
+    /// VALRIVIA.Framework.UI.Forms のコントロール（NetworkBox、バインド可能なツールストリップ項目）の振る舞いを確かめます。
     /// </summary>
     public class FormsControlTests
     {

@@ -10,7 +10,7 @@ using Xunit;
 namespace Tests.Framework
 {
     /// <summary>
-    /// 002 の ControlManager、PositionManager、MessageManager の規則を確かめます。
+    /// VALRIVIA.Framework.UI.Forms の ControlManager、PositionManager、MessageManager の規則を確かめます。
     /// </summary>
     public class FormsManagerTests
     {

@@ -12,7 +12,7 @@ using Xunit;
 namespace Tests.Framework
 {
     /// <summary>
-    /// 001 の FtpClient を、コントローラーの FTP の代役を相手に確かめます。
+    /// VALRIVIA.Framework.Net.Ftp の FtpClient を、コントローラーの FTP の代役を相手に確かめます。
     /// </summary>
     public class FtpClientTests : IClassFixture<FtpServerFixture>
     {

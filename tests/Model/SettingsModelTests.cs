@@ -13,7 +13,7 @@ using Xunit;
 namespace Tests.Model
 {
     /// <summary>
-    /// 設定モデル（006 の XML、008 の JSON、007 の変換）の保存、読込み、変換を確かめます。
+    /// 設定モデル（Midarel.Entity の XML、Midarel.Json の JSON、Midarel.Converter の変換）の保存、読込み、変換を確かめます。
     /// </summary>
     public class SettingsModelTests : IDisposable
     {

@@ -1,5 +1,5 @@
 // Stand-in for the vendor grid library (Infragistics UltraWinGrid), built on WinForms DataGridView.
-// Only the members that 004_MidarelSFC/src/Extensions/UltraGrid*Extensions.cs and the SFC grid layer
+// Only the members that Midarel/SFC/Extensions/UltraGrid*Extensions.cs and the SFC grid layer
 // (BasicGrid, the grid views, SystemConfigurationWindow) use are written here.
 namespace Infragistics.Win.UltraWinGrid
 {

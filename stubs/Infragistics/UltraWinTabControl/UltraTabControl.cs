@@ -1,6 +1,6 @@
 // Stand-in for the vendor tab control (Infragistics UltraWinTabControl), built on WinForms:
 // a panel with a tab strip along the top and the selected tab's page below it.
-// Only the members that 003_MidarelSFC (SystemConfigurationWindow*, ConnectedDeviceListDialog) uses are written here.
+// Only the members that Midarel/SFC (SystemConfigurationWindow*, ConnectedDeviceListDialog) uses are written here.
 namespace Infragistics.Win.UltraWinTabControl
 {
     using System;

@@ -1,5 +1,5 @@
 // Stand-in for the vendor tab control (Infragistics UltraWinTabControl), built on WinForms.
-// Only the members that 003_MidarelSFC uses are written here.
+// Only the members that Midarel/SFC uses are written here.
 namespace Infragistics.Win
 {
     /// <summary>
