@@ -1262,7 +1262,7 @@ namespace Midarel.Entity
             #endregion
             //需要対応 end
             
-            this.HotWaterSimultaneity = true;//No122対応
+            this.HotWaterSimultaneity = true;
 
             // インスタンスを生成
             this.IndoorConnectingDefaults = new IndoorConnectingDefaults();
@@ -1323,7 +1323,7 @@ namespace Midarel.Entity
         this._objectSerialNoList = new List<int>();
         this.UseHighHeatingMode = false;
         this.IndoorSelectionMode = Midarel.IndoorSelectionMode.Normal;
-            this.HotWaterSimultaneity = true;//No122対応
+            this.HotWaterSimultaneity = true;
             // These assignments overwrite the defaults set above, so the defaults must come first.
             this._server = indoor.Server;
             this.ModuleAddress = indoor.ModuleAddress;

@@ -196,7 +196,7 @@ namespace Midarel.SFC.Utilities
                         // This loop gives each priority object its default BACnet priority. Any
                         // enum value not listed keeps 0, the same value set explicitly for
                         // BinaryOutputIO.
-                        foreach (ControlPriorityObjects controlPriorityObjectEnum in Enum.GetValues(typeof(ControlPriorityObjects))) //2017/02/06 優先度を変更 ⇒ 2017/02/08 差し戻し 再変更 #10473 #10474
+                        foreach (ControlPriorityObjects controlPriorityObjectEnum in Enum.GetValues(typeof(ControlPriorityObjects)))
                         {
                             int controlPriorityObject = 0;
                             switch (controlPriorityObjectEnum)
