@@ -1567,9 +1567,9 @@ namespace Midarel.SFC
         /// <remarks></remarks>
         private void ShowDebugWindow()
         {
-            // The debug window is created once and reused until it is closed. Later calls only decide whether to
-            // show it, so a window created while hidden can be shown after the secret mode
-            // changes.
+            // The debug window is created once and reused until it is closed. Later calls only
+            // decide whether to show it, so a window created while hidden can be shown after the
+            // secret mode changes.
             if (this._debug != null && this._debug.IsDisposed)
             {
                 this._debug = null;

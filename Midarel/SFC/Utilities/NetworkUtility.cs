@@ -45,7 +45,7 @@ namespace Midarel.SFC.Utilities
                 // 正常に通信ができた場合、
                 if (pingReply != null && pingReply.Status == IPStatus.Success)
                 {
-                    sb.AppendLine(message.GetMessage(MessageID.M1402, pingReply.Address, pingReply.RoundtripTime, pingReply.Options != null ? (object)pingReply.Options.Ttl : null));
+                    sb.AppendLine(message.GetMessage(MessageID.M1402, pingReply.Address, pingReply.RoundtripTime, pingReply.Options?.Ttl));
                     ++success;
 
                     Thread.Sleep(interval);

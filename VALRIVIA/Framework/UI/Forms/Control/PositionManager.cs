@@ -191,9 +191,8 @@ namespace VALRIVIA.Framework.UI.Forms.Control {
 
 									if (sp.Orientation == Orientation.Vertical) {
 										// The saved distance is clamped so that panel 2 keeps its
-										// minimum size. It
-										// is applied only when it is greater than both panel
-										// minimums; for example, 50 is not applied when
+										// minimum size. It is applied only when it is greater than
+										// both panel minimums; for example, 50 is not applied when
 										// Panel1MinSize is 50.
 										splitterDistance = Math.Min(splitterDistance, sp.Width - sp.Panel2MinSize - sp.SplitterWidth);
 									}
