@@ -36,7 +36,7 @@ namespace Midarel.SFC
             get
             {
                 return this.SystemDefault.IsSupportedMulthSendAuthentication
-                    ? (AbstractMailSettingControl)this.MultiAuthenticationControl
+                    ? this.MultiAuthenticationControl
                     : this.PopBeforeSmtpOnlyControl;
             }
         }

@@ -469,7 +469,7 @@ namespace Tests.Windows
             var combo = (ComboBox)grid.EditingControl;
             combo.SelectedIndex = combo.FindStringExact("3F");
             Assert.True(grid.EndEdit());
-            Assert.Equal(new object[] { "3F", "2F" }, ((DataGridView)grid).Rows.Cast<DataGridViewRow>().Select(r => r.Cells["FloorNo"].FormattedValue));
+            Assert.Equal(new object[] { "3F", "2F" }, grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells["FloorNo"].FormattedValue));
 
             Drive(() => this.Click("tsbSave"), f => Box(f, DialogResult.OK, null));
             Assert.Equal(new[] { 3, 2 }, new SettingManager().Read(this._path).GetIndoors().Select(i => i.FloorNo));

@@ -59,7 +59,7 @@ namespace Midarel.SFC.Checker
             // 出力のチャンネルは、1 つの機器だけが使う
             foreach (var channel in OutputChannels)
             {
-                this.CheckDuplicate(channel.Key, rows, x => channel.Value(x) != 0 ? (object)channel.Value(x) : null);
+                this.CheckDuplicate(channel.Key, rows, x => channel.Value(x) != 0 ? channel.Value(x) : null);
             }
         }
 

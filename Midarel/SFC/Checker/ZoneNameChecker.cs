@@ -53,7 +53,7 @@ namespace Midarel.SFC.Checker
             var types = new[] { this.View.Type }.Concat(Types.Where(t => t != this.View.Type && ConstUtility.GetMaxZoneName(this.Settings, t) > 0));
             foreach (var type in types)
             {
-                var names = type == this.View.Type ? rows.Select(r => r.Value).ToList() : this.Settings.GetZoneNames(type).Cast<ZoneNameEntity>().ToList();
+                var names = type == this.View.Type ? rows.Select(r => r.Value).ToList() : this.Settings.GetZoneNames(type).ToList();
                 var failure = this.FindFailure(type, names);
                 if (failure == null)
                 {

@@ -449,7 +449,7 @@ namespace Midarel.SFC.Extensions
             var serialNo = isEnhanced
                 ? GetSerialNo(channels, uniqueNo, x => x.ChannelNo < InputChannelCount && x.Channel.IOFunction != IOFunctions.None)
                 : GetSerialNo(channels, uniqueNo, x => x.Channel.IOFunction == IOFunctions.Demand);
-            return serialNo == 0 ? (int?)null : serialNo;
+            return serialNo == 0 ? null : serialNo;
         }
 
         /// <summary>

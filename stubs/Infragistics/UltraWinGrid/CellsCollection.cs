@@ -46,7 +46,7 @@ namespace Infragistics.Win.UltraWinGrid
             get
             {
                 DataGridViewColumn found = null;
-                foreach (DataGridViewColumn column in ((DataGridView)this._owner.Grid).Columns)
+                foreach (DataGridViewColumn column in this._owner.Grid.Columns)
                 {
                     if (string.Equals(column.Name, key, StringComparison.OrdinalIgnoreCase))
                     {

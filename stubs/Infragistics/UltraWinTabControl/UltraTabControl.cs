@@ -375,7 +375,7 @@ namespace Infragistics.Win.UltraWinTabControl
         private void MoveSharedControls(UltraTabPageControl selectedPage)
         {
             Control target = selectedPage != null && selectedPage.Parent == this
-                ? (Control)selectedPage
+                ? selectedPage
                 : this._sharedControlsPage;
             foreach (Control control in this._sharedControlsPage.SharedControls)
             {

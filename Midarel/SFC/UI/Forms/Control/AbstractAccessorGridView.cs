@@ -64,7 +64,7 @@ namespace Midarel.SFC.UI.Forms.Control
         protected UltraGridColumn AddColumn<TValue>(string key, string caption, Func<TItem, TValue> getter, Action<TItem, TValue> setter = null)
         {
             DataGridViewColumn column = typeof(TValue) == typeof(bool)
-                ? (DataGridViewColumn)new DataGridViewCheckBoxColumn()
+                ? new DataGridViewCheckBoxColumn()
                 : new DataGridViewTextBoxColumn();
             return this.AddColumn(column, key, caption, getter, setter);
         }

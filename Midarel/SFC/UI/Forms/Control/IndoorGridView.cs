@@ -162,7 +162,7 @@ namespace Midarel.SFC.UI.Forms.Control
         public override void SetValue()
         {
             var indoors = this.Settings.ZoneSetting.Children;
-            this.ShowItems(this._descending ? (IList)new ReversedList(indoors) : indoors);
+            this.ShowItems(this._descending ? new ReversedList(indoors) : indoors);
         }
 
         /// <summary>

@@ -47,7 +47,7 @@ namespace Midarel.SFC.UI.Forms.Control
         /// </summary>
         private static int? ToCell(int threshold)
         {
-            return threshold == NoThreshold ? (int?)null : threshold;
+            return threshold == NoThreshold ? null : threshold;
         }
     }
 }

@@ -522,7 +522,7 @@ namespace VALRIVIA.Framework.UI.Forms.Control {
 
 			// Searching forward starts after the last field, so it does not step into this
 			// control's own fields; searching backward starts at this control itself.
-			System.Windows.Forms.Control start = forward ? (System.Windows.Forms.Control)this._fields[FieldCount - 1] : this;
+			System.Windows.Forms.Control start = forward ? this._fields[FieldCount - 1] : this;
 
 			return root.SelectNextControl(start, forward, true, true, true);
 		}
