@@ -106,10 +106,10 @@ namespace Tests.Windows
                 {
                     foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
                     {
-                        FieldInfo text = form.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
-                        if (text != null)
+                        FieldInfo textField = form.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
+                        if (textField != null)
                         {
-                            this._messages.Add(Convert.ToString(text.GetValue(form)));
+                            this._messages.Add(Convert.ToString(textField.GetValue(form)));
                             form.DialogResult = DialogResult.OK;
                             return;
                         }

@@ -139,8 +139,7 @@ namespace Tests.Windows
             using (var responder = new Responder())
             using (var window = this.Open(parameter))
             {
-                var view = Find<HistoryGridView>(window, "HistoryGridView");
-                var grid = (DataGridView)view.Grid;
+                var grid = (DataGridView)Find<HistoryGridView>(window, "HistoryGridView").Grid;
                 grid.Rows[1].Selected = true;
 
                 // Delete キーで選択している履歴 (a.tsc) を削除する。取り消せば残る
@@ -694,10 +693,10 @@ namespace Tests.Windows
             {
                 foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.Visible).ToArray())
                 {
-                    var text = form.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
-                    if (text != null)
+                    var textField = form.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
+                    if (textField != null)
                     {
-                        this.Messages.Add((string)text.GetValue(form));
+                        this.Messages.Add((string)textField.GetValue(form));
                         var buttons = (MessageBoxButtons)form.GetType().GetField("msgbox_buttons", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
                         form.DialogResult = this.Answers.Count > 0 ? this.Answers.Dequeue()
                             : buttons == MessageBoxButtons.OK || buttons == MessageBoxButtons.OKCancel ? DialogResult.OK : DialogResult.No;

@@ -1067,8 +1067,7 @@ namespace VALRIVIA.Framework.Net.Ftp
             }
 
             // Receive returns the whole multi-line 211 reply, so the feature list is in it.
-            Response list = feat.Response;
-            if (list.ToString().ToUpperInvariant().Contains("UTF8") == true)
+            if (feat.Response.ToString().ToUpperInvariant().Contains("UTF8") == true)
             {
                 Invoke opts = this.Invoke(FtpCommand.Null, "OPTS UTF8 ON");
                 if (opts.Response.Code == 200)
