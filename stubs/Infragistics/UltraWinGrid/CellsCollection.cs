@@ -1,5 +1,5 @@
 // Stand-in for the vendor grid library (Infragistics UltraWinGrid), built on WinForms DataGridView.
-// Only the members that 004_MidarelSFC/src/Extensions/UltraGrid*Extensions.cs and the SFC grid layer
+// Only the members that Midarel/SFC/Extensions/UltraGrid*Extensions.cs and the SFC grid layer
 // (BasicGrid, the grid views, SystemConfigurationWindow) use are written here.
 namespace Infragistics.Win.UltraWinGrid
 {
@@ -46,7 +46,7 @@ namespace Infragistics.Win.UltraWinGrid
             get
             {
                 DataGridViewColumn found = null;
-                foreach (DataGridViewColumn column in ((DataGridView)this._owner.Grid).Columns)
+                foreach (DataGridViewColumn column in this._owner.Grid.Columns)
                 {
                     if (string.Equals(column.Name, key, StringComparison.OrdinalIgnoreCase))
                     {
