@@ -610,10 +610,6 @@ namespace Midarel.SFC
                         // After a failed check the timer is restarted the same way as on success,
                         // so one error does not end monitoring. Without this Start, the window
                         // would stay in the running state with no further checks.
-                        if (!this.IsRunning)
-                        {
-                            break;
-                        }
                         this.GetDataTimer.Interval = OneMinuteToMs * _timeSpanMinute;
                         this.GetDataTimer.Start();
                         break;

@@ -22,8 +22,7 @@ namespace VALRIVIA.Framework.Util
             foreach (Control child in parent.Controls)
             {
                 // Each child is compared first and, if it does not match, its children are searched.
-                // The first match in depth-first order wins; if
-                // nothing matches, the result is null.
+                // The first match in depth-first order wins; if nothing matches, the result is null.
                 if (child.Name == name)
                 {
                     target = child;
