@@ -15,8 +15,9 @@ namespace Midarel.Extensions
 
             var json = JsonConvert.SerializeObject(source);
             // Deep copy by a JSON round trip with default settings, so members marked JsonIgnore
-            // come back at their initializer values, not copied.
-            var deserialized = JsonConvert.DeserializeObject<T>(json);
+            // come back at their initializer values, not copied. The copy is made as the source's
+            // own type, so a T that is abstract or a base class gives a copy of the derived type.
+            var deserialized = (T)JsonConvert.DeserializeObject(json, source.GetType());
             return deserialized;
         }
     }

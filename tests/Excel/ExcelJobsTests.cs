@@ -171,6 +171,22 @@ namespace Tests.Excel
         }
 
         [Fact]
+        public void TemplateExportOfTheManager_ReportsItsEndAndItsFailure()
+        {
+            var manager = new ExcelManagerFactory().GetExcelManager(Messages(), TouchScreen(), NewParameter());
+            var states = new System.Collections.Concurrent.BlockingCollection<ProcessStateChangedEventArgs>();
+            manager.ProcessStateChanged += (s, e) => states.Add(e);
+
+            // 保存できない場所（無いフォルダー）への出力は失敗を通知する
+            manager.BeginExportTemplate(Path.Combine(this._folder, "template.xls"));
+            Assert.True(states.TryTake(out var done, 30000));
+            Assert.Equal(ProcessState.Completed, done.State);
+            manager.BeginExportTemplate(Path.Combine(this._folder, "missing", "template.xls"));
+            Assert.True(states.TryTake(out var failed, 30000));
+            Assert.Equal(ProcessState.Faulted, failed.State);
+        }
+
+        [Fact]
         public async Task ModelListExport_WritesTheModelsOfTheListIntoTheSheet()
         {
             string chosen = Path.Combine(this._folder, "models.xls");

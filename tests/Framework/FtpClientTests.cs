@@ -65,6 +65,59 @@ namespace Tests.Framework
         }
 
         [Fact]
+        public void BatchCallsKeepToTheirRootsAndOptions()
+        {
+            var client = this.NewClient();
+            string local = Path.Combine(this._server.Base, "batch");
+            Directory.CreateDirectory(local);
+            File.WriteAllText(Path.Combine(local, "c.def"), "C");
+            try
+            {
+                client.Invoke(FtpCommand.MKD, "root");
+                client.Invoke(FtpCommand.MKD, "root/batch");
+                client.Invoke(FtpCommand.MKD, "root/empty");
+
+                // 配列の送信はリモートのルートへ、サブディレクトリ付きの送信はその下のフォルダーへ置く
+                client.Put(new[] { new FtpFile(new MemoryStream(Encoding.ASCII.GetBytes("A")), "a.def", 0, FtpFileStatus.TransferCompleted) }, "root", false);
+                client.Put(local, "*.def", "root", true, false);
+                Assert.Equal("A", File.ReadAllText(Path.Combine(this._server.Root, "root", "a.def")));
+                Assert.Equal("C", File.ReadAllText(Path.Combine(this._server.Root, "root", "batch", "c.def")));
+
+                // ローカルのルートが空でも（カレントディレクトリ）失敗しない
+                Assert.Null(Record.Exception(() => client.Get("root", "*.def", string.Empty, false, false)));
+
+                // 空のフォルダーを消さない指定ではフォルダーを残し、消す指定でも空でないフォルダーは失敗として残りを続ける
+                Assert.Equal(new[] { "a.def" }, client.Delete("root", "*", false, false).Select(f => f.RemoteFileName));
+                Assert.True(Directory.Exists(Path.Combine(this._server.Root, "root", "empty")));
+                var deleted = client.Delete("root", "*", false, true);
+                Assert.Equal(new[] { "batch:DeleteFailed", "empty:DeleteCompleted" }, deleted.Select(f => f.RemoteFileName + ":" + f.Status).OrderBy(f => f));
+                Assert.False(Directory.Exists(Path.Combine(this._server.Root, "root", "empty")));
+            }
+            finally
+            {
+                client.Close();
+            }
+        }
+
+        [Fact]
+        public void AsyncCallsHandTheCallersStateToTheirEvent()
+        {
+            var client = this.NewClient();
+            var ended = new TaskCompletionSource<object>();
+            client.EndList += (s, e) => ended.TrySetResult(e.State);
+            try
+            {
+                client.BeginList("*", true, "state");
+                Assert.True(ended.Task.Wait(10000));
+                Assert.Equal("state", ended.Task.Result);
+            }
+            finally
+            {
+                client.Close();
+            }
+        }
+
+        [Fact]
         public void ReadsAMultiLineReplyThatArrivesInOneSegment()
         {
             // FEAT の応答を一度に送る相手でも、機能の一覧を読んで UTF-8 に切り替える

@@ -98,6 +98,21 @@ namespace Tests.Model
         }
 
         [Fact]
+        public void Clones_EqualTheirSource_AndKeepTheirType()
+        {
+            // 室内機の容量は組合せと運転モードの一覧まで同じ値の複製と等しい
+            var capacity = new IndoorCapacity { No = 1, Name = "MMU-AP0284" };
+            capacity.CombinedModel.Add("MMY-MAP0804");
+            capacity.OperationMode.Add("Cool");
+            Assert.Equal(capacity, capacity.Clone());
+
+            // JSON のゾーンの複製はゾーンのまま、室内機も写す
+            var zone = new SettingConverter().ConvertToJson(NewSettings()).ZoneSetting;
+            var copy = Assert.IsType<Midarel.Json.Entity.ZoneComposite>(zone.Clone());
+            Assert.Equal(zone.Children.Select(i => i.UnitName), copy.Children.Select(i => i.UnitName));
+        }
+
+        [Fact]
         public void XmlToJsonToXml_KeepsTheValuesBothModelsHold()
         {
             var settings = NewSettings();

@@ -54,8 +54,8 @@ namespace Midarel.Json.Entity
         /// <returns>複製されたオブジェクト</returns>
         public ZoneComponent Clone()
         {
-            // The copy is requested as ZoneComponent, the abstract base, while a ZoneComposite
-            // carries its own Class value and Children list.
+            // The copy is made as the instance's own type, so a ZoneComposite keeps its own
+            // Class value and Children list.
             return this.CloneableClone<ZoneComponent>();
         }
 

@@ -268,10 +268,18 @@ namespace Midarel.SFC.Manager
         /// <param name="savePath">保存先のブック名</param>
         public void BeginExportTemplate(String savePath)
         {
-            // 非同期呼び出しでExcelファイルにエクスポート処理を行う。
+            // 非同期呼び出しでExcelファイルにエクスポート処理を行い、終了と失敗を処理状態で通知する。
             Task.Run(() =>
             {
-                this.ExportTemplate(savePath);
+                try
+                {
+                    this.ExportTemplate(savePath);
+                    this.OnProcessStateChange(VALRIVIA.Framework.UI.Forms.Control.ProcessState.Completed);
+                }
+                catch (Exception ex)
+                {
+                    this.OnProcessStateChange(VALRIVIA.Framework.UI.Forms.Control.ProcessState.Error, ex);
+                }
             });
         }
 

@@ -6,6 +6,7 @@ namespace VALRIVIA.Framework.Net.Ftp
     using System.IO;
     using System.Net;
     using System.Net.Sockets;
+    using System.Runtime.Remoting.Messaging;
     using System.Text;
     using System.Text.RegularExpressions;
     using System.Threading;
@@ -50,7 +51,7 @@ namespace VALRIVIA.Framework.Net.Ftp
             DeleteDelegate invoker = new DeleteDelegate(this.Delete);
             // The work runs on a thread-pool thread via the delegate, and completion is reported
             // through the EndDelete event.
-            return invoker.BeginInvoke(searchPattern, subDirectories, removeEmptyDirectories, new AsyncCallback(this.AsyncCallbackDelete), invoker);
+            return invoker.BeginInvoke(searchPattern, subDirectories, removeEmptyDirectories, new AsyncCallback(this.AsyncCallbackDelete), state);
         }
 
         /// <summary>
@@ -65,7 +66,7 @@ namespace VALRIVIA.Framework.Net.Ftp
             GetFileDelegate invoker = new GetFileDelegate(this.Get);
             // Completion is reported through EndGet from the callback thread, not from the
             // caller's thread.
-            return invoker.BeginInvoke(remoteFileName, localFileName, new AsyncCallback(this.AsyncCallbackGetFile), invoker);
+            return invoker.BeginInvoke(remoteFileName, localFileName, new AsyncCallback(this.AsyncCallbackGetFile), state);
         }
 
         /// <summary>
@@ -78,7 +79,7 @@ namespace VALRIVIA.Framework.Net.Ftp
         public IAsyncResult BeginGet(string remoteFileName, Stream localStream, object state)
         {
             GetStreamDelegate invoker = new GetStreamDelegate(this.Get);
-            return invoker.BeginInvoke(remoteFileName, localStream, new AsyncCallback(this.AsyncCallbackGetStream), invoker);
+            return invoker.BeginInvoke(remoteFileName, localStream, new AsyncCallback(this.AsyncCallbackGetStream), state);
         }
 
         /// <summary>
@@ -94,7 +95,7 @@ namespace VALRIVIA.Framework.Net.Ftp
         public IAsyncResult BeginGet(string remoteRoot, string searchPattern, string localRoot, bool subDirectories, bool synchronize, object state)
         {
             GetMultiDelagate invoker = new GetMultiDelagate(this.Get);
-            return invoker.BeginInvoke(remoteRoot, searchPattern, localRoot, subDirectories, synchronize, new AsyncCallback(this.AsyncCallbackGetMulti), invoker);
+            return invoker.BeginInvoke(remoteRoot, searchPattern, localRoot, subDirectories, synchronize, new AsyncCallback(this.AsyncCallbackGetMulti), state);
         }
 
         /// <summary>
@@ -109,7 +110,7 @@ namespace VALRIVIA.Framework.Net.Ftp
             InvokeDelegate invoker = new InvokeDelegate(this.Invoke);
             // The command runs without the throw-control overload, so 5xx replies surface as
             // exceptions from EndInvoke inside the callback.
-            return invoker.BeginInvoke(command, modifier, new AsyncCallback(this.AsyncCallbackInvoke), invoker);
+            return invoker.BeginInvoke(command, modifier, new AsyncCallback(this.AsyncCallbackInvoke), state);
         }
 
         /// <summary>
@@ -124,7 +125,7 @@ namespace VALRIVIA.Framework.Net.Ftp
             ListDelegate invoker = new ListDelegate(this.List);
             // The listing completes through EndList. Listing uses the working directory, because
             // no path is passed.
-            return invoker.BeginInvoke(searchPattern, full, new AsyncCallback(this.AsyncCallbackList), invoker);
+            return invoker.BeginInvoke(searchPattern, full, new AsyncCallback(this.AsyncCallbackList), state);
         }
 
         /// <summary>
@@ -142,7 +143,7 @@ namespace VALRIVIA.Framework.Net.Ftp
             PutMultiDelegate invoker = new PutMultiDelegate(this.Put);
             // Completion of the batch upload is reported through EndPut once every file has been
             // sent.
-            return invoker.BeginInvoke(localRoot, searchPattern, remoteRoot, subDirectories, synchronize, new AsyncCallback(this.AsyncCallbackPutMulli), invoker);
+            return invoker.BeginInvoke(localRoot, searchPattern, remoteRoot, subDirectories, synchronize, new AsyncCallback(this.AsyncCallbackPutMulli), state);
         }
 
         /// <summary>
@@ -155,7 +156,7 @@ namespace VALRIVIA.Framework.Net.Ftp
         public IAsyncResult BeginPut(string localFileName, string remoteFileName, object state)
         {
             PutFileDelegate invoker = new PutFileDelegate(this.Put);
-            return invoker.BeginInvoke(localFileName, remoteFileName, new AsyncCallback(this.AsyncCallbackPutFile), invoker);
+            return invoker.BeginInvoke(localFileName, remoteFileName, new AsyncCallback(this.AsyncCallbackPutFile), state);
         }
 
         /// <summary>
@@ -168,7 +169,7 @@ namespace VALRIVIA.Framework.Net.Ftp
         public IAsyncResult BeginPut(Stream localStream, string remoteFileName, object state)
         {
             PutStreamDelegate invoker = new PutStreamDelegate(this.Put);
-            return invoker.BeginInvoke(localStream, remoteFileName, new AsyncCallback(this.AsyncCallbackPutStream), invoker);
+            return invoker.BeginInvoke(localStream, remoteFileName, new AsyncCallback(this.AsyncCallbackPutStream), state);
         }
 
         /// <summary>
@@ -262,8 +263,9 @@ namespace VALRIVIA.Framework.Net.Ftp
             foreach (ListEntry entry in this.List(searchPattern, remoteRoot, true))
             {
                 // "." and ".." are skipped so the current and parent directories are never
-                // removed. Entries of unknown type are skipped as well.
-                if (entry.Type != EntryType.Unknown && entry.Name != "." && entry.Name != "..")
+                // removed. Entries of unknown type are skipped as well, and directories unless
+                // removeEmptyDirectories is set.
+                if (entry.Type != EntryType.Unknown && entry.Name != "." && entry.Name != ".." && (entry.Type != EntryType.Directory || removeEmptyDirectories))
                 {
                     // Account serves only as an initial value. The switch always replaces it for
                     // the directory, link and file types that get past the filter above.
@@ -292,12 +294,11 @@ namespace VALRIVIA.Framework.Net.Ftp
                         modifier = remoteRoot + entry.Name;
                     }
 
-                    Invoke invokeDelete = this.Invoke(command, modifier);
+                    Invoke invokeDelete = this.Invoke(command, modifier, false);
 
                     FtpFileStatus status = FtpFileStatus.DeleteCompleted;
-                    // A non-250 reply to a single entry is recorded as DeleteFailed and the loop
-                    // goes on. However, Invoke still throws on any 5xx reply, which ends the whole
-                    // batch.
+                    // A non-250 reply to a single entry, such as a 5xx for a directory that is not
+                    // empty, is recorded as DeleteFailed and the loop goes on.
                     if (invokeDelete.Response.Code != 250)
                     {
                         status = FtpFileStatus.DeleteFailed;
@@ -490,8 +491,8 @@ namespace VALRIVIA.Framework.Net.Ftp
             }
 
             // The local root is made to end with a backslash so that file names can be appended
-            // directly. An empty root resolves to the process's current directory.
-            localRoot = localRoot.Replace('/', '\\');
+            // directly. An empty root becomes ".\", the process's current directory.
+            localRoot = (localRoot.Length > 0 ? localRoot : ".").Replace('/', '\\');
             if (localRoot.Length > 0 && !localRoot.EndsWith("\\"))
             {
                 localRoot = localRoot + "\\";
@@ -865,12 +866,12 @@ namespace VALRIVIA.Framework.Net.Ftp
                         // Rewinding makes sure the whole stream is sent even if it was read
                         // before.
                         localFile.LocalStream.Seek(0, SeekOrigin.Begin);
-                        send.Add(this.Put(localFile.LocalStream, localFile.RemoteFileName));
+                        send.Add(this.Put(localFile.LocalStream, remoteRoot + localFile.RemoteFileName));
                     }
                 }
                 else
                 {
-                    send.Add(this.Put(localFile.LocalFileName, localFile.RemoteFileName));
+                    send.Add(this.Put(localFile.LocalFileName, remoteRoot + localFile.RemoteFileName));
                 }
             }
 
@@ -912,7 +913,7 @@ namespace VALRIVIA.Framework.Net.Ftp
                 {
                     // Only the name of the root directory is prefixed. Only files directly in
                     // localRoot are listed, because GetFiles is called without a recursive option.
-                    argument = localDirectory.Name + "\\" + argument;
+                    argument = localDirectory.Name + "/" + argument;
                 }
 
                 argument = remoteRoot + argument;
@@ -1012,9 +1013,9 @@ namespace VALRIVIA.Framework.Net.Ftp
             IPAddress entry = null;
             if (!IPAddress.TryParse(_server, out entry))
             {
-                // Only the first DNS address is tried. No fallback to other addresses is
-                // attempted.
-                entry = Dns.GetHostEntry(_server).AddressList[0];
+                // Only the first IPv4 address that DNS gives is tried. No fallback to other
+                // addresses is attempted.
+                entry = Array.Find(Dns.GetHostEntry(_server).AddressList, a => a.AddressFamily == AddressFamily.InterNetwork);
             }
             IPEndPoint endpoint = new IPEndPoint(entry, _serverPort);
             _socket.Connect(endpoint);
@@ -1253,7 +1254,7 @@ namespace VALRIVIA.Framework.Net.Ftp
         /// <param name="ar">デリゲートを実行した結果の IAsyncResult。</param>
         private void AsyncCallbackDelete(IAsyncResult ar)
         {
-            FtpFile[] result = ((DeleteDelegate)ar.AsyncState).EndInvoke(ar);
+            FtpFile[] result = ((DeleteDelegate)((AsyncResult)ar).AsyncDelegate).EndInvoke(ar);
             object state = ar.AsyncState;
             // The handler is invoked directly. The event must have a subscriber before the
             // asynchronous operation finishes.
@@ -1266,7 +1267,7 @@ namespace VALRIVIA.Framework.Net.Ftp
         /// <param name="ar">デリゲートを実行した結果の IAsyncResult。</param>
         private void AsyncCallbackGetFile(IAsyncResult ar)
         {
-            GetFileDelegate invoker = (GetFileDelegate)ar.AsyncState;
+            GetFileDelegate invoker = (GetFileDelegate)((AsyncResult)ar).AsyncDelegate;
             // A single-file result is wrapped in a one-element array so all transfer events share
             // FileEventArgs.
             FtpFile[] result = new FtpFile[] { invoker.EndInvoke(ar) };
@@ -1280,7 +1281,7 @@ namespace VALRIVIA.Framework.Net.Ftp
         /// <param name="ar">デリゲートを実行した結果の IAsyncResult。</param>
         private void AsyncCallbackGetStream(IAsyncResult ar)
         {
-            GetStreamDelegate invoker = (GetStreamDelegate)ar.AsyncState;
+            GetStreamDelegate invoker = (GetStreamDelegate)((AsyncResult)ar).AsyncDelegate;
             FtpFile[] result = new FtpFile[] { invoker.EndInvoke(ar) };
             object state = ar.AsyncState;
             this._endGet.Invoke(this, new FileEventArgs(result, state));
@@ -1292,7 +1293,7 @@ namespace VALRIVIA.Framework.Net.Ftp
         /// <param name="ar">デリゲートを実行した結果の IAsyncResult。</param>
         private void AsyncCallbackGetMulti(IAsyncResult ar)
         {
-            FtpFile[] result = ((GetMultiDelagate)ar.AsyncState).EndInvoke(ar);
+            FtpFile[] result = ((GetMultiDelagate)((AsyncResult)ar).AsyncDelegate).EndInvoke(ar);
             object state = ar.AsyncState;
             this._endGet.Invoke(this, new FileEventArgs(result, state));
         }
@@ -1303,7 +1304,7 @@ namespace VALRIVIA.Framework.Net.Ftp
         /// <param name="ar">デリゲートを実行した結果の IAsyncResult。</param>
         private void AsyncCallbackInvoke(IAsyncResult ar)
         {
-            Invoke result = ((InvokeDelegate)ar.AsyncState).EndInvoke(ar);
+            Invoke result = ((InvokeDelegate)((AsyncResult)ar).AsyncDelegate).EndInvoke(ar);
             object state = ar.AsyncState;
             this._endInvoke.Invoke(this, new InvokeEventArgs(result.Request, result.Response, state));
         }
@@ -1314,7 +1315,7 @@ namespace VALRIVIA.Framework.Net.Ftp
         /// <param name="ar">デリゲートを実行した結果の IAsyncResult。</param>
         private void AsyncCallbackList(IAsyncResult ar)
         {
-            Listing result = ((ListDelegate)ar.AsyncState).EndInvoke(ar);
+            Listing result = ((ListDelegate)((AsyncResult)ar).AsyncDelegate).EndInvoke(ar);
             object state = ar.AsyncState;
             this._endList.Invoke(this, new ListEventArgs(result, state));
         }
@@ -1325,7 +1326,7 @@ namespace VALRIVIA.Framework.Net.Ftp
         /// <param name="ar">デリゲートを実行した結果の IAsyncResult。</param>
         private void AsyncCallbackPutMulli(IAsyncResult ar)
         {
-            FtpFile[] result = ((PutMultiDelegate)ar.AsyncState).EndInvoke(ar);
+            FtpFile[] result = ((PutMultiDelegate)((AsyncResult)ar).AsyncDelegate).EndInvoke(ar);
             object state = ar.AsyncState;
             this._endPut.Invoke(this, new FileEventArgs(result, state));
         }
@@ -1336,7 +1337,7 @@ namespace VALRIVIA.Framework.Net.Ftp
         /// <param name="ar">デリゲートを実行した結果の IAsyncResult。</param>
         private void AsyncCallbackPutFile(IAsyncResult ar)
         {
-            PutFileDelegate invoker = (PutFileDelegate)ar.AsyncState;
+            PutFileDelegate invoker = (PutFileDelegate)((AsyncResult)ar).AsyncDelegate;
             FtpFile[] result = new FtpFile[] { invoker.EndInvoke(ar) };
             object state = ar.AsyncState;
             this._endPut.Invoke(this, new FileEventArgs(result, state));
@@ -1348,7 +1349,7 @@ namespace VALRIVIA.Framework.Net.Ftp
         /// <param name="ar">デリゲートを実行した結果の IAsyncResult。</param>
         private void AsyncCallbackPutStream(IAsyncResult ar)
         {
-            PutStreamDelegate invoker = (PutStreamDelegate)ar.AsyncState;
+            PutStreamDelegate invoker = (PutStreamDelegate)((AsyncResult)ar).AsyncDelegate;
             FtpFile[] result = new FtpFile[] { invoker.EndInvoke(ar) };
             object state = ar.AsyncState;
             this._endPut.Invoke(this, new FileEventArgs(result, state));
