@@ -177,7 +177,7 @@ namespace Tests.Excel
             var states = new System.Collections.Concurrent.BlockingCollection<ProcessStateChangedEventArgs>();
             manager.ProcessStateChanged += (s, e) => states.Add(e);
 
-            // 保存できない場所（無いフォルダー）への出力は失敗を通知する
+            // 保存できる場所への出力は終了を、保存できない場所（無いフォルダー）への出力は失敗を通知する
             manager.BeginExportTemplate(Path.Combine(this._folder, "template.xls"));
             Assert.True(states.TryTake(out var done, 30000));
             Assert.Equal(ProcessState.Completed, done.State);
